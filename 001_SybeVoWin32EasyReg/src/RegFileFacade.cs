@@ -385,10 +385,9 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             listBuilder.Append("hex:\\\n  ");
             for (int i = 0; i < value.Length; i++) {
                 listBuilder.Append(string.Format("{0:X2},", value[i]));
-                if (i != 0 && i % (bytePerLine - 1) == 0) listBuilder.Append("\\\n  ");
+                if (i != 0 && i % (bytePerLine - 1) == 0 && i < value.Length - 1) listBuilder.Append("\\\n  ");
             }
-            // Removes the trailing comma. If the last byte triggered a line break, the removed
-            // character is the last character of that break text instead.
+            // Removes the trailing comma; no line break follows the last byte.
             if (value.Length > 0) listBuilder.Remove(listBuilder.Length - 1, 1);
             retString = listBuilder.ToString();
 
@@ -488,9 +487,8 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
 
 
         private string GetValueName(ref string value) {
-            // Splits on every "=". A quoted name or string value that contains "=" is cut at the
-            // first one.
-            string[] temp = value.Split(new char[] { '=' });
+            // Splits at the first "=": the name ends there, the value may hold more.
+            string[] temp = value.Split(new char[] { '=' }, 2);
             temp[0] = temp[0].Trim();
             if (System.Text.RegularExpressions.Regex.IsMatch(temp[0], @"^@")) {
                 return "@";
@@ -501,14 +499,13 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
         private object GetValueValue(ref string value) {
             // A value line without "=" would fail at tmp[1]. IsValueString only passes lines that
             // contain one.
-            string[] tmp = value.Split(new char[] { '=' });
+            string[] tmp = value.Split(new char[] { '=' }, 2);
             tmp[0] = tmp[0].Trim();
             tmp[1] = tmp[1].Trim();
 
             if (WhichValueType(value).Equals(RegValueType.String)) {
-                // Removes every quote, including escaped quotes inside the text, so a string
-                // holding \" comes back with a stray backslash.
-                return System.Text.RegularExpressions.Regex.Replace(tmp[1], @"""", "");
+                // Removes the enclosing quotes and unescapes the \" that ValueToString wrote.
+                return tmp[1].Substring(1, tmp[1].Length - 2).Replace("\\\"", "\"");
             } else if (WhichValueType(value).Equals(RegValueType.Multi_SZ)) {
                 tmp[1] = System.Text.RegularExpressions.Regex.Replace(tmp[1], @"\s*hex\(7\)\s*:\s*", "");
                 return BytesToStrings(tmp[1]);

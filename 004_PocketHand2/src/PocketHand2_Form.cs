@@ -76,9 +76,9 @@ namespace PocketHand2{
 		/***************** Event methods *****************/
 		protected virtual void GetThisPath(){
 			
-			// CodeBase gives the running assembly's full path, so the work directory is the
+			// CodeBase is the running assembly's file URI; its local path makes the work directory the
 			// program's install folder. Data, backup and content folders sit under My Documents.
-			ThisFullPath = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase.ToString();
+			ThisFullPath = new Uri( System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase ).LocalPath;
 			ThisFileName = Path.GetFileName(ThisFullPath);
 			ThisWorkDir = Path.GetDirectoryName( ThisFullPath );
 			ThisDataDir = Path.Combine( SHFolderInfo.GetSpecialFolderPath( SHFolderInfo.SpecialFolderType.CSIDL_PERSONAL ), "PocketHand2" );

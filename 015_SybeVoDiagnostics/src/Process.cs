@@ -26,6 +26,7 @@ namespace SybeVo.Diagnostics
 			public IntPtr  hProcess; 
 		}
 
+		[StructLayout(LayoutKind.Sequential)]
 		public class ProcessInfo
 		{
 			public IntPtr hProcess=IntPtr.Zero;

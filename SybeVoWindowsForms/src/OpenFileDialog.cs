@@ -1,0 +1,11 @@
+using System;
+
+namespace SybeVo.Windows.Forms
+{
+	public class OpenFileDialog : FileDialog
+	{
+		internal OpenFileDialog() : base(new System.Windows.Forms.OpenFileDialog())
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace SybeVo.Windows.Forms
+{
+	public class SaveFileDialog : FileDialog
+	{
+		internal SaveFileDialog() : base(new System.Windows.Forms.SaveFileDialog())
+		{
+		}
+	}
+}
