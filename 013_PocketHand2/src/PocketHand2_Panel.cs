@@ -605,7 +605,7 @@ namespace PocketHand2 {
 
             regDefaultIME = new RegBranch(RegBaseKey.CurrentUser, @"ControlPanel\Sip", RegTreeAccessor.GetInstance());
             sa = new SIPPanelAccessor(RegTreeFacade.GetInstance());
-            regSIPPanel = new RegBranch(RegBaseKey.ClassRoot, @"CLSID", sa);
+            regSIPPanel = new RegBranch(RegBaseKey.ClassesRoot, @"CLSID", sa);
             // rvc is refilled on every RegGet, so it is only created here.
             rvc = new RegValueCollection();
         }
@@ -616,25 +616,25 @@ namespace PocketHand2 {
         /// </summary>
         protected override void RegGet() {
             rvc.Clear();
-            rvc.Add("About", new RegistryValue(regControlPanel["About"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("AdminPassword", new RegistryValue(regControlPanel["AdminPassword"], "Redirect", StringBoolConverter.GetInstance()), "");
-            rvc.Add("BackLight", new RegistryValue(regControlPanel["BackLight"], "Hide", BoolConverter.GetInstance()), 1);
-            rvc.Add("Beam", new RegistryValue(regControlPanel["Beam"], "Hide", BoolConverter.GetInstance()), 1);
-            rvc.Add("Bluetooth", new RegistryValue(regControlPanel["Bluetooth"], "Redirect", StringBoolConverter.GetInstance()), "");
-            rvc.Add("Buttons", new RegistryValue(regControlPanel["Buttons"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Certificates", new RegistryValue(regControlPanel["Certificates"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Connections", new RegistryValue(regControlPanel["Connections"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Contrast", new RegistryValue(regControlPanel["Contrast"], "Redirect", StringBoolConverter.GetInstance()), "");
-            rvc.Add("GPS Settings", new RegistryValue(regControlPanel["GPS Settings"], "Hide", BoolConverter.GetInstance()), 1);
-            rvc.Add("Input", new RegistryValue(regControlPanel["Input"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Menus", new RegistryValue(regControlPanel["Menus"], "Redirect", StringBoolConverter.GetInstance()), "");
-            rvc.Add("Network", new RegistryValue(regControlPanel["Network"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Owner", new RegistryValue(regControlPanel["Owner"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Password", new RegistryValue(regControlPanel["Password"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Phone", new RegistryValue(regControlPanel["Phone"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Power", new RegistryValue(regControlPanel["Power"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Today", new RegistryValue(regControlPanel["Today"], "Hide", BoolConverter.GetInstance()), 0);
-            rvc.Add("Volume", new RegistryValue(regControlPanel["Volume"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("About", new RegistryValue((IRegBranch)regControlPanel["About"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("AdminPassword", new RegistryValue((IRegBranch)regControlPanel["AdminPassword"], "Redirect", StringBoolConverter.GetInstance()), "");
+            rvc.Add("BackLight", new RegistryValue((IRegBranch)regControlPanel["BackLight"], "Hide", BoolConverter.GetInstance()), 1);
+            rvc.Add("Beam", new RegistryValue((IRegBranch)regControlPanel["Beam"], "Hide", BoolConverter.GetInstance()), 1);
+            rvc.Add("Bluetooth", new RegistryValue((IRegBranch)regControlPanel["Bluetooth"], "Redirect", StringBoolConverter.GetInstance()), "");
+            rvc.Add("Buttons", new RegistryValue((IRegBranch)regControlPanel["Buttons"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Certificates", new RegistryValue((IRegBranch)regControlPanel["Certificates"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Connections", new RegistryValue((IRegBranch)regControlPanel["Connections"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Contrast", new RegistryValue((IRegBranch)regControlPanel["Contrast"], "Redirect", StringBoolConverter.GetInstance()), "");
+            rvc.Add("GPS Settings", new RegistryValue((IRegBranch)regControlPanel["GPS Settings"], "Hide", BoolConverter.GetInstance()), 1);
+            rvc.Add("Input", new RegistryValue((IRegBranch)regControlPanel["Input"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Menus", new RegistryValue((IRegBranch)regControlPanel["Menus"], "Redirect", StringBoolConverter.GetInstance()), "");
+            rvc.Add("Network", new RegistryValue((IRegBranch)regControlPanel["Network"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Owner", new RegistryValue((IRegBranch)regControlPanel["Owner"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Password", new RegistryValue((IRegBranch)regControlPanel["Password"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Phone", new RegistryValue((IRegBranch)regControlPanel["Phone"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Power", new RegistryValue((IRegBranch)regControlPanel["Power"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Today", new RegistryValue((IRegBranch)regControlPanel["Today"], "Hide", BoolConverter.GetInstance()), 0);
+            rvc.Add("Volume", new RegistryValue((IRegBranch)regControlPanel["Volume"], "Hide", BoolConverter.GetInstance()), 0);
 
             // The order of this list is the order of the list view rows, and ItemCheck maps a row
             // index back to its key through it. Keep it and the resource names in step.
@@ -983,7 +983,7 @@ namespace PocketHand2 {
             } else {
                 // Refusing an uncheck reverts the new state to Checked and shows a message instead
                 // of writing.
-                if (SIPPanel_ListView_CheckedItems() < 1) {
+                if (SIPPanel_ListView_CheckedItems() <= 1) {
                     e.NewValue = CheckState.Checked;
                     MessageBox.Show(resMan.GetString("Message_SIPPanelCheckOffAll", culture));
                     return;
@@ -1022,7 +1022,7 @@ namespace PocketHand2 {
             RegistryValue rv = (RegistryValue)rvc[regPath];
             // The row's Checked property still holds the state before the change while this event
             // runs.
-            rv.Value = (!lv.Items[e.Index].Checked);
+            rv.Value = (lv.Items[e.Index].Checked);
             RegistryValue_Write(regPath);
         }
 

@@ -4,10 +4,10 @@
  * Build: gcc -shared -fPIC -O2 -o libcoredll.so stubs/coredll/coredll.c -lX11
  *
  * Mono marshals every string and StringBuilder here as UTF-8 char*; handles are pointer-sized.
- * The registry is one REGEDIT4-style text file ($COREDLL_REGISTRY, default
- * ~/.coredll/registry.reg), read at each call and written back after each change, under an
- * flock on "<file>.lock". A missing file starts as a copy of factory.reg beside this library.
- * Process handles are the Linux pids. Window handles are X11 window ids ($DISPLAY).
+ * Registry: one REGEDIT4-style text file ($COREDLL_REGISTRY, default ~/.coredll/registry.reg),
+ * read at each call and written back after each change, under an flock on "<file>.lock"; a
+ * missing file starts as a copy of factory.reg beside this library.
+ * Process handles are Linux pids. Window handles are the X11 window ids of $DISPLAY.
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -23,7 +23,6 @@
 #include <sys/stat.h>
 #include <sys/sysinfo.h>
 #include <sys/wait.h>
-#include <time.h>
 #include <unistd.h>
 #include <X11/Xatom.h>
 #include <X11/Xlib.h>
@@ -35,20 +34,17 @@ static int set_err(DWORD e) { last_error = e; return 0; }
 int GetLastError(void) { return (int)last_error; }
 
 /* ---------- small helpers ---------- */
-typedef struct { char *s; size_t n, cap; } Buf;
-static void put(Buf *b, const void *p, size_t n)
-{
+typedef struct { char *s; size_t n, cap; } Buf;   /* growable, always NUL-terminated */
+static void put(Buf *b, const void *p, size_t n) {
     if (b->n + n + 1 > b->cap) { b->cap = (b->n + n + 1) * 2; b->s = realloc(b->s, b->cap); }
     memcpy(b->s + b->n, p, n);
-    b->n += n;
-    b->s[b->n] = 0;
+    b->s[b->n += n] = 0;
 }
 static void putch(Buf *b, int c) { char ch = (char)c; put(b, &ch, 1); }
 static void put16(Buf *b, unsigned u) { putch(b, u & 0xff); putch(b, u >> 8); }
 
 static int fold(int c) { c &= 0xff; return (c >= 'A' && c <= 'Z') ? c + 32 : c; }
-static int ci_ncmp(const char *a, const char *b, size_t n)
-{
+static int ci_ncmp(const char *a, const char *b, size_t n) {
     for (; n; n--, a++, b++) {
         int d = fold(*a) - fold(*b);
         if (d || !*a) return d;
@@ -57,48 +53,40 @@ static int ci_ncmp(const char *a, const char *b, size_t n)
 }
 static int ci_eq(const char *a, const char *b) { return ci_ncmp(a, b, (size_t)-1) == 0; }
 
-static void mkdir_p(const char *path)
-{
+static void mkdir_p(const char *path) {
     char *p = strdup(path);
-    for (char *c = p + 1; ; c++) {
+    for (char *c = p + 1; ; c++)
         if (*c == '/' || !*c) {
             char keep = *c;
             *c = 0;
             mkdir(p, 0755);
-            *c = keep;
-            if (!keep) break;
+            if (!(*c = keep)) break;
         }
-    }
     free(p);
 }
 
-static char *read_file(const char *path)
-{
+static char *read_file(const char *path) {
     FILE *f = fopen(path, "rb");
-    if (!f) return NULL;
     Buf b = {0};
     char tmp[8192];
     size_t n;
+    if (!f) return NULL;
     put(&b, "", 0);
     while ((n = fread(tmp, 1, sizeof tmp, f)) > 0) put(&b, tmp, n);
     fclose(f);
     return b.s;
 }
 
-/* UTF-16LE -> UTF-8. strict: NULL unless it is a clean REG_SZ (NUL at the end only, no control
- * characters, no broken surrogates); otherwise bad units become U+FFFD. len counts bytes. */
-static char *utf16_to_utf8(const unsigned char *d, size_t len, int strict)
-{
+/* UTF-16LE (len bytes) -> UTF-8. strict: NULL unless it is a clean REG_SZ (one NUL, at the end;
+ * no control characters or broken surrogates); else bad units become U+FFFD. */
+static char *utf16_to_utf8(const unsigned char *d, size_t len, int strict) {
     Buf b = {0};
     put(&b, "", 0);
     if (strict && (len < 2 || len % 2 || d[len - 1] || d[len - 2])) goto bad;
-    for (size_t i = 0; i + 2 < len + (strict ? 0 : 1); i += 2) {
-        unsigned c = d[i] | d[i + 1] << 8;
+    for (size_t i = 0; i + 2 < len + !strict; i += 2) {
+        unsigned c = d[i] | d[i + 1] << 8, c2 = i + 4 <= len ? d[i + 2] | d[i + 3] << 8 : 0;
         if (c < 0x20 && strict) goto bad;
-        if (c >= 0xD800 && c < 0xDC00 && i + 4 <= len) {
-            unsigned c2 = d[i + 2] | d[i + 3] << 8;
-            if (c2 >= 0xDC00 && c2 < 0xE000) { c = 0x10000 + ((c - 0xD800) << 10) + (c2 - 0xDC00); i += 2; }
-        }
+        if (c >= 0xD800 && c < 0xDC00 && c2 >= 0xDC00 && c2 < 0xE000) { c = 0x10000 + ((c - 0xD800) << 10) + (c2 - 0xDC00); i += 2; }
         if (c >= 0xD800 && c < 0xE000) { if (strict) goto bad; c = 0xFFFD; }
         if (c < 0x80) putch(&b, c);
         else if (c < 0x800) { putch(&b, 0xC0 | c >> 6); putch(&b, 0x80 | (c & 63)); }
@@ -111,17 +99,14 @@ bad:
     return NULL;
 }
 
-/* UTF-8 -> UTF-16LE with its terminating NUL appended to out. */
-static void utf8_to_utf16(const char *s, Buf *out)
-{
-    const unsigned char *p = (const unsigned char *)s;
-    while (*p) {
+/* UTF-8 -> UTF-16LE, with its terminating NUL, appended to out. */
+static void utf8_to_utf16(const char *s, Buf *out) {
+    for (const unsigned char *p = (const unsigned char *)s; *p; ) {
         unsigned c = *p++, need = 0;
-        if (c < 0x80) need = 0;
-        else if (c >= 0xC0 && c < 0xE0) { c &= 31; need = 1; }
+        if (c >= 0xC0 && c < 0xE0) { c &= 31; need = 1; }
         else if (c >= 0xE0 && c < 0xF0) { c &= 15; need = 2; }
         else if (c >= 0xF0 && c < 0xF8) { c &= 7; need = 3; }
-        else c = 0xFFFD;
+        else if (c >= 0x80) c = 0xFFFD;
         while (need && (*p & 0xC0) == 0x80) { c = c << 6 | (*p++ & 63); need--; }
         if (need || c > 0x10FFFF) c = 0xFFFD;
         if (c >= 0x10000) { put16(out, 0xD800 + ((c - 0x10000) >> 10)); put16(out, 0xDC00 + ((c - 0x10000) & 0x3FF)); }
@@ -130,40 +115,32 @@ static void utf8_to_utf16(const char *s, Buf *out)
     put16(out, 0);
 }
 
-/* ---------- registry store (in memory for the length of one call) ---------- */
+/* ---------- registry store: loaded from the file for the length of one call ---------- */
 typedef struct { char *name; DWORD type, len; unsigned char *data; } Val;
-typedef struct { int root; char *path; Val *v; int nv; } Key;
+typedef struct { int root; char *path; Val *v; int nv; } Key;   /* path "" is the root itself */
 static Key *keys;
 static int nkeys;
 static const char *root_names[4] = { "HKEY_CLASSES_ROOT", "HKEY_CURRENT_USER", "HKEY_LOCAL_MACHINE", "HKEY_USERS" };
 
-static void free_key(Key *k)
-{
+static void free_key(Key *k) {
     for (int i = 0; i < k->nv; i++) { free(k->v[i].name); free(k->v[i].data); }
     free(k->v);
     free(k->path);
 }
 
-static Key *find_key(int root, const char *path)
-{
+static Key *find_key(int root, const char *path) {
     for (int i = 0; i < nkeys; i++)
         if (keys[i].root == root && ci_eq(keys[i].path, path)) return &keys[i];
     return NULL;
 }
 
 /* Finds or creates root\path, creating every missing parent first. */
-static Key *add_key(int root, const char *path)
-{
+static Key *add_key(int root, const char *path) {
     Key *k = find_key(root, path);
-    if (k) return k;
     const char *bs = strrchr(path, '\\');
-    if (bs) {
-        char *parent = strndup(path, bs - path);
-        add_key(root, parent);
-        free(parent);
-    } else if (*path) {
-        add_key(root, "");
-    }
+    if (k) return k;
+    if (bs) { char *parent = strndup(path, bs - path); add_key(root, parent); free(parent); }
+    else if (*path) add_key(root, "");
     keys = realloc(keys, (nkeys + 1) * sizeof(Key));
     k = &keys[nkeys++];
     memset(k, 0, sizeof *k);
@@ -172,52 +149,45 @@ static Key *add_key(int root, const char *path)
     return k;
 }
 
-/* base + "\" + sub, with empty segments dropped. */
-static char *join(const char *base, const char *sub)
-{
+/* base\sub with empty segments dropped (so no key name is ever empty). */
+static char *join(const char *base, const char *sub) {
     Buf b = {0};
-    put(&b, "", 0);
     const char *parts[2] = { base, sub ? sub : "" };
+    put(&b, "", 0);
     for (int i = 0; i < 2; i++)
-        for (const char *p = parts[i]; *p; ) {
+        for (const char *p = parts[i]; *p; p += *p != 0) {
             size_t n = strcspn(p, "\\");
             if (n) { if (b.n) putch(&b, '\\'); put(&b, p, n); }
             p += n;
-            if (*p) p++;
         }
     return b.s;
 }
 
-static int is_under(const char *path, const char *p)   /* path is p or below it */
-{
+static int is_under(const char *path, const char *p) {   /* path is p or below it */
     size_t n = strlen(p);
     return ci_ncmp(path, p, n) == 0 && (path[n] == 0 || path[n] == '\\');
 }
 
-static int is_child(const char *path, const char *base)
-{
+static int is_child(const char *path, const char *base) {
     size_t n = strlen(base);
     if (!*path) return 0;
     if (!n) return !strchr(path, '\\');
     return ci_ncmp(path, base, n) == 0 && path[n] == '\\' && !strchr(path + n + 1, '\\');
 }
 
-static Val *find_val(Key *k, const char *name)
-{
+static Val *find_val(Key *k, const char *name) {
     for (int i = 0; i < k->nv; i++)
         if (ci_eq(k->v[i].name, name ? name : "")) return &k->v[i];
     return NULL;
 }
 
-static void set_val(Key *k, const char *name, DWORD type, const void *data, DWORD len)
-{
+static void set_val(Key *k, const char *name, DWORD type, const void *data, DWORD len) {
     Val *v = find_val(k, name);
-    if (!v) {
+    if (v) free(v->data);
+    else {
         k->v = realloc(k->v, (k->nv + 1) * sizeof(Val));
         v = &k->v[k->nv++];
         v->name = strdup(name ? name : "");
-    } else {
-        free(v->data);
     }
     v->type = type;
     v->len = len;
@@ -226,8 +196,7 @@ static void set_val(Key *k, const char *name, DWORD type, const void *data, DWOR
 }
 
 /* ---------- the text file ---------- */
-static char *parse_quoted(char **pp)    /* *pp at the opening quote */
-{
+static char *parse_quoted(char **pp) {   /* *pp at the opening quote; \\ and \" unescaped */
     char *p = *pp + 1;
     Buf b = {0};
     put(&b, "", 0);
@@ -235,29 +204,23 @@ static char *parse_quoted(char **pp)    /* *pp at the opening quote */
         if (*p == '\\' && (p[1] == '\\' || p[1] == '"')) p++;
         putch(&b, *p++);
     }
-    if (*p == '"') p++;
-    *pp = p;
+    *pp = p + (*p == '"');
     return b.s;
 }
 
-static int hexval(int c)
-{
+static int hexval(int c) {
     return c >= '0' && c <= '9' ? c - '0' : c >= 'a' && c <= 'f' ? c - 'a' + 10 : c >= 'A' && c <= 'F' ? c - 'A' + 10 : -1;
 }
 
-static void parse_value(char **pp, int ki)
-{
-    char *p = *pp, *name;
+static void parse_value(char **pp, Key *k) {   /* "name"=... or @=... */
+    char *p = *pp, *name = *p == '@' ? (p++, strdup("")) : parse_quoted(&p), *s;
     Buf b = {0};
-    DWORD type;
-    if (*p == '@') { name = strdup(""); p++; } else name = parse_quoted(&p);
+    DWORD type = 3;
     while (*p == ' ' || *p == '\t') p++;
     if (*p != '=') goto out;
-    p++;
-    while (*p == ' ' || *p == '\t') p++;
+    for (p++; *p == ' ' || *p == '\t'; p++) {}
     if (*p == '"') {
-        char *s = parse_quoted(&p);
-        utf8_to_utf16(s, &b);
+        utf8_to_utf16(s = parse_quoted(&p), &b);
         free(s);
         type = 1;
     } else if (!ci_ncmp(p, "dword:", 6)) {
@@ -265,17 +228,12 @@ static void parse_value(char **pp, int ki)
         for (int i = 0; i < 4; i++) putch(&b, (x >> (8 * i)) & 0xff);
         type = 4;
     } else if (!ci_ncmp(p, "hex", 3)) {
-        p += 3;
-        type = 3;
-        if (*p == '(') { type = strtoul(p + 1, &p, 16); if (*p == ')') p++; }
+        if (*(p += 3) == '(') { type = strtoul(p + 1, &p, 16); if (*p == ')') p++; }
         if (*p != ':') goto out;
-        p++;
-        put(&b, "", 0);
-        for (;;) {
+        for (p++, put(&b, "", 0); ; ) {
             while (*p == ' ' || *p == '\t' || *p == ',' || *p == '\r') p++;
             if (*p == '\\') {   /* regedit-style continuation onto the next line */
-                char *q = p + 1;
-                while (*q == ' ' || *q == '\t' || *q == '\r') q++;
+                char *q = p + 1 + strspn(p + 1, " \t\r");
                 if (*q != '\n') break;
                 p = q + 1;
                 continue;
@@ -285,50 +243,41 @@ static void parse_value(char **pp, int ki)
             if (hexval(*p) >= 0) x = x * 16 + hexval(*p++);
             putch(&b, x);
         }
-    } else {
-        goto out;
-    }
-    set_val(&keys[ki], name, type, b.s, (DWORD)b.n);
+    } else goto out;
+    set_val(k, name, type, b.s, (DWORD)b.n);
 out:
     free(name);
     free(b.s);
     *pp = p;
 }
 
-static void parse(char *p)
-{
-    int cur = -1;
+static void parse(char *p) {
+    Key *cur = NULL;
     while (*p) {
-        while (*p == ' ' || *p == '\t' || *p == '\r') p++;
-        char *eol = strchr(p, '\n');
-        if (!eol) eol = p + strlen(p);
-        if (*p == '[') {
-            char *rb = eol;
-            cur = -1;
+        p += strspn(p, " \t\r");
+        char *eol = p + strcspn(p, "\n"), *rb = eol;
+        if (*p == '[') {   /* [HKEY_...\path]; other lines (REGEDIT4, ; comments) are skipped */
+            cur = NULL;
             while (rb > p && *rb != ']') rb--;
             if (rb > p) {
+                char *h = p + 1, *path;
                 *rb = 0;
-                char *h = p + 1;
                 size_t rl = strcspn(h, "\\");
                 for (int r = 0; r < 4; r++)
                     if (strlen(root_names[r]) == rl && !ci_ncmp(h, root_names[r], rl)) {
-                        char *path = join("", h + rl);
-                        add_key(r, path);
-                        cur = (int)(find_key(r, path) - keys);
+                        cur = add_key(r, path = join("", h + rl));
                         free(path);
                     }
             }
-        } else if ((*p == '"' || *p == '@') && cur >= 0) {
+        } else if ((*p == '"' || *p == '@') && cur) {
             parse_value(&p, cur);
-            eol = strchr(p, '\n');
-            if (!eol) eol = p + strlen(p);
+            eol = p + strcspn(p, "\n");
         }
         p = *eol ? eol + 1 : eol;
     }
 }
 
-static void write_quoted(FILE *f, const char *s)
-{
+static void write_quoted(FILE *f, const char *s) {
     fputc('"', f);
     for (; *s; s++) {
         if (*s == '\\' || *s == '"') fputc('\\', f);
@@ -337,8 +286,7 @@ static void write_quoted(FILE *f, const char *s)
     fputc('"', f);
 }
 
-static void write_val(FILE *f, const Val *v)
-{
+static void write_val(FILE *f, const Val *v) {
     char *t;
     if (*v->name) write_quoted(f, v->name); else fputc('@', f);
     fputc('=', f);
@@ -354,11 +302,10 @@ static void write_val(FILE *f, const Val *v)
     fputc('\n', f);
 }
 
-static int cmp_keys(const void *a, const void *b)
-{
+static int cmp_keys(const void *a, const void *b) {   /* by root, then path; parents first */
     const Key *x = *(Key *const *)a, *y = *(Key *const *)b;
     if (x->root != y->root) return x->root - y->root;
-    for (const char *p = x->path, *q = y->path; ; p++, q++) {   /* parents sort before children */
+    for (const char *p = x->path, *q = y->path; ; p++, q++) {
         int c = *p == '\\' ? 1 : fold(*p), d = *q == '\\' ? 1 : fold(*q);
         if (c != d || !c) return c - d;
     }
@@ -368,8 +315,7 @@ static char reg_path[4096];
 static int lock_fd = -1;
 static pthread_mutex_t reg_mu = PTHREAD_MUTEX_INITIALIZER;
 
-static int save(void)
-{
+static int save(void) {   /* to <file>.tmp, then renamed over the file */
     char tmp[4200];
     snprintf(tmp, sizeof tmp, "%s.tmp", reg_path);
     FILE *f = fopen(tmp, "w");
@@ -390,47 +336,39 @@ static int save(void)
     return 0;
 }
 
-/* Locks, then loads the file into the store (creating it from factory.reg when missing). */
-static void reg_begin(void)
-{
-    pthread_mutex_lock(&reg_mu);
+/* Locks, then loads the file into the store (first making it from factory.reg when missing). */
+static void reg_begin(void) {
     const char *e = getenv("COREDLL_REGISTRY"), *home = getenv("HOME");
+    char lk[4200], fac[4200], *text = NULL, *dir, *slash;
+    Dl_info info;
+    pthread_mutex_lock(&reg_mu);
     if (e && *e) snprintf(reg_path, sizeof reg_path, "%s", e);
     else snprintf(reg_path, sizeof reg_path, "%s/.coredll/registry.reg", home && *home ? home : "/tmp");
-    char *dir = strdup(reg_path), *slash = strrchr(dir, '/');
-    if (slash && slash != dir) { *slash = 0; mkdir_p(dir); }
+    dir = strdup(reg_path);
+    if ((slash = strrchr(dir, '/')) && slash > dir) { *slash = 0; mkdir_p(dir); }
     free(dir);
-
-    char lk[4200];
     snprintf(lk, sizeof lk, "%s.lock", reg_path);
-    lock_fd = open(lk, O_RDWR | O_CREAT | O_CLOEXEC, 0644);
-    if (lock_fd >= 0) while (flock(lock_fd, LOCK_EX) < 0 && errno == EINTR) {}
-
+    if ((lock_fd = open(lk, O_RDWR | O_CREAT | O_CLOEXEC, 0644)) >= 0)
+        while (flock(lock_fd, LOCK_EX) < 0 && errno == EINTR) {}
     if (access(reg_path, F_OK) != 0) {
-        Dl_info info;
-        char fac[4200] = "", *text = NULL;
         if (dladdr((void *)reg_begin, &info) && info.dli_fname) {
             snprintf(fac, sizeof fac, "%s", info.dli_fname);
-            char *s = strrchr(fac, '/');
-            if (s) strcpy(s + 1, "factory.reg"); else strcpy(fac, "factory.reg");
+            strcpy(strrchr(fac, '/') ? strrchr(fac, '/') + 1 : fac, "factory.reg");
             text = read_file(fac);
         }
         FILE *f = fopen(reg_path, "w");
         if (f) { fputs(text ? text : "REGEDIT4\n", f); fclose(f); }
         free(text);
     }
-
     for (int i = 0; i < nkeys; i++) free_key(&keys[i]);
     free(keys);
     keys = NULL;
     nkeys = 0;
     for (int r = 0; r < 4; r++) add_key(r, "");
-    char *text = read_file(reg_path);
-    if (text) { parse(text); free(text); }
+    if ((text = read_file(reg_path))) { parse(text); free(text); }
 }
 
-static int reg_end(int changed, int rc)
-{
+static int reg_end(int changed, int rc) {
     if (changed && save() != 0 && rc == 0) rc = 1016;   /* ERROR_REGISTRY_IO_FAILED */
     if (lock_fd >= 0) { close(lock_fd); lock_fd = -1; }
     pthread_mutex_unlock(&reg_mu);
@@ -438,43 +376,36 @@ static int reg_end(int changed, int rc)
     return rc;
 }
 
-/* Open key handles: 0x1000 + slot, each remembering root and path. */
+/* Open key handles: HBASE + slot, each remembering root and path. */
 typedef struct { int used, root; char *path; } Handle;
 static Handle *htab;
 static int nh;
 #define HBASE 0x1000
 
-static int resolve(uintptr_t h, int *root, const char **path)
-{
-    uint64_t v = h, hi = v >> 32;
-    uint32_t lo = (uint32_t)v;
-    if ((hi == 0 || hi == 0xFFFFFFFFu) && lo >= 0x80000000u && lo <= 0x80000003u) {
+static int resolve(uintptr_t h, int *root, const char **path) {
+    uint64_t hi = (uint64_t)h >> 32;
+    uint32_t lo = (uint32_t)h;
+    if ((hi == 0 || hi == 0xFFFFFFFFu) && lo >= 0x80000000u && lo <= 0x80000003u) {   /* HKCR..HKU */
         *root = (int)(lo - 0x80000000u);
         *path = "";
         return 1;
     }
-    if (h >= HBASE && h < (uintptr_t)(HBASE + nh) && htab[h - HBASE].used) {
-        *root = htab[h - HBASE].root;
-        *path = htab[h - HBASE].path;
-        return 1;
-    }
-    return 0;
+    if (h - HBASE >= (uintptr_t)nh || !htab[h - HBASE].used) return 0;
+    *root = htab[h - HBASE].root;
+    *path = htab[h - HBASE].path;
+    return 1;
 }
 
-static uintptr_t new_handle(int root, const char *path)
-{
+static uintptr_t new_handle(int root, const char *path) {
     int i = 0;
     while (i < nh && htab[i].used) i++;
-    if (i == nh) { htab = realloc(htab, ++nh * sizeof(Handle)); }
-    htab[i].used = 1;
-    htab[i].root = root;
-    htab[i].path = strdup(path);
+    if (i == nh) htab = realloc(htab, ++nh * sizeof(Handle));
+    htab[i] = (Handle){ 1, root, strdup(path) };
     return HBASE + (uintptr_t)i;
 }
 
 /* The key a handle stands for, or NULL (rc set) when the handle is bad or the key is gone. */
-static Key *handle_key(uintptr_t h, int *rc)
-{
+static Key *handle_key(uintptr_t h, int *rc) {
     int root;
     const char *path;
     Key *k = NULL;
@@ -483,8 +414,7 @@ static Key *handle_key(uintptr_t h, int *rc)
     return k;
 }
 
-static int copy_name(const char *s, char *buf, int32_t *cch)
-{
+static int copy_name(const char *s, char *buf, int32_t *cch) {   /* cch: buffer size in, length out */
     size_t n = strlen(s);
     if (!buf || !cch || (int64_t)n >= *cch) { if (cch) *cch = (int32_t)n + 1; return 234; }   /* ERROR_MORE_DATA */
     memcpy(buf, s, n + 1);
@@ -492,9 +422,7 @@ static int copy_name(const char *s, char *buf, int32_t *cch)
     return 0;
 }
 
-int RegCreateKeyEx(uintptr_t h, const char *sub, DWORD reserved, char *cls, DWORD options, DWORD sam,
-                   void *security, uintptr_t *result, DWORD *disposition)
-{
+static int open_key(uintptr_t h, const char *sub, int create, uintptr_t *result, DWORD *disposition) {
     int root, rc = 0, created = 0;
     const char *base;
     reg_begin();
@@ -502,56 +430,55 @@ int RegCreateKeyEx(uintptr_t h, const char *sub, DWORD reserved, char *cls, DWOR
     else if (!result) rc = 87;
     else {
         char *p = join(base, sub);
-        created = find_key(root, p) == NULL;
-        add_key(root, p);
+        created = create && !find_key(root, p);
+        if (created) add_key(root, p);
         if (disposition) *disposition = created ? 1 : 2;   /* REG_CREATED_NEW_KEY / REG_OPENED_EXISTING_KEY */
-        *result = new_handle(root, p);
+        if (find_key(root, p)) *result = new_handle(root, p); else rc = 2;
         free(p);
     }
     return reg_end(created, rc);
 }
 
-int RegOpenKeyEx(uintptr_t h, const char *sub, DWORD options, DWORD sam, uintptr_t *result)
-{
-    int root, rc = 0;
-    const char *base;
-    reg_begin();
-    if (!resolve(h, &root, &base)) rc = 6;
-    else if (!result) rc = 87;
-    else {
-        char *p = join(base, sub);
-        if (find_key(root, p)) *result = new_handle(root, p); else rc = 2;
-        free(p);
-    }
-    return reg_end(0, rc);
+static int copy_data(const Val *v, DWORD *type, unsigned char *data, DWORD *cb) {   /* data NULL: type and size only */
+    int rc = 0;
+    if (type) *type = v->type;
+    if (data && (!cb || *cb < v->len)) rc = 234;
+    else if (data) memcpy(data, v->data, v->len);
+    if (cb) *cb = v->len;
+    return rc;
 }
 
-int RegCloseKey(uintptr_t h)
-{
+int RegCreateKeyEx(uintptr_t h, const char *sub, DWORD reserved, char *cls, DWORD options, DWORD sam,
+                   void *security, uintptr_t *result, DWORD *disposition) {
+    return open_key(h, sub, 1, result, disposition);
+}
+
+int RegOpenKeyEx(uintptr_t h, const char *sub, DWORD options, DWORD sam, uintptr_t *result) {
+    return open_key(h, sub, 0, result, NULL);
+}
+
+int RegCloseKey(uintptr_t h) {
     int root, rc = 0;
     const char *path;
     pthread_mutex_lock(&reg_mu);
     if (!resolve(h, &root, &path)) rc = 6;
     else if (h - HBASE < (uintptr_t)nh) { free(htab[h - HBASE].path); htab[h - HBASE].used = 0; }
     pthread_mutex_unlock(&reg_mu);
-    last_error = rc;
-    return rc;
+    return (int)(last_error = rc);
 }
 
-int RegDeleteKey(uintptr_t h, const char *sub)
-{
+int RegDeleteKey(uintptr_t h, const char *sub) {   /* with all its subkeys, as CE does */
     int root, rc = 0, j = 0;
     const char *base;
     reg_begin();
     if (!resolve(h, &root, &base)) return reg_end(0, 6);
     char *p = join(base, sub);
-    if (!*p) rc = 5;                       /* a root cannot be deleted */
+    if (!*p) rc = 5;   /* a root cannot be deleted */
     else if (!find_key(root, p)) rc = 2;
     else {
-        for (int i = 0; i < nkeys; i++) {
+        for (int i = 0; i < nkeys; i++)
             if (keys[i].root == root && is_under(keys[i].path, p)) free_key(&keys[i]);
             else keys[j++] = keys[i];
-        }
         nkeys = j;
     }
     free(p);
@@ -559,63 +486,44 @@ int RegDeleteKey(uintptr_t h, const char *sub)
 }
 
 int RegEnumKeyEx(uintptr_t h, int32_t index, char *name, int32_t *cch, void *reserved, void *cls,
-                 void *ccls, void *lastWrite)
-{
+                 void *ccls, void *lastWrite) {
     int rc = 0, n = 0;
     reg_begin();
     Key *k = handle_key(h, &rc);
-    if (k) {
-        int root = k->root;
-        char *base = strdup(k->path);
-        rc = 259;                          /* ERROR_NO_MORE_ITEMS */
-        for (int i = 0; i < nkeys && rc == 259; i++)
-            if (keys[i].root == root && is_child(keys[i].path, base) && n++ == index) {
-                const char *leaf = strrchr(keys[i].path, '\\');
-                rc = copy_name(leaf ? leaf + 1 : keys[i].path, name, cch);
-            }
-        free(base);
-    }
+    if (k) rc = 259;   /* ERROR_NO_MORE_ITEMS */
+    for (int i = 0; k && i < nkeys; i++)
+        if (keys[i].root == k->root && is_child(keys[i].path, k->path) && n++ == index) {
+            const char *leaf = strrchr(keys[i].path, '\\');
+            rc = copy_name(leaf ? leaf + 1 : keys[i].path, name, cch);
+            break;
+        }
     return reg_end(0, rc);
 }
 
 int RegEnumValue(uintptr_t h, int32_t index, char *name, int32_t *cch, void *reserved, DWORD *type,
-                 unsigned char *data, DWORD *cb)
-{
+                 unsigned char *data, DWORD *cb) {
     int rc = 0;
     reg_begin();
     Key *k = handle_key(h, &rc);
     if (k && (index < 0 || index >= k->nv)) rc = 259;
     else if (k) {
-        Val *v = &k->v[index];
-        rc = copy_name(v->name, name, cch);
-        if (type) *type = v->type;
-        if (cb) {
-            if (data && *cb < v->len) rc = 234;
-            else if (data) memcpy(data, v->data, v->len);
-            *cb = v->len;
-        }
+        rc = copy_name(k->v[index].name, name, cch);
+        if (copy_data(&k->v[index], type, data, cb)) rc = 234;
     }
     return reg_end(0, rc);
 }
 
-int RegQueryValueEx(uintptr_t h, const char *name, void *reserved, DWORD *type, unsigned char *data, DWORD *cb)
-{
+int RegQueryValueEx(uintptr_t h, const char *name, void *reserved, DWORD *type, unsigned char *data, DWORD *cb) {
     int rc = 0;
     reg_begin();
     Key *k = handle_key(h, &rc);
     Val *v = k ? find_val(k, name) : NULL;
     if (k && !v) rc = 2;
-    else if (v) {
-        if (type) *type = v->type;
-        if (data && (!cb || *cb < v->len)) rc = 234;
-        else if (data) memcpy(data, v->data, v->len);
-        if (cb) *cb = v->len;
-    }
+    else if (v) rc = copy_data(v, type, data, cb);
     return reg_end(0, rc);
 }
 
-int RegSetValueEx(uintptr_t h, const char *name, uintptr_t reserved, DWORD type, const unsigned char *data, DWORD cb)
-{
+int RegSetValueEx(uintptr_t h, const char *name, uintptr_t reserved, DWORD type, const unsigned char *data, DWORD cb) {
     int rc = 0;
     reg_begin();
     Key *k = handle_key(h, &rc);
@@ -624,8 +532,7 @@ int RegSetValueEx(uintptr_t h, const char *name, uintptr_t reserved, DWORD type,
     return reg_end(rc == 0, rc);
 }
 
-int RegDeleteValue(uintptr_t h, const char *name)
-{
+int RegDeleteValue(uintptr_t h, const char *name) {
     int rc = 0;
     reg_begin();
     Key *k = handle_key(h, &rc);
@@ -652,27 +559,23 @@ typedef struct {
     void *hIcon, *hProcess;
 } SHELLEXECUTEINFO;
 
-/* Children we started: reaped lazily so none lingers as a zombie, remembered as done. */
+/* Children we started: reaped lazily so that none lingers as a zombie, then remembered as done. */
 static struct { pid_t pid; int done; } kids[64];
 static pthread_mutex_t kid_mu = PTHREAD_MUTEX_INITIALIZER;
 
-static void reap(void)
-{
+static void reap(void) {
     for (int i = 0; i < 64; i++)
         if (kids[i].pid && !kids[i].done && waitpid(kids[i].pid, NULL, WNOHANG) == kids[i].pid) kids[i].done = 1;
 }
 
-static void track(pid_t pid)
-{
-    int i, free_slot = -1;
-    for (i = 0; i < 64; i++) {
-        if (!kids[i].pid || kids[i].done) { free_slot = i; if (!kids[i].pid) break; }
-    }
-    if (free_slot >= 0) { kids[free_slot].pid = pid; kids[free_slot].done = 0; }
+static void track(pid_t pid) {
+    int slot = -1;
+    for (int i = 0; i < 64 && (slot < 0 || kids[slot].pid); i++)
+        if (!kids[i].pid || kids[i].done) slot = i;
+    if (slot >= 0) { kids[slot].pid = pid; kids[slot].done = 0; }
 }
 
-static void add_arg(char ***av, int *n, char *s)
-{
+static void add_arg(char ***av, int *n, char *s) {
     *av = realloc(*av, (*n + 2) * sizeof(char *));
     (*av)[(*n)++] = s;
     (*av)[*n] = NULL;
@@ -680,60 +583,51 @@ static void add_arg(char ***av, int *n, char *s)
 
 /* Windows rules: blanks separate, double quotes group and are removed, 2n backslashes before a
  * quote give n backslashes, 2n+1 give n and a literal quote, "" inside quotes is a quote. */
-static void split_args(const char *s, char ***av, int *n)
-{
-    while (s && *s) {
-        while (*s == ' ' || *s == '\t') s++;
-        if (!*s) break;
+static void split_args(const char *s, char ***av, int *n) {
+    while (s && *(s += strspn(s, " \t"))) {
         Buf b = {0};
         int q = 0;
         put(&b, "", 0);
         while (*s && (q || (*s != ' ' && *s != '\t'))) {
-            if (*s == '\\') {
-                size_t k = strspn(s, "\\");
-                if (s[k] == '"') {
-                    for (size_t i = 0; i < k / 2; i++) putch(&b, '\\');
-                    s += k;
-                    if (k % 2) { putch(&b, '"'); s++; }
-                } else {
-                    put(&b, s, k);
-                    s += k;
-                }
+            size_t k = strspn(s, "\\");
+            if (k && s[k] == '"') {
+                for (size_t i = 0; i < k / 2; i++) putch(&b, '\\');
+                s += k;
+                if (k % 2) { putch(&b, '"'); s++; }
+            } else if (k) {
+                put(&b, s, k);
+                s += k;
             } else if (*s == '"') {
                 if (q && s[1] == '"') { putch(&b, '"'); s += 2; } else { q = !q; s++; }
-            } else {
-                putch(&b, *s++);
-            }
+            } else putch(&b, *s++);
         }
         add_arg(av, n, b.s);
     }
 }
 
 /* Starts image (a device path) with the arguments in cmdline; a .NET exe ("MZ") runs under mono.
- * detach: double fork, nobody waits. Returns the pid, or 0 with the last error set. */
-static pid_t spawn(const char *image_in, const char *cmdline, int detach)
-{
+ * detach: double fork, nobody waits. Returns the pid, or 0 with the last error set. The child
+ * reports a failed exec through a close-on-exec pipe. */
+static pid_t spawn(const char *image_in, const char *cmdline, int detach) {
     char *image = strdup(image_in), **av = NULL, mz[2] = {0};
     int n = 0, fd, pfd[2], e = 0;
     pid_t pid = 0;
     ssize_t r;
     for (char *c = image; *c; c++) if (*c == '\\') *c = '/';
     if ((fd = open(image, O_RDONLY | O_CLOEXEC)) < 0) { set_err(2); free(image); return 0; }
-    if (read(fd, mz, 2) < 0) mz[0] = 0;
+    if (read(fd, mz, 2) < 2) mz[0] = 0;
     close(fd);
     if (mz[0] == 'M' && mz[1] == 'Z') add_arg(&av, &n, strdup("mono"));
     add_arg(&av, &n, image);
     split_args(cmdline, &av, &n);
-
     if (pipe2(pfd, O_CLOEXEC) < 0) { set_err(8); goto done; }
-    pid = fork();
-    if (pid == 0) {
+    if ((pid = fork()) == 0) {
+        sigset_t none;
         if (detach) {
             pid_t g = fork();
             if (g < 0) { e = errno; if (write(pfd[1], &e, sizeof e)) {} }
             if (g != 0) _exit(0);
         }
-        sigset_t none;
         sigemptyset(&none);
         sigprocmask(SIG_SETMASK, &none, NULL);
         for (int sig = 1; sig < 32; sig++) signal(sig, SIG_DFL);
@@ -746,11 +640,8 @@ static pid_t spawn(const char *image_in, const char *cmdline, int detach)
     if (pid > 0) {
         while ((r = read(pfd[0], &e, sizeof e)) < 0 && errno == EINTR) {}
         if (detach || r > 0) while (waitpid(pid, NULL, 0) < 0 && errno == EINTR) {}
-        if (r > 0) { set_err(e == ENOENT ? 2 : e == EACCES ? 5 : 193); pid = 0; }   /* 193: bad exe */
-    } else {
-        set_err(8);
-        pid = 0;
-    }
+        if (r > 0) { set_err(e == ENOENT ? 2 : e == EACCES ? 5 : 193); pid = 0; }   /* 193: not an exe */
+    } else { set_err(8); pid = 0; }
     close(pfd[0]);
 done:
     for (int i = 0; i < n; i++) free(av[i]);
@@ -759,11 +650,10 @@ done:
 }
 
 int CreateProcess(const char *image, const char *cmdLine, void *pa, void *ta, int inherit, int flags,
-                  void *env, void *cwd, void *si, PROCESS_INFORMATION *pi)
-{
+                  void *env, void *cwd, void *si, PROCESS_INFORMATION *pi) {
     pthread_mutex_lock(&kid_mu);
     reap();
-    pid_t pid = image && *image ? spawn(image, cmdLine, 0) : (set_err(87), 0);
+    pid_t pid = image && *image ? spawn(image, cmdLine, 0) : set_err(87);
     if (pid) track(pid);
     pthread_mutex_unlock(&kid_mu);
     if (!pid) return 0;
@@ -775,62 +665,51 @@ int CreateProcess(const char *image, const char *cmdLine, void *pa, void *ta, in
     return 1;
 }
 
-DWORD WaitForSingleObject(void *h, DWORD ms)
-{
+DWORD WaitForSingleObject(void *h, DWORD ms) {   /* h: a pid from CreateProcess */
     pid_t pid = (pid_t)(intptr_t)h;
-    struct timespec t0, t;
     if (!h || pid <= 0) { set_err(6); return 0xFFFFFFFFu; }   /* WAIT_FAILED */
-    clock_gettime(CLOCK_MONOTONIC, &t0);
     for (;;) {
-        pthread_mutex_lock(&kid_mu);
         int i, done = 0;
+        pthread_mutex_lock(&kid_mu);
         for (i = 0; i < 64 && kids[i].pid != pid; i++) {}
-        if (i < 64 && kids[i].done) { kids[i].pid = 0; done = 1; }
+        if (i < 64) { done = kids[i].done; if (done) kids[i].pid = 0; }
         pthread_mutex_unlock(&kid_mu);
         if (done) return 0;
         pid_t r = waitpid(pid, NULL, ms == 0xFFFFFFFFu ? 0 : WNOHANG);
         if (r < 0 && errno == EINTR) continue;
-        if (r == pid || (r < 0 && kill(pid, 0) < 0 && errno == ESRCH)) {
+        if (r == pid || (r < 0 && kill(pid, 0) < 0 && errno == ESRCH)) {   /* ended (or reaped elsewhere) */
             pthread_mutex_lock(&kid_mu);
             if (i < 64 && kids[i].pid == pid) kids[i].pid = 0;
             pthread_mutex_unlock(&kid_mu);
-            return 0;                                           /* WAIT_OBJECT_0 */
+            return 0;   /* WAIT_OBJECT_0 */
         }
-        clock_gettime(CLOCK_MONOTONIC, &t);
-        if (ms != 0xFFFFFFFFu && (t.tv_sec - t0.tv_sec) * 1000 + (t.tv_nsec - t0.tv_nsec) / 1000000 >= ms)
-            return 0x102;                                       /* WAIT_TIMEOUT */
-        usleep(10000);
+        if (ms != 0xFFFFFFFFu && ms-- == 0) return 0x102;   /* WAIT_TIMEOUT (ms counted in 1 ms naps) */
+        usleep(1000);
     }
 }
 
-static char *wide(const unsigned char *w)   /* NUL-terminated UTF-16LE -> UTF-8 */
-{
+static char *wide(const unsigned char *w) {   /* NUL-terminated UTF-16LE -> UTF-8 */
     size_t n = 0;
     if (!w) return NULL;
     while (w[n] || w[n + 1]) n += 2;
     return utf16_to_utf8(w, n, 0);
 }
 
-int ShellExecuteEx(SHELLEXECUTEINFO *info)
-{
+int ShellExecuteEx(SHELLEXECUTEINFO *info) {   /* starts lpFile (with lpParameters, if any); no wait */
     char *file = info ? wide(info->lpFile) : NULL, *params = info ? wide(info->lpParameters) : NULL;
     pid_t pid = 0;
     if (file && *file) {
         pthread_mutex_lock(&kid_mu);
-        reap();
         pid = spawn(file, params, 1);
         pthread_mutex_unlock(&kid_mu);
-    } else {
-        set_err(2);
-    }
+    } else set_err(2);
     if (pid) { info->hInstApp = (void *)33; last_error = 0; }
     free(file);
     free(params);
     return pid != 0;
 }
 
-void *LocalAlloc(int flags, int size)
-{
+void *LocalAlloc(int flags, int size) {   /* 0x40 LMEM_ZEROINIT */
     size_t n = size > 0 ? (size_t)size : 1;
     return (flags & 0x40) ? calloc(1, n) : malloc(n);
 }
@@ -838,8 +717,7 @@ void *LocalAlloc(int flags, int size)
 void *LocalFree(void *p) { free(p); return NULL; }
 
 /* ---------- folders and system ---------- */
-int SHGetSpecialFolderPath(void *hwnd, char *buf, int csidl, int create)
-{
+int SHGetSpecialFolderPath(void *hwnd, char *buf, int csidl, int create) {
     csidl &= 0xff;
     const char *p = csidl == 5 ? "/My Documents" : csidl == 0x24 ? "/Windows" : csidl == 7 ? "/Windows/StartUp" : NULL;
     if (!p || !buf) return set_err(87);
@@ -848,15 +726,12 @@ int SHGetSpecialFolderPath(void *hwnd, char *buf, int csidl, int create)
     return 1;
 }
 
-int SystemParametersInfo(DWORD action, DWORD param, void *pv, DWORD winIni)
-{
+int SystemParametersInfo(DWORD action, DWORD param, void *pv, DWORD winIni) {
     const char *s = action == 258 ? getenv("COREDLL_OEMINFO") : action == 257 ? "PocketPC" : NULL;
-    if (action != 258 && !s) return set_err(87);
-    if (!s) s = "";
-    if (!pv) return set_err(87);
-    size_t n = strlen(s);
+    if ((action != 258 && !s) || !pv) return set_err(87);
+    size_t n = s ? strlen(s) : 0;
     if (param > 0 && n >= param) n = param - 1;
-    memcpy(pv, s, n);
+    memcpy(pv, s ? s : "", n);
     ((char *)pv)[n] = 0;
     return 1;
 }
@@ -868,184 +743,155 @@ typedef struct {
 
 static DWORD clamp32(uint64_t v) { return v > 0xFFFFFFFFu ? 0xFFFFFFFFu : (DWORD)v; }
 
-void GlobalMemoryStatus(MEMORYSTATUS *m)
-{
+void GlobalMemoryStatus(MEMORYSTATUS *m) {
     struct sysinfo si;
+    char line[256];
+    unsigned long long kb;
     if (!m || sysinfo(&si) != 0) return;
     uint64_t u = si.mem_unit ? si.mem_unit : 1, total = si.totalram * u, avail = (si.freeram + si.bufferram) * u;
-    char line[256];
     FILE *f = fopen("/proc/meminfo", "r");
-    while (f && fgets(line, sizeof line, f)) {
-        unsigned long long kb;
+    while (f && fgets(line, sizeof line, f))
         if (sscanf(line, "MemAvailable: %llu kB", &kb) == 1) avail = kb * 1024;
-    }
     if (f) fclose(f);
+    if (avail > total) avail = total;
     m->dwLength = sizeof *m;
-    m->dwMemoryLoad = total ? (DWORD)((total - (avail < total ? avail : total)) * 100 / total) : 0;
+    m->dwMemoryLoad = total ? (DWORD)((total - avail) * 100 / total) : 0;
     m->dwTotalPhys = clamp32(total);
     m->dwAvailPhys = clamp32(avail);
     m->dwTotalPageFile = clamp32(total + si.totalswap * u);
     m->dwAvailPageFile = clamp32(avail + si.freeswap * u);
-    m->dwTotalVirtual = 0x7FFE0000u;   /* a 32-bit process's 2 GB */
-    m->dwAvailVirtual = 0x7FFE0000u;
+    m->dwTotalVirtual = m->dwAvailVirtual = 0x7FFE0000u;   /* a 32-bit process's 2 GB */
 }
 
-int KernelIoControl(DWORD code, void *in, DWORD inSize, void *out, DWORD outSize, DWORD *returned)
-{
+int KernelIoControl(DWORD code, void *in, DWORD inSize, void *out, DWORD outSize, DWORD *returned) {
     if (returned) *returned = 0;
     if (code != 0x0101003C) return set_err(50);   /* only IOCTL_HAL_REBOOT; else ERROR_NOT_SUPPORTED */
-    fprintf(stderr, "coredll: soft reset requested (IOCTL_HAL_REBOOT): the device would restart now\n");
+    fprintf(stderr, "coredll: soft reset (IOCTL_HAL_REBOOT): the device would restart now\n");
     return 1;
 }
 
-/* ---------- windows: top-level X11 windows of $DISPLAY ---------- */
+/* ---------- windows: the top-level X11 windows of $DISPLAY ---------- */
 static Display *dpy;
 static int dpy_tried;
 static pthread_mutex_t x_mu = PTHREAD_MUTEX_INITIALIZER;
 static XErrorHandler prev_handler;
 
-static int quiet_errors(Display *d, XErrorEvent *e)   /* windows may vanish while we look */
-{
+static int quiet_errors(Display *d, XErrorEvent *e) {   /* windows may vanish while we look */
     return (d != dpy && prev_handler) ? prev_handler(d, e) : 0;
 }
 
-static Display *x_begin(void)
-{
+static Display *x_begin(void) {   /* NULL (and unlocked) when there is no display */
+    const char *name = getenv("DISPLAY");
     pthread_mutex_lock(&x_mu);
-    if (!dpy && !dpy_tried) {
-        dpy_tried = 1;
-        const char *d = getenv("DISPLAY");
-        if (d && *d) dpy = XOpenDisplay(NULL);
-    }
+    if (!dpy && !dpy_tried) { dpy_tried = 1; if (name && *name) dpy = XOpenDisplay(NULL); }
     if (!dpy) { pthread_mutex_unlock(&x_mu); return NULL; }
     prev_handler = XSetErrorHandler(quiet_errors);
     return dpy;
 }
 
-static void x_end(void)
-{
+static void x_end(void) {
     XSync(dpy, False);
     XSetErrorHandler(prev_handler);
     pthread_mutex_unlock(&x_mu);
 }
 
-static Window *list_windows(Display *d, int *n)
-{
-    Atom a = XInternAtom(d, "_NET_CLIENT_LIST", True), type;
+static unsigned char *get_prop(Window w, const char *name, Atom type, unsigned long *cnt) {
+    Atom a = XInternAtom(dpy, name, True), got;
     int fmt;
-    unsigned long cnt = 0, after;
+    unsigned long after;
     unsigned char *prop = NULL;
-    Window root = DefaultRootWindow(d), r, p, *kids_w = NULL, *w;
+    *cnt = 0;
+    if (a == None || XGetWindowProperty(dpy, w, a, 0, 65536, False, type, &got, &fmt, cnt, &after, &prop) != Success) return NULL;
+    if (prop && got == type && *cnt > 0) return prop;
+    if (prop) XFree(prop);
+    *cnt = 0;
+    return NULL;
+}
+
+static Window *list_windows(int *n) {   /* _NET_CLIENT_LIST, else the root's children */
+    Window root = DefaultRootWindow(dpy), r, p, *kw = NULL, *w = NULL;
+    unsigned long cnt;
     unsigned int nk = 0;
+    unsigned char *prop = get_prop(root, "_NET_CLIENT_LIST", XA_WINDOW, &cnt);
     *n = 0;
-    if (a != None && XGetWindowProperty(d, root, a, 0, 65536, False, XA_WINDOW, &type, &fmt, &cnt, &after, &prop) == Success
-        && prop && type == XA_WINDOW && fmt == 32 && cnt > 0) {
+    if (prop) {
         w = malloc(cnt * sizeof(Window));
         for (unsigned long i = 0; i < cnt; i++) w[i] = ((unsigned long *)prop)[i];
         XFree(prop);
         *n = (int)cnt;
-        return w;
+    } else if (XQueryTree(dpy, root, &r, &p, &kw, &nk) && nk) {
+        w = malloc(nk * sizeof(Window));
+        memcpy(w, kw, nk * sizeof(Window));
+        *n = (int)nk;
     }
-    if (prop) XFree(prop);
-    if (!XQueryTree(d, root, &r, &p, &kids_w, &nk) || !nk) return NULL;
-    w = malloc(nk * sizeof(Window));
-    memcpy(w, kids_w, nk * sizeof(Window));
-    XFree(kids_w);
-    *n = (int)nk;
+    if (kw) XFree(kw);
     return w;
 }
 
-static int index_of(Window *w, int n, Window h)
-{
+static int index_of(Window *w, int n, Window h) {
     for (int i = 0; i < n; i++) if (w[i] == h) return i;
     return -1;
 }
 
-static int copy_out(const char *s, char *buf, int n)
-{
+static int copy_out(const char *s, char *buf, int n) {   /* UTF-8, NUL-terminated, not cut mid-character */
     if (!buf || n <= 0) return 0;
     size_t len = strlen(s);
-    if (len > (size_t)n - 1) {
-        len = (size_t)n - 1;
-        while (len > 0 && (s[len] & 0xC0) == 0x80) len--;   /* don't cut a UTF-8 sequence */
-    }
+    if (len > (size_t)n - 1)
+        for (len = (size_t)n - 1; len > 0 && (s[len] & 0xC0) == 0x80; ) len--;
     memcpy(buf, s, len);
     buf[len] = 0;
     return (int)len;
 }
 
-void *GetActiveWindow(void)
-{
-    Display *d = x_begin();
-    if (!d) return NULL;
-    Window root = DefaultRootWindow(d), h = 0, *w;
-    Atom a = XInternAtom(d, "_NET_ACTIVE_WINDOW", True), type;
-    int fmt, n;
-    unsigned long cnt, after;
-    unsigned char *prop = NULL;
-    if (a != None && XGetWindowProperty(d, root, a, 0, 1, False, XA_WINDOW, &type, &fmt, &cnt, &after, &prop) == Success
-        && prop && cnt == 1 && fmt == 32)
-        h = ((unsigned long *)prop)[0];
-    if (prop) XFree(prop);
-    if (!h && (w = list_windows(d, &n))) { h = w[0]; free(w); }
-    if (!h) h = root;
+void *GetActiveWindow(void) {
+    unsigned long cnt;
+    unsigned char *prop;
+    Window h = 0, *w;
+    int n;
+    if (!x_begin()) return NULL;
+    if ((prop = get_prop(DefaultRootWindow(dpy), "_NET_ACTIVE_WINDOW", XA_WINDOW, &cnt))) { h = *(unsigned long *)prop; XFree(prop); }
+    if (!h && (w = list_windows(&n))) { h = w[0]; free(w); }
+    if (!h) h = DefaultRootWindow(dpy);
     x_end();
     return (void *)(uintptr_t)h;
 }
 
-void *GetWindow(void *hwnd, int cmd)   /* 0 first, 1 last, 2 next, 3 previous */
-{
-    Display *d = x_begin();
-    if (!d) return NULL;
+void *GetWindow(void *hwnd, int cmd) {   /* 0 GW_HWNDFIRST, 2 GW_HWNDNEXT */
     int n, i;
-    Window *w = list_windows(d, &n), h = 0;
-    if (w && n) {
-        i = index_of(w, n, (Window)(uintptr_t)hwnd);
-        if (cmd == 0) h = w[0];
-        else if (cmd == 1) h = w[n - 1];
-        else if (cmd == 2 && i >= 0 && i + 1 < n) h = w[i + 1];
-        else if (cmd == 3 && i > 0) h = w[i - 1];
-    }
+    if (!x_begin()) return NULL;
+    Window *w = list_windows(&n), h = 0;
+    if (cmd == 0 && n) h = w[0];
+    if (cmd == 2 && (i = index_of(w, n, (Window)(uintptr_t)hwnd)) >= 0 && i + 1 < n) h = w[i + 1];
     free(w);
     x_end();
     return (void *)(uintptr_t)h;
 }
 
-void *GetParent(void *hwnd)
-{
-    Display *d = x_begin();
-    if (!d) return NULL;
+void *GetParent(void *hwnd) {   /* 0 for the listed top-level windows */
     int n;
-    Window *w = list_windows(d, &n), h = (Window)(uintptr_t)hwnd, r, p = 0, *ch = NULL;
     unsigned int nc;
-    if (index_of(w, n, h) < 0 && XQueryTree(d, h, &r, &p, &ch, &nc)) {
-        if (ch) XFree(ch);
-        if (p == r) p = 0;
-    } else {
-        p = 0;
-    }
+    if (!x_begin()) return NULL;
+    Window *w = list_windows(&n), h = (Window)(uintptr_t)hwnd, r, p = 0, *ch = NULL;
+    if (index_of(w, n, h) >= 0 || !XQueryTree(dpy, h, &r, &p, &ch, &nc) || p == r) p = 0;
+    if (ch) XFree(ch);
     free(w);
     x_end();
     return (void *)(uintptr_t)p;
 }
 
-int IsWindowVisible(void *hwnd)
-{
-    Display *d = x_begin();
-    if (!d) return 0;
+int IsWindowVisible(void *hwnd) {
     XWindowAttributes at;
-    int vis = XGetWindowAttributes(d, (Window)(uintptr_t)hwnd, &at) && at.map_state != IsUnmapped;
+    if (!x_begin()) return 0;
+    int vis = XGetWindowAttributes(dpy, (Window)(uintptr_t)hwnd, &at) && at.map_state != IsUnmapped;
     x_end();
     return vis;
 }
 
-int GetClassNameW(void *hwnd, char *buf, int n)
-{
-    Display *d = x_begin();
-    if (!d) return copy_out("", buf, n);
+int GetClassNameW(void *hwnd, char *buf, int n) {   /* WM_CLASS res_class */
     XClassHint ch = { NULL, NULL };
     int len = copy_out("", buf, n);
-    if (XGetClassHint(d, (Window)(uintptr_t)hwnd, &ch)) {
+    if (!x_begin()) return len;
+    if (XGetClassHint(dpy, (Window)(uintptr_t)hwnd, &ch)) {
         if (ch.res_class) len = copy_out(ch.res_class, buf, n);
         if (ch.res_name) XFree(ch.res_name);
         if (ch.res_class) XFree(ch.res_class);
@@ -1054,30 +900,24 @@ int GetClassNameW(void *hwnd, char *buf, int n)
     return len;
 }
 
-int GetWindowTextW(void *hwnd, char *buf, int n)
-{
-    Display *d = x_begin();
-    if (!d) return copy_out("", buf, n);
-    Window h = (Window)(uintptr_t)hwnd;
-    Atom nm = XInternAtom(d, "_NET_WM_NAME", False), u8 = XInternAtom(d, "UTF8_STRING", False), type;
-    int fmt, len = copy_out("", buf, n), cnt;
-    unsigned long items, after;
-    unsigned char *prop = NULL;
+int GetWindowTextW(void *hwnd, char *buf, int n) {   /* _NET_WM_NAME, else WM_NAME */
+    unsigned long cnt;
+    unsigned char *prop;
     XTextProperty tp;
     char **list;
-    if (XGetWindowProperty(d, h, nm, 0, 4096, False, u8, &type, &fmt, &items, &after, &prop) == Success
-        && prop && type == u8) {
+    int len = copy_out("", buf, n), c;
+    if (!x_begin()) return len;
+    Window h = (Window)(uintptr_t)hwnd;
+    if ((prop = get_prop(h, "_NET_WM_NAME", XInternAtom(dpy, "UTF8_STRING", False), &cnt))) {
         len = copy_out((char *)prop, buf, n);
-    } else if (XGetWMName(d, h, &tp) && tp.value) {
-        if (Xutf8TextPropertyToTextList(d, &tp, &list, &cnt) >= Success && cnt > 0) {
+        XFree(prop);
+    } else if (XGetWMName(dpy, h, &tp) && tp.value) {
+        if (Xutf8TextPropertyToTextList(dpy, &tp, &list, &c) >= Success && c > 0) {
             len = copy_out(list[0], buf, n);
             XFreeStringList(list);
-        } else {
-            len = copy_out((char *)tp.value, buf, n);
-        }
+        } else len = copy_out((char *)tp.value, buf, n);
         XFree(tp.value);
     }
-    if (prop) XFree(prop);
     x_end();
     return len;
 }

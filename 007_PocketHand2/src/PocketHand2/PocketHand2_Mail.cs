@@ -83,6 +83,7 @@ namespace PocketHand2
 			if( argv.Length == 2 )
 			{
 				this.CommandLineMode = true;
+				CommandLine( argv );
 				return;
 			}
 
@@ -369,7 +370,7 @@ namespace PocketHand2
 		{
 			ResetNoticeFlag = false;
 
-			regInbox = new RegBranch( RegBaseKey.CURRENT_USER , @"Software\Microsoft\Inbox" , RegTreeAccessor.GetInstance() );
+			regInbox = new RegBranch( RegBaseKey.CurrentUser , @"Software\Microsoft\Inbox" , RegTreeAccessor.GetInstance() );
 		
 			rvc = new RegValueCollection();
 		}

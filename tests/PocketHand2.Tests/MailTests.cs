@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using SybeVo.Win32.EasyReg;
+using Xunit;
+
+namespace PocketHand2.Tests
+{
+	public class MailTests : DeviceRegistry
+	{
+		const string StyleSheet = "/Windows/read_style.css";
+
+		static object Field(object form, string name)
+		{
+			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+		}
+
+		static void Click(object form, string handler)
+		{
+			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+		}
+
+		[Fact]
+		public void ApplyRewritesTheFontLinesFromTheBackupAndRestoreDeletesBoth()
+		{
+			string original = File.ReadAllText(StyleSheet);
+			try {
+				using (PocketHand2_Mail form = new PocketHand2_Mail(new string[0])) {
+					form.Show();
+					((TextBox)Field(form, "OutlookMailFont_FontStyle")).Text = "IPAGothic";
+					((TextBox)Field(form, "OutlookMailFont_FontSize")).Text = "12";
+					Answering(DialogResult.OK, () => Click(form, "OutlookMailFont_ApplyButton_Click"));
+					string backup = (string)Field(form, "Outlook_ReadStyleBackupFilePath");
+					Assert.Equal(original, File.ReadAllText(backup));
+					string changed = File.ReadAllText(StyleSheet);
+					Assert.Contains("    font: 12pt 'IPAGothic';\n    font-family:  'IPAGothic';\n    font-size: 12pt;\n", changed);
+
+					Answering(DialogResult.OK, () => Click(form, "OutlookMailFont_RestoreButton_Click"));
+					Assert.False(File.Exists(backup));
+					Assert.False(File.Exists(StyleSheet));
+				}
+			} finally {
+				File.WriteAllText(StyleSheet, original);
+			}
+		}
+
+		[Fact]
+		public void CommandLineSavesAndLoadsTheRichEditFont()
+		{
+			string file = Path.Combine(Dir, "mail.reg");
+			RegBranch inbox = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", RegTreeAccessor.GetInstance());
+			RegistryValue face = new RegistryValue(inbox, "RichEditHostFontFace", SybeVo.Win32.EasyReg.StringConverter.GetInstance());
+			face.Value = "IPAGothic";
+			Assert.True(face.Write());
+
+			new PocketHand2_Mail(new[] { "-save", file });
+			Assert.Contains("\"RichEditHostFontFace\"=\"IPAGothic\"", File.ReadAllText(file));
+
+			face.Value = "Other";
+			face.Write();
+			new PocketHand2_Mail(new[] { "-load", file });
+			Assert.Equal("IPAGothic", new RegistryValue(inbox, "RichEditHostFontFace", SybeVo.Win32.EasyReg.StringConverter.GetInstance()).Value);
+		}
+	}
+}
