@@ -680,7 +680,7 @@ namespace PocketHand
 
 			// The value was registered with BoolConverter just above, so the cast to bool relies
 			// on that converter.
-			if((bool)this.regPocketHand2["ViewDetails"].Value)
+			if((bool)((IRegValue)this.regPocketHand2["ViewDetails"]).Value)
 			{
 				this.ModuleListView.View = View.Details;
 			}
@@ -689,7 +689,7 @@ namespace PocketHand
 		private void GetThisPath()
 		{
 			//exeのパス
-			this.ThisFullPath = Assembly.GetExecutingAssembly().GetName().CodeBase.ToString();
+			this.ThisFullPath = new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
 			this.ThisFileName = Path.GetFileName(ThisFullPath);
 			this.ThisWorkDir = Path.GetDirectoryName(ThisFullPath);
 			this.ThisDataDir = Path.Combine
@@ -859,7 +859,7 @@ namespace PocketHand
 			this.ModuleListView.Items[0].Focused = true;
 			// The backup prompt runs when FirstBoot reads false or the value is not yet in the
 			// registry; it is written as true afterwards so the prompt appears once.
-			if(!(bool)this.regPocketHand2["FirstBoot"].Value ||
+			if(!(bool)((IRegValue)this.regPocketHand2["FirstBoot"]).Value ||
 				!this.regPocketHand2["FirstBoot"].Exists())
 			{
 				MessageBox.Show(
@@ -871,7 +871,7 @@ namespace PocketHand
 
 				try
 				{
-					this.regPocketHand2["FirstBoot"].Value = true;
+					((IRegValue)this.regPocketHand2["FirstBoot"]).Value = true;
 					this.regPocketHand2["FirstBoot"].Write();
 				}
 				catch
@@ -972,7 +972,7 @@ namespace PocketHand
 			this.ModuleListView.View = View.LargeIcon;
 			try
 			{
-				this.regPocketHand2["ViewDetails"].Value = false;
+				((IRegValue)this.regPocketHand2["ViewDetails"]).Value = false;
 				this.regPocketHand2["ViewDetails"].Write();
 			}
 			catch
@@ -988,7 +988,7 @@ namespace PocketHand
 			this.ModuleListView.View = View.Details;
 			try
 			{
-				this.regPocketHand2["ViewDetails"].Value = true;
+				((IRegValue)this.regPocketHand2["ViewDetails"]).Value = true;
 				this.regPocketHand2["ViewDetails"].Write();
 			}
 			catch
@@ -1160,6 +1160,7 @@ namespace PocketHand
 			// The "*-*" pattern matches the yyyyMMdd-HHmmss folders written by RegFileWrite and
 			// skips other folders in the backup directory.
 			string[] backupFolderPaths = Directory.GetDirectories(this.ThisBackupDir,"*-*");
+			Array.Sort(backupFolderPaths);
 
 			if(backupFolderPaths.Length < 1)
 			{
@@ -1168,9 +1169,8 @@ namespace PocketHand
 				return false;
 			}
 
-			// Folder names come from MakeFolderName as yyyyMMdd-HHmmss, so walking the array
-			// backwards lists the newest backup first when GetDirectories returns them in name
-			// order.
+			// Folder names come from MakeFolderName as yyyyMMdd-HHmmss, so walking the sorted
+			// array backwards lists the newest backup first.
 			for(int i=backupFolderPaths.Length-1;i>-1;i--)
 			{
 				this.ModuleCheck_View.Nodes.Add(
@@ -1286,9 +1286,9 @@ namespace PocketHand
 		{
 			TreeNode node = e.Node;
 
-			// Unchecking the other nodes fires AfterCheck again for each of them, but those nested
-			// calls only uncheck nodes other than themselves, so the net effect is that at most
-			// the clicked node stays checked.
+			// Unchecking the other nodes fires AfterCheck again for each of them; those nested
+			// calls see an unchecked node and stop, so only the clicked node stays checked.
+			if(!node.Checked) return;
 			for(int i=0;i<this.ModuleCheck_View.Nodes.Count;i++)
 			{
 				if(!this.ModuleCheck_View.Nodes[i].Equals(node))
