@@ -13,6 +13,7 @@ using System.Resources;
 
 using SybeVo;
 using SybeVo.Win32.EasyReg;
+using StringConverter = SybeVo.Win32.EasyReg.StringConverter;
 using PocketHand2;
 
 
@@ -325,19 +326,19 @@ namespace PocketHand2
     protected override void RegDefine() {
         this.ResetNoticeFlag = false;
         //--- Registry Key を定義
-        regRAI = new RegBranch(RegBaseKey.HKEY_CURRENT_USER, @"Software\Microsoft\Shell\Rai", RegTreeAccessor.GetInstance());
+        regRAI = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\Rai", RegTreeAccessor.GetInstance());
            new RegBranch(regRAI, @":MSPOUTLOOK");
            new RegBranch(regRAI, @":MSCALENDAR");
            new RegBranch(regRAI, @":MSCONTACTS");
            new RegBranch(regRAI, @":MSTASKS");
-        regSoftKey = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"Software\Microsoft\Today\Keys", RegTreeAccessor.GetInstance());
+        regSoftKey = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\Today\Keys", RegTreeAccessor.GetInstance());
            new RegBranch(regSoftKey, "112");
            new RegBranch(regSoftKey, "113");
-        regCalendar = new RegBranch(RegBaseKey.HKEY_CURRENT_USER, @"Software\Microsoft\Calendar", RegTreeAccessor.GetInstance());
+        regCalendar = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Calendar", RegTreeAccessor.GetInstance());
            regCalendarLocation = new RegBranch(regCalendar, @"LOCMRU");
-        regTerminalServer = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"Software\Microsoft\Terminal Server Client", RegTreeAccessor.GetInstance());
+        regTerminalServer = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\Terminal Server Client", RegTreeAccessor.GetInstance());
            new RegBranch(regTerminalServer, @"Default");
-        regConsole= new RegBranch(RegBaseKey.HKEY_CURRENT_USER, @"Drivers\Console", RegTreeAccessor.GetInstance());
+        regConsole= new RegBranch(RegBaseKey.CurrentUser, @"Drivers\Console", RegTreeAccessor.GetInstance());
         //--- Create Collection Instance 
         rvc = new RegValueCollection();
     }
@@ -348,29 +349,29 @@ namespace PocketHand2
         rvc.Clear();  
         //--- Softkey 
         rvc.Add("SoftKeyLeftDefault",
-            new RegistryValue(regSoftKey["112"], "Default", 
+            new RegistryValue((IRegBranch)regSoftKey["112"], "Default", 
             StringConverter.GetInstance(), true), "");
         rvc.Add("SoftKeyLeftOpen",
-            new RegistryValue(regSoftKey["112"], "Open", 
+            new RegistryValue((IRegBranch)regSoftKey["112"], "Open", 
             StringConverter.GetInstance(), true), "");
         rvc.Add("SoftKeyRightDefault",
-            new RegistryValue(regSoftKey["113"], "Default", 
+            new RegistryValue((IRegBranch)regSoftKey["113"], "Default", 
             StringConverter.GetInstance(), true), "");
         rvc.Add("SoftKeyRightOpen",
-            new RegistryValue(regSoftKey["113"], "Open", 
+            new RegistryValue((IRegBranch)regSoftKey["113"], "Open", 
             StringConverter.GetInstance(), true), "");
         //--- PIM Select
         rvc.Add("MSPOUTLOOK",
-            new RegistryValue(regRAI[":MSPOUTLOOK"], "1", 
+            new RegistryValue((IRegBranch)regRAI[":MSPOUTLOOK"], "1", 
             StringConverter.GetInstance()), "");
         rvc.Add("MSCALENDAR",
-            new RegistryValue(regRAI[":MSCALENDAR"], "1", 
+            new RegistryValue((IRegBranch)regRAI[":MSCALENDAR"], "1", 
             StringConverter.GetInstance()), "");
         rvc.Add("MSCONTACTS",
-            new RegistryValue(regRAI[":MSCONTACTS"], "1",  
+            new RegistryValue((IRegBranch)regRAI[":MSCONTACTS"], "1",  
             StringConverter.GetInstance()), "");
         rvc.Add("MSTASKS",
-            new RegistryValue(regRAI[":MSTASKS"], "1", 
+            new RegistryValue((IRegBranch)regRAI[":MSTASKS"], "1", 
             StringConverter.GetInstance()), "");
         //--- Calendar Location 
         rvc.Add("ShowLunarCalendar", 
@@ -410,7 +411,7 @@ namespace PocketHand2
         // The port value carries its own defined converter with 3389, the default remote desktop
         // port, and the initial value is also 3389.
         rvc.Add("Server Port", 
-            new RegistryValue(regTerminalServer["Default"], "Server Port", 
+            new RegistryValue((IRegBranch)regTerminalServer["Default"], "Server Port", 
             new DefinedDwordConverter(3389), true), (int)3389);
         //--- Console Output Setting
         rvc.Add("OutputTo", 
@@ -427,8 +428,7 @@ namespace PocketHand2
         // The left key counts as set only when both its Default and Open values exist. Otherwise
         // its branch command is None, so that branch is left out when the tree is executed.
         if ((rvc["SoftKeyLeftDefault"].Exists() && rvc["SoftKeyLeftOpen"].Exists()) == true) {
-            regSoftKey["112"].Command = RegCommandOperation.Exec;
-            SoftKeyLeft_FormStateChange(true);
+            regSoftKey["112"].Command = RegCommandOperation.Add;
             // The TextChanged handlers are detached while the stored text is loaded, so filling
             // the boxes does not trigger a registry write for each one.
             this.SoftKeyLeftDefault.TextChanged -= new System.EventHandler(SoftKeyLeftDefault_TextChanged);
@@ -437,19 +437,20 @@ namespace PocketHand2
             this.SoftKeyLeftOpen.Text = (string)rvc["SoftKeyLeftOpen"].Value;
             this.SoftKeyLeftDefault.TextChanged += new System.EventHandler(SoftKeyLeftDefault_TextChanged);
             this.SoftKeyLeftOpen.TextChanged += new System.EventHandler(SoftKeyLeftOpen_TextChanged);  
+            SoftKeyLeft_FormStateChange(true);
         } else {
             regSoftKey["112"].Command = RegCommandOperation.None;
             SoftKeyLeft_FormStateChange(false);
         }
         if ((rvc["SoftKeyRightDefault"].Exists() && rvc["SoftKeyRightOpen"].Exists()) == true) {
-            regSoftKey["113"].Command = RegCommandOperation.Exec;
-            SoftKeyRight_FormStateChange(true);
+            regSoftKey["113"].Command = RegCommandOperation.Add;
             this.SoftKeyRightDefault.TextChanged -= new System.EventHandler(SoftKeyRightDefault_TextChanged);
             this.SoftKeyRightOpen.TextChanged -= new System.EventHandler(SoftKeyRightOpen_TextChanged);  
             this.SoftKeyRightDefault.Text = (string)rvc["SoftKeyRightDefault"].Value;
             this.SoftKeyRightOpen.Text = (string)rvc["SoftKeyRightOpen"].Value;
             this.SoftKeyRightDefault.TextChanged += new System.EventHandler(SoftKeyRightDefault_TextChanged);
             this.SoftKeyRightOpen.TextChanged += new System.EventHandler(SoftKeyRightOpen_TextChanged);  
+            SoftKeyRight_FormStateChange(true);
         } else {
             regSoftKey["113"].Command = RegCommandOperation.None;
             SoftKeyRight_FormStateChange(false);
@@ -652,7 +653,7 @@ namespace PocketHand2
 
         SoftKeyLeft_FormStateChange(this.SoftKeyLeft.Checked);
         if (this.SoftKeyLeft.Checked == true) {
-            regSoftKey["112"].Command = RegCommandOperation.Exec;
+            regSoftKey["112"].Command = RegCommandOperation.Add;
         } else {
             regSoftKey["112"].Command = RegCommandOperation.None;
         }
@@ -720,7 +721,7 @@ namespace PocketHand2
     {
         SoftKeyRight_FormStateChange(this.SoftKeyRight.Checked);
         if (this.SoftKeyRight.Checked == true) {
-            regSoftKey["113"].Command = RegCommandOperation.Exec;
+            regSoftKey["113"].Command = RegCommandOperation.Add;
             
         } else {
             regSoftKey["113"].Command = RegCommandOperation.None;
