@@ -54,7 +54,7 @@ namespace PocketHand2 {
 						((IRegEntry)((IRegBranch)key)[value.Name]).Read();
 					}
 					else {
-						value.Parent = (IRegBranch)keys[i];
+						value.Parent = (IRegBranch)key;
 						value.Read();
 					}
 				}

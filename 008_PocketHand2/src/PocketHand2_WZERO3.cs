@@ -924,13 +924,13 @@ namespace PocketHand2
 			ResetNoticeFlag = false;
 			
 			// HKEY_LOCAL_MACHINE
-            regTodayMode = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, "Software\\Microsoft\\Today\\Items\\\"モード設定\"", RegTreeAccessor.GetInstance());
+            regTodayMode = new RegBranch(RegBaseKey.LocalMachine, "Software\\Microsoft\\Today\\Items\\\"モード設定\"", RegTreeAccessor.GetInstance());
 			
             Notifications_KeyCLSID_Table.Clear();
             Notifications_KeyCLSID_Table.Add("Notifications_WZERO3LowBatt","{40299e05-135b-44d8-8f1d-783c06e93c26}");
             Notifications_KeyCLSID_Table.Add("Notifications_WZERO3MailReceive","{43275E20-BBDC-41a0-8BD9-E1FB01B6B484}");
 
-            regNotifications = new RegBranch(RegBaseKey.HKEY_CURRENT_USER, "ControlPanel\\Notifications", RegTreeAccessor.GetInstance());
+            regNotifications = new RegBranch(RegBaseKey.CurrentUser, "ControlPanel\\Notifications", RegTreeAccessor.GetInstance());
             foreach (string val in Notifications_KeyCLSID_Table.Values)
             {
                 // Child branches are created for each CLSID so that RegGet can test Exists on them
@@ -938,12 +938,12 @@ namespace PocketHand2
                 new RegBranch(regNotifications, val);
             }
 			
-			regShConfig = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, "Drivers\\BuiltIn\\WaveDev\\ShConfig", RegTreeAccessor.GetInstance());
+			regShConfig = new RegBranch(RegBaseKey.LocalMachine, "Drivers\\BuiltIn\\WaveDev\\ShConfig", RegTreeAccessor.GetInstance());
 			
-            regPowerKey = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"SOFTWARE\Sharp\Task", pk);
+            regPowerKey = new RegBranch(RegBaseKey.LocalMachine, @"SOFTWARE\Sharp\Task", pk);
 
             // WZERO3[WS011SH]
-            regSharpSoftware = new RegBranch(RegBaseKey.HKEY_CURRENT_USER, "Software\\Sharp", RegTreeAccessor.GetInstance());
+            regSharpSoftware = new RegBranch(RegBaseKey.CurrentUser, "Software\\Sharp", RegTreeAccessor.GetInstance());
             // The PhoneStatus branch exists only on WS011SH, so RegGet and FormBind must use the
             // same OEM check before touching DispLockIcon, or regPhoneStatus is null.
             if("SHARP WS011SH".Equals(OemInfo))
@@ -1090,12 +1090,11 @@ namespace PocketHand2
             DispLockIcon.SelectedIndexChanged -= new EventHandler(DispLockIcon_SelectedIndexChanged);
             if ("SHARP WS011SH".Equals(OemInfo))
             {
-                // Only indices 0..3 are accepted here; anything larger is clamped to 3 and written
-                // back before it is used as the combo box index. The combo box gets three items in
-                // FormInitialize, so index 3 has no item there.
-                if ((int)rvc["DispLockIcon"].Value>3)
+                // Only indices 0..2 are accepted here, one per item FormInitialize adds; anything
+                // larger is clamped to 2 and written back before it is used as the combo box index.
+                if ((int)rvc["DispLockIcon"].Value>2)
                 {
-                    rvc["DispLockIcon"].Value = 3;
+                    rvc["DispLockIcon"].Value = 2;
                     RegistryValue_Write("DispLockIcon");
                 }
                 DispLockIcon.SelectedIndex = (int)rvc["DispLockIcon"].Value;
@@ -1622,8 +1621,12 @@ namespace PocketHand2
             }
             // Keeps a deleted branch out of later Exec runs, such as file saves, while the object
             // stays in regPowerKey.
-            tmpReg.Command = RegCommandOperation.Nothing;
+            tmpReg.Command = RegCommandOperation.None;
+            // Removing the selected item raises SelectedIndexChanged with no selection, so the
+            // handler is detached meanwhile.
+            PowerKey.SelectedIndexChanged -= new EventHandler(PowerKey_SelectedIndexChanged);
             PowerKey.Items.RemoveAt(PowerKey.SelectedIndex);
+            PowerKey.SelectedIndexChanged += new EventHandler(PowerKey_SelectedIndexChanged);
 
             ModifiedMode = false;
             PowerKey_SoftInfo_Update(string.Empty, string.Empty, string.Empty, false);
