@@ -70,9 +70,9 @@ namespace PocketHand2 {
 						priority = true;
 					}
 					if (value.Name.Equals("Priority256")) {
-						if (subKey.Contains(value)) {
-							value.Copy((IRegValue)subKey[value.Name]);
-							((IRegValue)subKey["Priority256"]).Read();
+						if (subKey.Contains("Priority")) {
+							value.Copy((IRegValue)subKey["Priority"]);
+							((IRegValue)subKey["Priority"]).Read();
 						}
 						else {
 							// The value is added under the name Priority and renamed afterwards,
@@ -86,9 +86,9 @@ namespace PocketHand2 {
 						priority256 = true;
 					}
 					if (value.Name.Equals("ThreadPriority")) {
-						if (subKey.Contains(value)) {
-							value.Copy((IRegValue)subKey[value.Name]);
-							((IRegValue)subKey["ThreadPriority"]).Read();
+						if (subKey.Contains("Priority")) {
+							value.Copy((IRegValue)subKey["Priority"]);
+							((IRegValue)subKey["Priority"]).Read();
 						}
 						else {
 							// Same rename trick as Priority256: ThreadPriority is added under the

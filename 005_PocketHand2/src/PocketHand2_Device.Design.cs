@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using SybeVo.Win32.EasyReg;
+using StringConverter = SybeVo.Win32.EasyReg.StringConverter;
 
 
 
@@ -1694,27 +1695,27 @@ namespace PocketHand2
 			// Cleared whenever the registry tree is defined; change handlers called with reset set
 			// to true raise it again.
 			ResetNoticeFlag = false;
-            reg_LM_Camera = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Drivers\\Capture\\Camera", RegTreeAccessor.GetInstance());
-            reg_CU_Camera2 = new RegBranch(RegBaseKey.CURRENT_USER, "Software\\Microsoft\\Pictures\\Camera\\USER", RegTreeAccessor.GetInstance());
-            regWiFi = new RegBranch(RegBaseKey.LOCAL_MACHINE, "ControlPanel\\WiFi", RegTreeAccessor.GetInstance());
-            regFunctionDrivers = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Drivers\\USB\\FunctionDrivers", RegTreeAccessor.GetInstance());
-            regStorageMananger = new RegBranch(RegBaseKey.LOCAL_MACHINE, "System\\StorageManager\\FATFS", RegTreeAccessor.GetInstance());
-            regFsreplxfilt = new RegBranch(RegBaseKey.LOCAL_MACHINE, "System\\StorageManager\\Filters\\fsreplxfilt", RegTreeAccessor.GetInstance());
-            regDriverSDCARD = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Drivers\\SDCARD\\ClientDrivers\\Class\\SDMemory_Class", RegTreeAccessor.GetInstance());
+            reg_LM_Camera = new RegBranch(RegBaseKey.LocalMachine, "Drivers\\Capture\\Camera", RegTreeAccessor.GetInstance());
+            reg_CU_Camera2 = new RegBranch(RegBaseKey.CurrentUser, "Software\\Microsoft\\Pictures\\Camera\\USER", RegTreeAccessor.GetInstance());
+            regWiFi = new RegBranch(RegBaseKey.LocalMachine, "ControlPanel\\WiFi", RegTreeAccessor.GetInstance());
+            regFunctionDrivers = new RegBranch(RegBaseKey.LocalMachine, "Drivers\\USB\\FunctionDrivers", RegTreeAccessor.GetInstance());
+            regStorageMananger = new RegBranch(RegBaseKey.LocalMachine, "System\\StorageManager\\FATFS", RegTreeAccessor.GetInstance());
+            regFsreplxfilt = new RegBranch(RegBaseKey.LocalMachine, "System\\StorageManager\\Filters\\fsreplxfilt", RegTreeAccessor.GetInstance());
+            regDriverSDCARD = new RegBranch(RegBaseKey.LocalMachine, "Drivers\\SDCARD\\ClientDrivers\\Class\\SDMemory_Class", RegTreeAccessor.GetInstance());
 			// Profiles and built-in devices use their own accessors, while the other branches use
 			// the plain registry accessor.
-			regDeviceProfile = new RegBranch(RegBaseKey.LOCAL_MACHINE, "System\\StorageManager\\Profiles", sna);
-			regBuiltInDevice = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Drivers\\BuiltIn", bha);
-            regBuildInDevice_Audio = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Audio", bha);
-            regBluetoothActiveSync = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Software\\Microsoft\\Shell\\Extensions\\ContextMenus\\ActiveSync\\ActiveSyncConnect\\{1666BC64-0DE1-4ba9-9BDC-BB9F68FFE6AC}", RegTreeAccessor.GetInstance());
-            regBluetooth = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Software\\Microsoft\\Bluetooth", RegTreeAccessor.GetInstance());
+			regDeviceProfile = new RegBranch(RegBaseKey.LocalMachine, "System\\StorageManager\\Profiles", sna);
+			regBuiltInDevice = new RegBranch(RegBaseKey.LocalMachine, "Drivers\\BuiltIn", bha);
+            regBuildInDevice_Audio = new RegBranch(RegBaseKey.LocalMachine, "Audio", bha);
+            regBluetoothActiveSync = new RegBranch(RegBaseKey.LocalMachine, "Software\\Microsoft\\Shell\\Extensions\\ContextMenus\\ActiveSync\\ActiveSyncConnect\\{1666BC64-0DE1-4ba9-9BDC-BB9F68FFE6AC}", RegTreeAccessor.GetInstance());
+            regBluetooth = new RegBranch(RegBaseKey.LocalMachine, "Software\\Microsoft\\Bluetooth", RegTreeAccessor.GetInstance());
             // These child branches share regBluetooth's accessor, so only regBluetooth needs
             // switching in the file read and write methods.
             regBluetoothSettings = new RegBranch(regBluetooth, "Settings");
             regBluetoothA2DP = new RegBranch(regBluetooth, "A2DP\\Settings");
             regBluetoothAudioGateway = new RegBranch(regBluetooth, "AudioGateway");
-            regCPUPriority = new RegBranch(RegBaseKey.LOCAL_MACHINE, "System\\CurrentControlSet\\Services\\VxD\\BIOS", RegTreeAccessor.GetInstance());
-            regNetworkDisk = new RegBranch(RegBaseKey.LOCAL_MACHINE, "Comm\\Redir", RegTreeAccessor.GetInstance());
+            regCPUPriority = new RegBranch(RegBaseKey.LocalMachine, "System\\CurrentControlSet\\Services\\VxD\\BIOS", RegTreeAccessor.GetInstance());
+            regNetworkDisk = new RegBranch(RegBaseKey.LocalMachine, "Comm\\Redir", RegTreeAccessor.GetInstance());
 
             rvc = new RegValueCollection();
 		}
@@ -1907,18 +1908,15 @@ namespace PocketHand2
 			}
 			DiskCache_FATFS.ValueChanged -= new EventHandler(DiskCache_FATFS_ValueChanged);
 			DiskCache_ReplStore.ValueChanged -= new EventHandler(DiskCache_ReplStore_ValueChanged);
-			// The checkbox is assigned before DiskCache_FormStateChange runs, and the size
-			// handlers are already reattached by then; if the cache is disabled, that call writes
-			// zero sizes during binding.
 			DiskCache_Enable.Checked = (bool)rvc["EnableCache"].Value;
 			DiskCache_FATFS.Value = Convert.ToDecimal(rvc["CacheSize"].Value);
 			DiskCache_ReplStore.Value = Convert.ToDecimal(rvc["ReplStoreCacheSize"].Value);
+			DiskCache_FormStateChange(DiskCache_Enable.Checked);
 			DiskCache_FATFS.ValueChanged += new EventHandler(DiskCache_FATFS_ValueChanged);
 			DiskCache_ReplStore.ValueChanged += new EventHandler(DiskCache_ReplStore_ValueChanged);
 			// Each cache unit is weighted by 256 before estimating remaining memory; for example
 			// 128 FATFS plus 128 ReplStore gives 65536 passed to GetRemainMem.
 			DiskCache_Guess_MEM_Remains.Text = GetRemainMem(Convert.ToDouble((DiskCache_FATFS.Value*256+DiskCache_ReplStore.Value*256)));
-			DiskCache_FormStateChange(DiskCache_Enable.Checked);
 			WriteBack_Enable.Checked = (bool)rvc["EnableWriteBack"].Value;
 
 			// SDCARD
@@ -2521,10 +2519,10 @@ namespace PocketHand2
                 regFunctionDrivers.TreeAccessor = RegTreeAccessor.GetInstance();
                 regStorageMananger.TreeAccessor = RegTreeAccessor.GetInstance();
                 regFsreplxfilt.TreeAccessor = RegTreeAccessor.GetInstance();
-                regDeviceProfile.TreeAccessor = RegTreeAccessor.GetInstance();
+                regDeviceProfile.TreeAccessor = sna;
                 regDriverSDCARD.TreeAccessor = RegTreeAccessor.GetInstance();
-                regBuiltInDevice.TreeAccessor = RegTreeAccessor.GetInstance();
-                regBuildInDevice_Audio.TreeAccessor = RegTreeAccessor.GetInstance();
+                regBuiltInDevice.TreeAccessor = bha;
+                regBuildInDevice_Audio.TreeAccessor = bha;
                 regBluetooth.TreeAccessor = RegTreeAccessor.GetInstance();
                 regBluetoothActiveSync.TreeAccessor = RegTreeAccessor.GetInstance();
                 regCPUPriority.TreeAccessor = RegTreeAccessor.GetInstance();
@@ -2600,10 +2598,10 @@ namespace PocketHand2
 				regFunctionDrivers.TreeAccessor = RegTreeAccessor.GetInstance();
                 regStorageMananger.TreeAccessor = RegTreeAccessor.GetInstance();
                 regFsreplxfilt.TreeAccessor = RegTreeAccessor.GetInstance();
-                regDeviceProfile.TreeAccessor = RegTreeAccessor.GetInstance();
+                regDeviceProfile.TreeAccessor = sna;
                 regDriverSDCARD.TreeAccessor = RegTreeAccessor.GetInstance();
-                regBuiltInDevice.TreeAccessor = RegTreeAccessor.GetInstance();
-                regBuildInDevice_Audio.TreeAccessor = RegTreeAccessor.GetInstance();
+                regBuiltInDevice.TreeAccessor = bha;
+                regBuildInDevice_Audio.TreeAccessor = bha;
                 regBluetooth.TreeAccessor = RegTreeAccessor.GetInstance();
                 regBluetoothActiveSync.TreeAccessor = RegTreeAccessor.GetInstance();
                 regCPUPriority.TreeAccessor = RegTreeAccessor.GetInstance();
