@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Resources;
 using SybeVo.Windows.Forms;
 using SybeVo.Win32.EasyReg;
+using StringConverter = SybeVo.Win32.EasyReg.StringConverter;
 
 namespace PocketHand2
 {
@@ -930,6 +931,13 @@ namespace PocketHand2
 			regPopFnt.Read(regPopFnt);
 			regBarFnt.Read(regBarFnt);
 			regButton.Read(regButton);
+			// A link that appeared since RegGet (loaded from a file) joins rvc as RegGet adds
+			// links, since FontLink_Selector looks each one up there.
+			foreach (string name in this.regFontLink.Keys)
+			{
+				if(!this.rvc.ContainsKey(name))
+					this.rvc.Add(name, (RegistryValue)this.regFontLink[name], "");
+			}
 		}
 
 		// Registry Instanceize
@@ -940,14 +948,14 @@ namespace PocketHand2
 			this.ResetNoticeFlag = false;
 
 			// Registry data regitstration
-			regGLYPHCACHE  = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GDI\GLYPHCACHE", RegTreeAccessor.GetInstance());
-			regNoClearType	 = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"Software\Microsoft\Shell", RegTreeAccessor.GetInstance());
-			regOffOnRotation	 = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GDI\ClearTypeSettings", RegTreeAccessor.GetInstance());
-			regFontLink = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"Software\Microsoft\FontLink\SystemLink", this.fa);
-			regSysFnt		 = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GDI\SYSFNT", RegTreeAccessor.GetInstance());
-			regPopFnt		 = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GWE\Menu\PopFnt", RegTreeAccessor.GetInstance());
-			regBarFnt		 = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GWE\Menu\BarFnt", RegTreeAccessor.GetInstance());
-			regButton	 = new RegBranch(RegBaseKey.LOCAL_MACHINE, @"System\GWE\Button", RegTreeAccessor.GetInstance());
+			regGLYPHCACHE  = new RegBranch(RegBaseKey.LocalMachine, @"System\GDI\GLYPHCACHE", RegTreeAccessor.GetInstance());
+			regNoClearType	 = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\Shell", RegTreeAccessor.GetInstance());
+			regOffOnRotation	 = new RegBranch(RegBaseKey.LocalMachine, @"System\GDI\ClearTypeSettings", RegTreeAccessor.GetInstance());
+			regFontLink = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\FontLink\SystemLink", this.fa);
+			regSysFnt		 = new RegBranch(RegBaseKey.LocalMachine, @"System\GDI\SYSFNT", RegTreeAccessor.GetInstance());
+			regPopFnt		 = new RegBranch(RegBaseKey.LocalMachine, @"System\GWE\Menu\PopFnt", RegTreeAccessor.GetInstance());
+			regBarFnt		 = new RegBranch(RegBaseKey.LocalMachine, @"System\GWE\Menu\BarFnt", RegTreeAccessor.GetInstance());
+			regButton	 = new RegBranch(RegBaseKey.LocalMachine, @"System\GWE\Button", RegTreeAccessor.GetInstance());
 			this.rvc = new SybeVo.Win32.EasyReg.RegValueCollection();
 		}
 

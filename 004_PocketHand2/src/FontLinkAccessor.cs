@@ -23,7 +23,7 @@ namespace PocketHand2 {
 		/// <returns></returns>
 		public override IRegEntry[] Read(IRegBranch entry) {
 			// 読み込み開始.
-			IRegFacade facade = RegTreeFacade.GetInstance();
+			IRegFacade facade = Facade;
 			// All values are kept with no name filter; existing ones copy cached state, new ones
 			// are attached to entry and read.
 			IRegEntry[] values = facade.ReadValue(entry);
