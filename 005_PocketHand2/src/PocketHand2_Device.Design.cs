@@ -1676,6 +1676,13 @@ namespace PocketHand2
             regFsreplxfilt.Read(regFsreplxfilt);
             regDriverSDCARD.Read(regDriverSDCARD);
 			regDeviceProfile.Read(regDeviceProfile);
+			// A profile that appeared since RegGet (made elsewhere or loaded from a file) joins rvc
+			// as RegGet adds profiles, since StorageName_Selector looks each one up there.
+			foreach(string s in regDeviceProfile.Keys)
+			{
+				if(!rvc.ContainsKey(this.rvcKey_StorageNameAccessor_Prefix+s))
+					rvc.Add(this.rvcKey_StorageNameAccessor_Prefix+s , (RegistryValue)((IDictionary)regDeviceProfile[s])["Folder"], "");
+			}
 			regBuiltInDevice.Read(regBuiltInDevice);
             regBuildInDevice_Audio.Read(regBuildInDevice_Audio);
             regBluetoothActiveSync.Read(regBluetoothActiveSync);

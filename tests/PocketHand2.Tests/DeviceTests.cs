@@ -226,6 +226,8 @@ namespace PocketHand2.Tests
 				Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\TrueFFS", "Folder"), "Built-in Storage");
 				Call(form, "MenuReload_Click", form, EventArgs.Empty);
 				Assert.Contains("TrueFFS", Control<ComboBox>(form, "StorageName_Selector").Items.Cast<object>());
+				Control<ComboBox>(form, "StorageName_Selector").SelectedItem = "TrueFFS";
+				Assert.Equal("Built-in Storage", Control<TextBox>(form, "StorageName").Text);
 
 				Assert.True((bool)Call(form, "RegFileRead", file));
 				Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\USBHDProfile", "Folder"), "Hard Disk");
