@@ -1060,10 +1060,10 @@ namespace PocketHand2
 			// The notice flag is cleared when the registry branches are first defined.
 			ResetNoticeFlag = false;
 
-			regCU_Win_IE = new RegBranch(RegBaseKey.HKEY_CURRENT_USER,
+			regCU_Win_IE = new RegBranch(RegBaseKey.CurrentUser,
 				@"Software\Microsoft\Windows\CurrentVersion\Internet Settings",
 				RegTreeAccessor.GetInstance());
-			regLM_Win_IE = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE,
+			regLM_Win_IE = new RegBranch(RegBaseKey.LocalMachine,
 				@"Software\Microsoft\Windows\CurrentVersion\Internet Settings",
 				RegTreeAccessor.GetInstance());
 			// The Content, History and Cookies subkeys are created with the cache branch and are
@@ -1078,19 +1078,19 @@ namespace PocketHand2
 			// one.
 			reg_50_UserAgent["Post Platform"].TreeAccessor = pa;
 
-			regLM_IE_Nav = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE,
+			regLM_IE_Nav = new RegBranch(RegBaseKey.LocalMachine,
 				@"SOFTWARE\Microsoft\Internet Explorer\Navigation",
 				RegTreeAccessor.GetInstance());
 
-			regShellFolders = new RegBranch(RegBaseKey.HKEY_CURRENT_USER,
+			regShellFolders = new RegBranch(RegBaseKey.CurrentUser,
 				@"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders",
 				RegTreeAccessor.GetInstance());
 
-			regCU_IE_Main = new RegBranch(RegBaseKey.HKEY_CURRENT_USER,
+			regCU_IE_Main = new RegBranch(RegBaseKey.CurrentUser,
 				@"Software\Microsoft\Internet Explorer\Main",
 				RegTreeAccessor.GetInstance());
 
-			regUserAgentIEM6 = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE,
+			regUserAgentIEM6 = new RegBranch(RegBaseKey.LocalMachine,
 				@"Security\Internet Explorer\User Agent",
 				RegTreeAccessor.GetInstance());
 
@@ -1150,11 +1150,11 @@ namespace PocketHand2
 				new RegistryValue(regShellFolders, "AppData", StringConverter.GetInstance()), @"\Windows\Profiles\Guest\Application Data");
 
 			rvc.Add("Content_CacheLimit",
-				new RegistryValue(reg_50_Cache["Content"],"CacheLimit", DwordConverter.GetInstance()), 5120);
+				new RegistryValue((IRegBranch)reg_50_Cache["Content"],"CacheLimit", DwordConverter.GetInstance()), 5120);
 			rvc.Add("History_CacheLimit",
-				new RegistryValue(reg_50_Cache["History"],"CacheLimit", DwordConverter.GetInstance()), 1024);
+				new RegistryValue((IRegBranch)reg_50_Cache["History"],"CacheLimit", DwordConverter.GetInstance()), 1024);
 			rvc.Add("Cookies_CacheLimit",
-				new RegistryValue(reg_50_Cache["Cookies"],"CacheLimit", DwordConverter.GetInstance()), 1024);
+				new RegistryValue((IRegBranch)reg_50_Cache["Cookies"],"CacheLimit", DwordConverter.GetInstance()), 1024);
 
 			rvc.Add("UserAgent",
 				new RegistryValue(reg_50_UserAgent,"", StringConverter.GetInstance()), "Mozilla/4.0");
@@ -1168,12 +1168,12 @@ namespace PocketHand2
 			// PostPlatform はデフォルト値の情報が手元に無い為
 			// 現在のレジストリ情報から値を取得しなければならない
 			reg_50_UserAgent["Post Platform"].Read(reg_50_UserAgent["Post Platform"]);
-			foreach(RegistryValue rv in reg_50_UserAgent["Post Platform"].Values)
+			foreach(RegistryValue rv in ((RegBranch)reg_50_UserAgent["Post Platform"]).Values)
 			{
 				reg_50_UserAgent_PostPlatform = rv;
 				// 表示用に値を空にしてからキー登録をしなければならない
 				rv.Value = String.Empty;
-				rv.Command = RegCommandOperation.RW_C;
+				rv.Command = RegCommandOperation.Add;
 				break;
 			}
 			// A name of "Value" is shown and stored as an empty name. If the key holds no values,
@@ -1271,42 +1271,42 @@ namespace PocketHand2
 				RegistryValue_Write("Cookies_CacheLimit");
 			}
 
-			// A limit is shown as enabled only when its value exists. RW_C versus RW on the subkey
+			// A limit is shown as enabled only when its value exists. Add versus None on the subkey
 			// tells the branch whether to keep or create the Content subkey.
 			if (rvc["Content_CacheLimit"].Exists())
 			{
-				reg_50_Cache["Content"].Command = RegCommandOperation.RW_C;
+				reg_50_Cache["Content"].Command = RegCommandOperation.Add;
 				CacheLimit_FormEnabledChange(true, ContentLimit_CheckBox, ContentLimit);
 				ContentLimit.Value =
 					Convert.ToDecimal(rvc["Content_CacheLimit"].Value);
 			}
 			else
 			{
-				reg_50_Cache["Content"].Command = RegCommandOperation.RW;
+				reg_50_Cache["Content"].Command = RegCommandOperation.None;
 				CacheLimit_FormEnabledChange(false, ContentLimit_CheckBox, ContentLimit);
 			}
 			if (rvc["Cookies_CacheLimit"].Exists())
 			{
-				reg_50_Cache["Cookies"].Command = RegCommandOperation.RW_C;
+				reg_50_Cache["Cookies"].Command = RegCommandOperation.Add;
 				CacheLimit_FormEnabledChange(true, CookiesLimit_CheckBox, CookiesLimit);
 				CookiesLimit.Value =
 					Convert.ToDecimal(rvc["Cookies_CacheLimit"].Value);
 			}
 			else
 			{
-				reg_50_Cache["Cookies"].Command = RegCommandOperation.RW;
+				reg_50_Cache["Cookies"].Command = RegCommandOperation.None;
 				CacheLimit_FormEnabledChange(false, CookiesLimit_CheckBox, CookiesLimit);
 			}
 			if (rvc["History_CacheLimit"].Exists())
 			{
-				reg_50_Cache["History"].Command = RegCommandOperation.RW_C;
+				reg_50_Cache["History"].Command = RegCommandOperation.Add;
 				CacheLimit_FormEnabledChange(true, HistoryLimit_CheckBox, HistoryLimit);
 				HistoryLimit.Value =
 					Convert.ToDecimal(rvc["History_CacheLimit"].Value);
 			}
 			else
 			{
-				reg_50_Cache["History"].Command = RegCommandOperation.RW;
+				reg_50_Cache["History"].Command = RegCommandOperation.None;
 				CacheLimit_FormEnabledChange(false, HistoryLimit_CheckBox, HistoryLimit);
 
 			}
@@ -1329,7 +1329,7 @@ namespace PocketHand2
 				UserAgentIEM6_Preview.Enabled = false;
 
 				// Manage 用にちゃんとレジストリが削除されているか念のため確認
-				regUserAgentIEM6.Command = RegCommandOperation.RW;
+				regUserAgentIEM6.Command = RegCommandOperation.None;
 			}
 			else
 			{
@@ -1554,8 +1554,8 @@ namespace PocketHand2
 
 		private void FormBind_OptionsTree()
 		{
-			// Setting Checked raises AfterCheck, which rewrites all the options while the tree is
-			// being bound.
+			// The handler is detached so that showing the stored options does not write them back.
+			OptionsTree.AfterCheck -= new TreeViewEventHandler(OptionsTree_AfterCheck);
 			OptionsTree.BeginUpdate();
 			OptionsTree.Nodes[0].Nodes[0].Checked = (bool)rvc["EnableHttp1_1"].Value;
 			OptionsTree.Nodes[0].Nodes[1].Checked = (bool)rvc["ProxyHttp1.1"].Value;
@@ -1581,6 +1581,7 @@ namespace PocketHand2
 			OptionsTree.SelectedNode = OptionsTree.Nodes[0];
 			OptionsTree.Focus();
 			OptionsTree.EndUpdate();
+			OptionsTree.AfterCheck += new TreeViewEventHandler(OptionsTree_AfterCheck);
 		}
 
 		private void OptionsTree_Write()
@@ -1628,7 +1629,7 @@ namespace PocketHand2
 			// "\Windows".
 			if (cb.SelectedIndex < cb.Items.Count - 1)
 			{
-				SetCacheFolder(Path.Combine(@"\",cb.SelectedItem.ToString()));
+				SetCacheFolder(@"\" + cb.SelectedItem.ToString());
 			}
 			else
 			{
@@ -1648,10 +1649,10 @@ namespace PocketHand2
 		{
 			// All four shell folders move together under the chosen root, keeping the same
 			// Profiles\guest layout.
-			String Cache = Path.Combine(cacheRoot, @"Profiles\guest\Temporary Internet Files");
-			String Cookies = Path.Combine(cacheRoot, @"Profiles\guest\Cookies");
-			String History = Path.Combine(cacheRoot, @"Profiles\guest\History");
-			String AppData = Path.Combine(cacheRoot, @"Profiles\guest\Application Data");
+			String Cache = cacheRoot + @"\Profiles\guest\Temporary Internet Files";
+			String Cookies = cacheRoot + @"\Profiles\guest\Cookies";
+			String History = cacheRoot + @"\Profiles\guest\History";
+			String AppData = cacheRoot + @"\Profiles\guest\Application Data";
 
 			rvc["Cache"].Value = Cache;
 			rvc["Cookies"].Value = Cookies;
@@ -1675,11 +1676,11 @@ namespace PocketHand2
 			CheckBox cb = (CheckBox)sender;
 			if (cb.Checked)
 			{
-				reg_50_Cache["Content"].Command = RegCommandOperation.RW_C;
+				reg_50_Cache["Content"].Command = RegCommandOperation.Add;
 			}
 			else
 			{
-				reg_50_Cache["Content"].Command = RegCommandOperation.RW;
+				reg_50_Cache["Content"].Command = RegCommandOperation.None;
 			}
 		}
 
@@ -1689,11 +1690,11 @@ namespace PocketHand2
 			CheckBox cb = (CheckBox)sender;
 			if (cb.Checked)
 			{
-				reg_50_Cache["Cookies"].Command = RegCommandOperation.RW_C;
+				reg_50_Cache["Cookies"].Command = RegCommandOperation.Add;
 			}
 			else
 			{
-				reg_50_Cache["Cookies"].Command = RegCommandOperation.RW;
+				reg_50_Cache["Cookies"].Command = RegCommandOperation.None;
 			}
 		}
 
@@ -1703,11 +1704,11 @@ namespace PocketHand2
 			CheckBox cb = (CheckBox)sender;
 			if (cb.Checked)
 			{
-				reg_50_Cache["History"].Command = RegCommandOperation.RW_C;
+				reg_50_Cache["History"].Command = RegCommandOperation.Add;
 			}
 			else
 			{
-				reg_50_Cache["History"].Command = RegCommandOperation.RW;
+				reg_50_Cache["History"].Command = RegCommandOperation.None;
 			}
 		}
 
