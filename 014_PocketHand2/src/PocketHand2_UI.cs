@@ -1201,7 +1201,8 @@ namespace PocketHand2{
 			TimeFormat_AMPMList = new string[] {
 												   resMan.GetString("TimeFormat_AMPMList1",culture), 
 												   resMan.GetString("TimeFormat_AMPMList2",culture), 
-												   resMan.GetString("TimeFormat_AMPMList3",culture)
+												   resMan.GetString("TimeFormat_AMPMList3",culture), 
+												   resMan.GetString("TimeFormat_AMPMList4",culture)
 											   };
 			TimeFormat_MinSecList = new string[] {
 													 resMan.GetString("TimeFormat_MinSecList1",culture), 
@@ -1355,20 +1356,20 @@ namespace PocketHand2{
 		protected override void RegDefine(){
 			ResetNoticeFlag = false;
 			// Registry Tree の初期化
-			regDisplayRoot = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"System\GWE", RegTreeAccessor.GetInstance());
+			regDisplayRoot = new RegBranch(RegBaseKey.LocalMachine, @"System\GWE", RegTreeAccessor.GetInstance());
 			//SubBranch要素
 			//System/GWE
 			regDisplayRoot.Add(new RegBranch(regDisplayRoot, @"Menu"));
 			//System/GWE/Menu
 
 
-			regTitleBar = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"Software\Microsoft\Shell", RegTreeAccessor.GetInstance());
+			regTitleBar = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\Shell", RegTreeAccessor.GetInstance());
 
-			regRotation = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"System\GDI\Rotation", RegTreeAccessor.GetInstance());
+			regRotation = new RegBranch(RegBaseKey.LocalMachine, @"System\GDI\Rotation", RegTreeAccessor.GetInstance());
 
-			regCalendar = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"Software\Microsoft\Calendar", RegTreeAccessor.GetInstance());
+			regCalendar = new RegBranch(RegBaseKey.LocalMachine, @"Software\Microsoft\Calendar", RegTreeAccessor.GetInstance());
 
-			regNlsOverrides = new RegBranch(RegBaseKey.HKEY_LOCAL_MACHINE, @"nls\overrides", RegTreeAccessor.GetInstance());
+			regNlsOverrides = new RegBranch(RegBaseKey.LocalMachine, @"nls\overrides", RegTreeAccessor.GetInstance());
 
 			// Notfications Key と CLSID Notificationsの 連想Key
 			Notifications_KeyCLSID_Table.Clear();
@@ -1386,7 +1387,7 @@ namespace PocketHand2{
 			Notifications_KeyCLSID_Table.Add("Notifications_PhoneVoiceMail", @"{A877D661-239C-47a7-9304-0D347F580408}");
 
 			// レジストリ　キーフォルダ (RegBranch) の初期化
-			regNotifications = new RegBranch(RegBaseKey.HKEY_CURRENT_USER, @"ControlPanel\Notifications", RegTreeAccessor.GetInstance());
+			regNotifications = new RegBranch(RegBaseKey.CurrentUser, @"ControlPanel\Notifications", RegTreeAccessor.GetInstance());
 
 			//レジストリから得られなかった項目の除去用ArrayList
 			ArrayList list = new ArrayList();
@@ -1700,11 +1701,11 @@ namespace PocketHand2{
 		private void Vertical_Scrollbar_cxVScr_ValueChanged(object sender, EventArgs e){
 			NumericUpDown tb = (NumericUpDown)sender;
 			this.Sample_Vertical_Scrollbar.Width = (int)((int)tb.Value * scaleFactor);
-			this.RegistryValue_NumericUpDown_ValueChanged(sender, "cxVScr", true);
+			this.RegistryValue_NumericUpDown_ValueChanged((NumericUpDown)sender, "cxVScr", true);
 		}
 
 		private void Vertical_Scrollbar_cyVScr_ValueChanged(object sender, EventArgs e){
-			this.RegistryValue_NumericUpDown_ValueChanged(sender, "cyVScr", true);
+			this.RegistryValue_NumericUpDown_ValueChanged((NumericUpDown)sender, "cyVScr", true);
 		}
 
 		/// <summary>
@@ -1713,23 +1714,23 @@ namespace PocketHand2{
 		private void Horizontal_Scrollbar_cyHScr_ValueChanged(object sender, EventArgs e){
 			NumericUpDown tb = (NumericUpDown)sender;
 			this.Sample_Horizontal_Scrollbar.Height = (int)((int)tb.Value * scaleFactor);
-			this.RegistryValue_NumericUpDown_ValueChanged(sender, "cyHScr", true);
+			this.RegistryValue_NumericUpDown_ValueChanged((NumericUpDown)sender, "cyHScr", true);
 		}
 
 		private void Horizontal_Scrollbar_cxHScr_ValueChanged(object sender, EventArgs e){
-			this.RegistryValue_NumericUpDown_ValueChanged(sender, "cxHScr", true);
+			this.RegistryValue_NumericUpDown_ValueChanged((NumericUpDown)sender, "cxHScr", true);
 		}
 
 		private void Animate_Click(object sender, EventArgs e){
-			this.RegistryValue_CheckBox_Click(sender, "Animate", true);
+			this.RegistryValue_CheckBox_Click((CheckBox)sender, "Animate", true);
 		}
 
 		private void Anitype_Click(object sender, EventArgs e){
-			this.RegistryValue_CheckBox_Click(sender, "Anitype", true);
+			this.RegistryValue_CheckBox_Click((CheckBox)sender, "Anitype", true);
 		}
 
 		private void LandscapeMode_Click(object sender, EventArgs e){
-			this.RegistryValue_CheckBox_Click(sender, "LandscapeMode", false);
+			this.RegistryValue_CheckBox_Click((CheckBox)sender, "LandscapeMode", false);
 		}
 
 		private void ShowTitleBarClock_Click(object sender, EventArgs e){
@@ -1742,7 +1743,7 @@ namespace PocketHand2{
 				MessageBox.Show(resMan.GetString("Message_ShowTitleBarClock", culture));
 			}
 
-			this.RegistryValue_CheckBox_Click(sender, "ShowTitleBarClock", true);
+			this.RegistryValue_CheckBox_Click((CheckBox)sender, "ShowTitleBarClock", true);
 
 			// Re-run the date logic with the box's new state. When the clock was switched off,
 			// TBOpt has just been unchecked, so its value is deleted too.
@@ -1790,19 +1791,19 @@ namespace PocketHand2{
 		}
 
 		private void TBOpt_None_Click(object sender, EventArgs e){
-			this.RegistryValue_RadioButton_Click(sender, "TBOpt", 0);
+			this.RegistryValue_RadioButton_Click((RadioButton)sender, "TBOpt", 0);
 		}
 
 		private void TBOpt_OnlyTime_Click(object sender, EventArgs e){
-			this.RegistryValue_RadioButton_Click(sender, "TBOpt", 1);
+			this.RegistryValue_RadioButton_Click((RadioButton)sender, "TBOpt", 1);
 		}
 
 		private void TBOpt_OnlyDate_Click(object sender, EventArgs e){
-			this.RegistryValue_RadioButton_Click(sender, "TBOpt", 2);
+			this.RegistryValue_RadioButton_Click((RadioButton)sender, "TBOpt", 2);
 		}
 
 		private void TBOpt_DateTime_Click(object sender, EventArgs e){
-			this.RegistryValue_RadioButton_Click(sender, "TBOpt", 3);
+			this.RegistryValue_RadioButton_Click((RadioButton)sender, "TBOpt", 3);
 		}
 
 
@@ -1826,7 +1827,7 @@ namespace PocketHand2{
 
 
 		private void ShowLunarCalendar_Click(object sender, EventArgs e){
-			this.RegistryValue_CheckBox_Click(sender, "ShowLunarCalendar", false);
+			this.RegistryValue_CheckBox_Click((CheckBox)sender, "ShowLunarCalendar", false);
 		}
 
 
@@ -1857,7 +1858,7 @@ namespace PocketHand2{
 			}
 			// This is reached only when the preview formatted without error, so a pattern that
 			// cannot be parsed is never written.
-			this.RegistryValue_TextBox_TextChanged(sender, "SLDte", true);
+			this.RegistryValue_TextBox_TextChanged((TextBox)sender, "SLDte", true);
 		}
 
 		private void SSDte_TextChanged(object sender, EventArgs e){
@@ -1867,7 +1868,7 @@ namespace PocketHand2{
 				MessageBox.Show(resMan.GetString("Message_FormatException", culture));
 				return;
 			}
-			this.RegistryValue_TextBox_TextChanged(sender, "SSDte", true);
+			this.RegistryValue_TextBox_TextChanged((TextBox)sender, "SSDte", true);
 
 		}
 
@@ -1940,7 +1941,7 @@ namespace PocketHand2{
 				MessageBox.Show(resMan.GetString("Message_FormatException", culture));
 				return;
 			}
-			this.RegistryValue_TextBox_TextChanged(sender, "STFmt", true);
+			this.RegistryValue_TextBox_TextChanged((TextBox)sender, "STFmt", true);
 		}
 
 		private void TimeFormat_PreviewUpdate(TextBox tb, System.Windows.Forms.Label previewLabel){
@@ -1994,7 +1995,7 @@ namespace PocketHand2{
 			if(MessageBox.Show(resMan.GetString("Confirm_DeleteProgramHistory", culture), resMan.GetString("Select", culture), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes){
 				return;
 			}
-			RegBranch curTask = new RegBranch(RegBaseKey.HKEY_CURRENT_USER, @"Software\Microsoft\Shell\TaskSwitch", RegTreeBuildAccessor.GetInstance());
+			RegBranch curTask = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\TaskSwitch", RegTreeBuildAccessor.GetInstance());
 			if(!curTask.DeleteValues()){
 				MessageBox.Show(resMan.GetString("Message_RegDeleteError", culture));
 			}

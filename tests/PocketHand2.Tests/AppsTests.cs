@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -12,32 +11,6 @@ namespace PocketHand2.Tests
 		const string LeftKey = @"Software\Microsoft\Today\Keys\112";
 		const string TerminalServer = @"Software\Microsoft\Terminal Server Client";
 		const string Locations = @"Software\Microsoft\Calendar\LOCMRU";
-
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
-		static void Click(Control control)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		static RegistryValue Dword(RegBaseKey root, string key, string name)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, DwordConverter.GetInstance());
-		}
-
-		static RegistryValue Text(RegBaseKey root, string key, string name)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, SybeVo.Win32.EasyReg.StringConverter.GetInstance());
-		}
-
-		static void Write(RegistryValue value, object data)
-		{
-			value.Value = data;
-			Assert.True(value.Write());
-		}
 
 		[Fact]
 		public void PimEntryFromTheDataFileWritesTheFourCommandLines()
@@ -79,10 +52,10 @@ namespace PocketHand2.Tests
 				((TextBox)Field(form, "SoftKeyLeftDefault")).Text = "Old";
 				((TextBox)Field(form, "SoftKeyLeftOpen")).Text = @"\Windows\old.exe";
 				Click((CheckBox)Field(form, "SoftKeyLeft"));
-				Write(Text(RegBaseKey.LocalMachine, LeftKey, "Default"), "New");
-				Write(Text(RegBaseKey.LocalMachine, LeftKey, "Open"), @"\Windows\new.exe");
+				Seed(Text(RegBaseKey.LocalMachine, LeftKey, "Default"), "New");
+				Seed(Text(RegBaseKey.LocalMachine, LeftKey, "Open"), @"\Windows\new.exe");
 
-				form.GetType().BaseType.GetMethod("MenuReload_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+				Call(form, "MenuReload_Click", null, EventArgs.Empty);
 				Assert.Equal("New", ((TextBox)Field(form, "SoftKeyLeftDefault")).Text);
 				Assert.Equal("New", Text(RegBaseKey.LocalMachine, LeftKey, "Default").Value);
 				Assert.Equal(@"\Windows\new.exe", Text(RegBaseKey.LocalMachine, LeftKey, "Open").Value);
@@ -145,15 +118,15 @@ namespace PocketHand2.Tests
 		public void CommandLineSavesAndLoadsTheValues()
 		{
 			string file = Path.Combine(Dir, "Apps backup.reg");
-			Write(Text(RegBaseKey.CurrentUser, Locations, "MRU0"), "Tokyo");
-			Write(Text(RegBaseKey.LocalMachine, LeftKey, "Default"), "Mail");
+			Seed(Text(RegBaseKey.CurrentUser, Locations, "MRU0"), "Tokyo");
+			Seed(Text(RegBaseKey.LocalMachine, LeftKey, "Default"), "Mail");
 
 			Assert.True((bool)Field(new PocketHand2_Apps(new[] { "-save", "\"" + file + "\"" }), "CommandLineMode"));
 			string saved = File.ReadAllText(file);
 			Assert.StartsWith("REGEDIT4", saved);
 			Assert.Contains("[HKEY_CURRENT_USER\\Software\\Microsoft\\Calendar\\LOCMRU]\n\"MRU0\"=\"Tokyo\"", saved);
 
-			Write(Text(RegBaseKey.CurrentUser, Locations, "MRU0"), "Osaka");
+			Seed(Text(RegBaseKey.CurrentUser, Locations, "MRU0"), "Osaka");
 			new PocketHand2_Apps(new[] { "-load", file });
 			Assert.Equal("Tokyo", Text(RegBaseKey.CurrentUser, Locations, "MRU0").Value);
 			Assert.Equal("Mail", Text(RegBaseKey.LocalMachine, LeftKey, "Default").Value);

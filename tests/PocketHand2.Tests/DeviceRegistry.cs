@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using SybeVo.Win32.EasyReg;
+using Xunit;
 
 namespace PocketHand2.Tests
 {
@@ -20,6 +22,45 @@ namespace PocketHand2.Tests
 			Directory.CreateDirectory(Dir);
 			Environment.SetEnvironmentVariable("COREDLL_REGISTRY", RegistryFile);
 			Environment.SetEnvironmentVariable("COREDLL_OEMINFO", null);
+		}
+
+		/// <summary>An instance field by name, public or not.</summary>
+		protected static object Field(object form, string name)
+		{
+			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+		}
+
+		/// <summary>Invokes a non-public instance method by name.</summary>
+		protected static object Call(object form, string name, params object[] args)
+		{
+			return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+		}
+
+		protected static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		/// <summary>A value as it is now in the device registry.</summary>
+		protected static RegistryValue Live(RegBaseKey root, string key, string name, IValueConvertable converter)
+		{
+			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, converter);
+		}
+
+		protected static RegistryValue Dword(RegBaseKey root, string key, string name)
+		{
+			return Live(root, key, name, DwordConverter.GetInstance());
+		}
+
+		protected static RegistryValue Text(RegBaseKey root, string key, string name)
+		{
+			return Live(root, key, name, SybeVo.Win32.EasyReg.StringConverter.GetInstance());
+		}
+
+		protected static void Seed(RegistryValue value, object data)
+		{
+			value.Value = data;
+			Assert.True(value.Write());
 		}
 
 		/// <summary>

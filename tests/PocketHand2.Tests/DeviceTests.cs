@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -18,45 +17,9 @@ namespace PocketHand2.Tests
 		const string WaveDev = @"Drivers\BuiltIn\WaveDev";
 		const string CPU = @"System\CurrentControlSet\Services\VxD\BIOS";
 
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
 		static T Control<T>(object form, string name)
 		{
 			return (T)Field(form, name);
-		}
-
-		static object Call(object form, string name, params object[] args)
-		{
-			return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-		}
-
-		static void Click(Control control)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		static RegistryValue Live(RegBaseKey root, string key, string name, IValueConvertable converter)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, converter);
-		}
-
-		static RegistryValue Dword(string key, string name)
-		{
-			return Live(RegBaseKey.LocalMachine, key, name, DwordConverter.GetInstance());
-		}
-
-		static RegistryValue Text(RegBaseKey root, string key, string name)
-		{
-			return Live(root, key, name, SybeVo.Win32.EasyReg.StringConverter.GetInstance());
-		}
-
-		static void Seed(RegistryValue value, object data)
-		{
-			value.Value = data;
-			Assert.True(value.Write());
 		}
 
 		static PocketHand2_Device Open()
@@ -71,26 +34,26 @@ namespace PocketHand2.Tests
 		{
 			using (PocketHand2_Device form = Open()) {
 				Control<NumericUpDown>(form, "Camera_Quality_Calibration_Edge").Value = 5;
-				Assert.Equal(5, Dword(@"Drivers\Capture\Camera", "EDGE").Value);
+				Assert.Equal(5, Dword(RegBaseKey.LocalMachine, @"Drivers\Capture\Camera", "EDGE").Value);
 				Control<NumericUpDown>(form, "Camera_Quality_Calibration_Edge").Value = 0;
-				Assert.False(Dword(@"Drivers\Capture\Camera", "EDGE").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, @"Drivers\Capture\Camera", "EDGE").Enable);
 				Control<NumericUpDown>(form, "Camera_Quality_Calibration_Gamma").Value = 3;
-				Assert.Equal(3, Dword(@"Drivers\Capture\Camera", "UV_Gamma").Value);
+				Assert.Equal(3, Dword(RegBaseKey.LocalMachine, @"Drivers\Capture\Camera", "UV_Gamma").Value);
 				Control<NumericUpDown>(form, "Camera_Quality_Calibration_WhiteBalance").Value = 2;
 				Control<TextBox>(form, "FilePrefix").Text = "DSC";
 				Control<NumericUpDown>(form, "FileNumber").Value = 7;
 				const string user = @"Software\Microsoft\Pictures\Camera\USER";
-				Assert.Equal(2, Live(RegBaseKey.CurrentUser, user, "WhiteBalance", DwordConverter.GetInstance()).Value);
+				Assert.Equal(2, Dword(RegBaseKey.CurrentUser, user, "WhiteBalance").Value);
 				Assert.Equal("DSC", Text(RegBaseKey.CurrentUser, user, "FilePrefix").Value);
-				Assert.Equal(7, Live(RegBaseKey.CurrentUser, user, "FileNumber", DwordConverter.GetInstance()).Value);
+				Assert.Equal(7, Dword(RegBaseKey.CurrentUser, user, "FileNumber").Value);
 				Assert.False((bool)Field(form, "ResetNoticeFlag"));
 
 				Control<NumericUpDown>(form, "ScanInterval").Value = 30;
-				Assert.Equal(30, Dword(@"ControlPanel\WiFi", "ScanInterval").Value);
+				Assert.Equal(30, Dword(RegBaseKey.LocalMachine, @"ControlPanel\WiFi", "ScanInterval").Value);
 				Control<ComboBox>(form, "USBMode_Selector").SelectedIndex = 2;
 				Assert.Equal("Mass_Storage_Class", Text(RegBaseKey.LocalMachine, @"Drivers\USB\FunctionDrivers", "DefaultClientDriver").Value);
 				Click(Control<CheckBox>(form, "RegisterFSRoot"));
-				Assert.Equal(1, Dword(@"Comm\Redir", "RegisterFSRoot").Value);
+				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, @"Comm\Redir", "RegisterFSRoot").Value);
 				Assert.True((bool)Field(form, "ResetNoticeFlag"));
 			}
 		}
@@ -111,28 +74,28 @@ namespace PocketHand2.Tests
 				Assert.False(Text(RegBaseKey.LocalMachine, settings, "Local Name").Enable);
 
 				Control<ComboBox>(form, "Bluetooth_A2DP_BitPool_Selector").SelectedIndex = 3;
-				Assert.Equal(58, Dword(A2DP, "BitPool").Value);
-				Assert.Equal(58, Dword(A2DP, "MaxSupportedBitPool").Value);
+				Assert.Equal(58, Dword(RegBaseKey.LocalMachine, A2DP, "BitPool").Value);
+				Assert.Equal(58, Dword(RegBaseKey.LocalMachine, A2DP, "MaxSupportedBitPool").Value);
 				Control<ComboBox>(form, "Bluetooth_A2DP_BitPool_Selector").SelectedIndex = 0;
-				Assert.False(Dword(A2DP, "BitPool").Enable);
-				Assert.False(Dword(A2DP, "MaxSupportedBitPool").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, A2DP, "BitPool").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, A2DP, "MaxSupportedBitPool").Enable);
 
 				Click(Control<CheckBox>(form, "Bluetooth_A2DP_SampleRate_Enable"));
-				Assert.Equal(48000, Dword(A2DP, "SampleRate").Value);
+				Assert.Equal(48000, Dword(RegBaseKey.LocalMachine, A2DP, "SampleRate").Value);
 				Control<NumericUpDown>(form, "Bluetooth_A2DP_SampleRate").Value = 441;
-				Assert.Equal(44100, Dword(A2DP, "SampleRate").Value);
+				Assert.Equal(44100, Dword(RegBaseKey.LocalMachine, A2DP, "SampleRate").Value);
 				Click(Control<CheckBox>(form, "Bluetooth_A2DP_SampleRate_Enable"));
-				Assert.False(Dword(A2DP, "SampleRate").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, A2DP, "SampleRate").Enable);
 
 				Click(Control<CheckBox>(form, "Bluetooth_A2DP_UseJointStereo"));
-				Assert.Equal(0, Dword(A2DP, "UseJointStereo").Value);
+				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, A2DP, "UseJointStereo").Value);
 				Click(Control<CheckBox>(form, "Bluetooth_A2DP_UseJointStereo"));
-				Assert.False(Dword(A2DP, "UseJointStereo").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, A2DP, "UseJointStereo").Enable);
 
 				Control<NumericUpDown>(form, "Bluetooth_AudioGateway_Capability").Value = 38;
 				Click(Control<CheckBox>(form, "Bluetooth_AudioGateway_SupportCLI"));
-				Assert.Equal(38, Dword(@"Software\Microsoft\Bluetooth\AudioGateway", "Capability").Value);
-				Assert.Equal(1, Dword(@"Software\Microsoft\Bluetooth\AudioGateway", "SupportCLI").Value);
+				Assert.Equal(38, Dword(RegBaseKey.LocalMachine, @"Software\Microsoft\Bluetooth\AudioGateway", "Capability").Value);
+				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, @"Software\Microsoft\Bluetooth\AudioGateway", "SupportCLI").Value);
 			}
 		}
 
@@ -142,21 +105,21 @@ namespace PocketHand2.Tests
 			Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\SDMemory", "Folder"), "Storage Card");
 			using (PocketHand2_Device form = Open()) {
 				Click(Control<CheckBox>(form, "DiskCache_Enable"));
-				Assert.Equal(1, Dword(FATFS, "EnableCache").Value);
+				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, FATFS, "EnableCache").Value);
 				double before = double.Parse(Control<TextBox>(form, "DiskCache_Guess_MEM_Remains").Text);
 				Control<NumericUpDown>(form, "DiskCache_FATFS").Value = 16384;
 				Control<NumericUpDown>(form, "DiskCache_ReplStore").Value = 16384;
-				Assert.Equal(16384, Dword(FATFS, "CacheSize").Value);
-				Assert.Equal(16384, Dword(ReplStore, "ReplStoreCacheSize").Value);
+				Assert.Equal(16384, Dword(RegBaseKey.LocalMachine, FATFS, "CacheSize").Value);
+				Assert.Equal(16384, Dword(RegBaseKey.LocalMachine, ReplStore, "ReplStoreCacheSize").Value);
 				Assert.InRange(before - double.Parse(Control<TextBox>(form, "DiskCache_Guess_MEM_Remains").Text), 7.0, 9.0);
 				Click(Control<CheckBox>(form, "WriteBack_Enable"));
-				Assert.Equal(1, Dword(FATFS, "EnableWriteBack").Value);
+				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, FATFS, "EnableWriteBack").Value);
 				Click(Control<CheckBox>(form, "WriteBack_Enable"));
-				Assert.False(Dword(FATFS, "EnableWriteBack").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, FATFS, "EnableWriteBack").Enable);
 				Click(Control<CheckBox>(form, "DiskCache_Enable"));
-				Assert.Equal(0, Dword(FATFS, "EnableCache").Value);
-				Assert.Equal(0, Dword(FATFS, "CacheSize").Value);
-				Assert.Equal(0, Dword(ReplStore, "ReplStoreCacheSize").Value);
+				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, FATFS, "EnableCache").Value);
+				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, FATFS, "CacheSize").Value);
+				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, ReplStore, "ReplStoreCacheSize").Value);
 
 				Assert.Contains("SDMemory", Control<ComboBox>(form, "StorageName_Selector").Items.Cast<object>());
 				Control<ComboBox>(form, "StorageName_Selector").SelectedItem = "SDMemory";
@@ -167,11 +130,11 @@ namespace PocketHand2.Tests
 				Click(Control<CheckBox>(form, "SingleBlockWrites"));
 				Control<NumericUpDown>(form, "BlockTransferSize").Value = 32;
 				Control<NumericUpDown>(form, "IdleTimeout").Value = 3000;
-				Assert.Equal(1, Dword(SDMemory, "SingleBlockWrites").Value);
-				Assert.Equal(32, Dword(SDMemory, "BlockTransferSize").Value);
-				Assert.Equal(3000, Dword(SDMemory, "IdleTimeout").Value);
+				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, SDMemory, "SingleBlockWrites").Value);
+				Assert.Equal(32, Dword(RegBaseKey.LocalMachine, SDMemory, "BlockTransferSize").Value);
+				Assert.Equal(3000, Dword(RegBaseKey.LocalMachine, SDMemory, "IdleTimeout").Value);
 				Control<NumericUpDown>(form, "IdleTimeout").Value = 2000;
-				Assert.False(Dword(SDMemory, "IdleTimeout").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, SDMemory, "IdleTimeout").Enable);
 			}
 		}
 
@@ -179,11 +142,11 @@ namespace PocketHand2.Tests
 		public void OpeningWithTheCacheOffKeepsTheStoredSizes()
 		{
 			Seed(Live(RegBaseKey.LocalMachine, FATFS, "EnableCache", BoolConverter.GetInstance()), false);
-			Seed(Dword(FATFS, "CacheSize"), 512);
-			Seed(Dword(ReplStore, "ReplStoreCacheSize"), 256);
+			Seed(Dword(RegBaseKey.LocalMachine, FATFS, "CacheSize"), 512);
+			Seed(Dword(RegBaseKey.LocalMachine, ReplStore, "ReplStoreCacheSize"), 256);
 			using (PocketHand2_Device form = Open()) {
-				Assert.Equal(512, Dword(FATFS, "CacheSize").Value);
-				Assert.Equal(256, Dword(ReplStore, "ReplStoreCacheSize").Value);
+				Assert.Equal(512, Dword(RegBaseKey.LocalMachine, FATFS, "CacheSize").Value);
+				Assert.Equal(256, Dword(RegBaseKey.LocalMachine, ReplStore, "ReplStoreCacheSize").Value);
 				Assert.False((bool)Field(form, "ResetNoticeFlag"));
 			}
 		}
@@ -191,28 +154,28 @@ namespace PocketHand2.Tests
 		[Fact]
 		public void PrioritiesWriteTheDevicesOwnValuesAlsoAfterRefresh()
 		{
-			Seed(Dword(WaveDev, "Priority256"), 150);
-			Seed(Dword(WaveDev, "BufferSize"), 4096);
+			Seed(Dword(RegBaseKey.LocalMachine, WaveDev, "Priority256"), 150);
+			Seed(Dword(RegBaseKey.LocalMachine, WaveDev, "BufferSize"), 4096);
 			using (PocketHand2_Device form = Open()) {
 				Control<ComboBox>(form, "Priority_Selector").SelectedItem = "WaveDev";
 				Assert.Equal(150m, Control<NumericUpDown>(form, "Priority").Value);
 				Control<NumericUpDown>(form, "Priority_BufferSize").Value = 8192;
-				Assert.Equal(8192, Dword(WaveDev, "BufferSize").Value);
+				Assert.Equal(8192, Dword(RegBaseKey.LocalMachine, WaveDev, "BufferSize").Value);
 
 				Call(form, "MenuReload_Click", form, EventArgs.Empty);
 				Control<ComboBox>(form, "Priority_Selector").SelectedItem = "WaveDev";
 				Control<NumericUpDown>(form, "Priority").Value = 200;
-				Assert.Equal(200, Dword(WaveDev, "Priority256").Value);
-				Assert.False(Dword(WaveDev, "Priority").Enable);
+				Assert.Equal(200, Dword(RegBaseKey.LocalMachine, WaveDev, "Priority256").Value);
+				Assert.False(Dword(RegBaseKey.LocalMachine, WaveDev, "Priority").Enable);
 
 				Control<ComboBox>(form, "CPUPriority").SelectedIndex = 2;
-				Assert.Equal(2, Dword(CPU, "CPUPriority").Value);
+				Assert.Equal(2, Dword(RegBaseKey.LocalMachine, CPU, "CPUPriority").Value);
 				Assert.True((bool)Field(form, "ResetNoticeFlag"));
 
 				((RegValueCollection)Field(form, "rvc")).WriteDefault();
-				Assert.Equal(150, Dword(WaveDev, "Priority256").Value);
-				Assert.Equal(4096, Dword(WaveDev, "BufferSize").Value);
-				Assert.False(Dword(CPU, "CPUPriority").Enable);
+				Assert.Equal(150, Dword(RegBaseKey.LocalMachine, WaveDev, "Priority256").Value);
+				Assert.Equal(4096, Dword(RegBaseKey.LocalMachine, WaveDev, "BufferSize").Value);
+				Assert.False(Dword(RegBaseKey.LocalMachine, CPU, "CPUPriority").Enable);
 			}
 		}
 
@@ -240,8 +203,8 @@ namespace PocketHand2.Tests
 		public void CommandLineSavesAndLoadsTheValues()
 		{
 			string file = Path.Combine(Dir, "Device backup.reg");
-			Seed(Dword(WaveDev, "Priority256"), 150);
-			Seed(Dword(WaveDev, "BufferSize"), 4096);
+			Seed(Dword(RegBaseKey.LocalMachine, WaveDev, "Priority256"), 150);
+			Seed(Dword(RegBaseKey.LocalMachine, WaveDev, "BufferSize"), 4096);
 			Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\SDMemory", "Folder"), "Storage Card");
 
 			Assert.True((bool)Field(new PocketHand2_Device(new[] { "-save", "\"" + file + "\"" }), "CommandLineMode"));
@@ -250,10 +213,10 @@ namespace PocketHand2.Tests
 			Assert.Contains("[HKEY_LOCAL_MACHINE\\Drivers\\BuiltIn\\WaveDev]\n\"BufferSize\"=dword:00001000\n\"Priority256\"=dword:00000096", saved);
 			Assert.Contains("[HKEY_LOCAL_MACHINE\\System\\StorageManager\\Profiles\\SDMemory]\n\"Folder\"=\"Storage Card\"", saved);
 
-			Seed(Dword(WaveDev, "Priority256"), 1);
+			Seed(Dword(RegBaseKey.LocalMachine, WaveDev, "Priority256"), 1);
 			Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\SDMemory", "Folder"), "SD");
 			new PocketHand2_Device(new[] { "-load", file });
-			Assert.Equal(150, Dword(WaveDev, "Priority256").Value);
+			Assert.Equal(150, Dword(RegBaseKey.LocalMachine, WaveDev, "Priority256").Value);
 			Assert.Equal("Storage Card", Text(RegBaseKey.LocalMachine, Profiles + @"\SDMemory", "Folder").Value);
 		}
 	}

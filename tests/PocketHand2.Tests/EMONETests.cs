@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -9,28 +8,13 @@ namespace PocketHand2.Tests
 {
 	public class EMONETests : DeviceRegistry
 	{
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
-		static void Click(Control control)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		static RegistryValue Live(RegBaseKey root, string key, string name)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, DwordConverter.GetInstance());
-		}
-
 		[Fact]
 		public void CheckBoxWritesItsDwordAtOnceAndAsksForReset()
 		{
 			using (PocketHand2_EMONE form = new PocketHand2_EMONE(new string[0])) {
 				form.Show();
 				Click((CheckBox)Field(form, "DisableSHReceive"));
-				Assert.Equal(1, Live(RegBaseKey.CurrentUser, @"Software\Sharp\PhoneStatus", "DisableSHReceive").Value);
+				Assert.Equal(1, Dword(RegBaseKey.CurrentUser, @"Software\Sharp\PhoneStatus", "DisableSHReceive").Value);
 				Assert.True((bool)Field(form, "ResetNoticeFlag"));
 			}
 		}
@@ -41,9 +25,9 @@ namespace PocketHand2.Tests
 			using (PocketHand2_EMONE form = new PocketHand2_EMONE(new string[0])) {
 				form.Show();
 				Click((CheckBox)Field(form, "BFlagSlide"));
-				Assert.True(Live(RegBaseKey.LocalMachine, @"Drivers\BuiltIn\Battery", "BFlagSlide").Enable);
+				Assert.True(Dword(RegBaseKey.LocalMachine, @"Drivers\BuiltIn\Battery", "BFlagSlide").Enable);
 				((RegValueCollection)Field(form, "rvc")).WriteDefault();
-				Assert.False(Live(RegBaseKey.LocalMachine, @"Drivers\BuiltIn\Battery", "BFlagSlide").Enable);
+				Assert.False(Dword(RegBaseKey.LocalMachine, @"Drivers\BuiltIn\Battery", "BFlagSlide").Enable);
 			}
 		}
 
@@ -51,8 +35,8 @@ namespace PocketHand2.Tests
 		public void CommandLineSavesAndLoadsTheValues()
 		{
 			string file = Path.Combine(Dir, "EM ONE.reg");
-			Live(RegBaseKey.CurrentUser, @"Software\Sharp\PhoneStatus", "DisableSHReceive").Value = 1;
-			RegistryValue slide = Live(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide");
+			Dword(RegBaseKey.CurrentUser, @"Software\Sharp\PhoneStatus", "DisableSHReceive").Value = 1;
+			RegistryValue slide = Dword(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide");
 			slide.Value = 1;
 			slide.Write();
 
@@ -64,7 +48,7 @@ namespace PocketHand2.Tests
 			slide.Value = 0;
 			slide.Write();
 			new PocketHand2_EMONE(new[] { "-load", file });
-			Assert.Equal(1, Live(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Value);
+			Assert.Equal(1, Dword(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Value);
 		}
 	}
 }

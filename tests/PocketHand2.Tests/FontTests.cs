@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -10,36 +9,6 @@ namespace PocketHand2.Tests
 	public class FontTests : DeviceRegistry
 	{
 		const string SystemLink = @"Software\Microsoft\FontLink\SystemLink";
-
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
-		static object Call(object form, string name, params object[] args)
-		{
-			return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-		}
-
-		static void Click(Control control)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		static RegistryValue Live(string key, string name, IValueConvertable converter)
-		{
-			return new RegistryValue(new RegBranch(RegBaseKey.LocalMachine, key, RegTreeAccessor.GetInstance()), name, converter);
-		}
-
-		static object Dword(string key, string name)
-		{
-			return Live(key, name, DwordConverter.GetInstance()).Value;
-		}
-
-		static object Text(string key, string name)
-		{
-			return Live(key, name, SybeVo.Win32.EasyReg.StringConverter.GetInstance()).Value;
-		}
 
 		/// <summary>
 		/// Once the font picker is up, chooses the face in its list and presses OK.
@@ -69,12 +38,12 @@ namespace PocketHand2.Tests
 			using (PocketHand2_Font form = new PocketHand2_Font(new string[0])) {
 				form.Show();
 				Click((RadioButton)Field(form, "GLYPHCACHE_4M"));
-				Assert.Equal(4194304, Dword(@"System\GDI\GLYPHCACHE", "Limit"));
+				Assert.Equal(4194304, Dword(RegBaseKey.LocalMachine, @"System\GDI\GLYPHCACHE", "Limit").Value);
 				Assert.True((bool)Field(form, "ResetNoticeFlag"));
 				Click((CheckBox)Field(form, "NoClearType"));
 				Click((CheckBox)Field(form, "OffOnRotation"));
-				Assert.Equal(0, Dword(@"Software\Microsoft\Shell", "NoClearType"));
-				Assert.Equal(0, Dword(@"System\GDI\ClearTypeSettings", "OffOnRotation"));
+				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, @"Software\Microsoft\Shell", "NoClearType").Value);
+				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, @"System\GDI\ClearTypeSettings", "OffOnRotation").Value);
 			}
 		}
 
@@ -86,14 +55,14 @@ namespace PocketHand2.Tests
 				ComboBox links = (ComboBox)Field(form, "FontLink_Selector");
 				links.SelectedIndex = links.Items.IndexOf("Tahoma");
 				((TextBox)Field(form, "FontLink_LinkTo_Path")).Text = "/Windows/ipag.ttf";
-				Assert.Equal("/Windows/ipag.ttf,IPAGothic", Text(SystemLink, "Tahoma"));
+				Assert.Equal("/Windows/ipag.ttf,IPAGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Tahoma").Value);
 
 				PickFont("IPAPGothic");
 				Click((PictureBox)Field(form, "FontLink_BrowseButton"));
-				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(SystemLink, "Tahoma"));
+				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Tahoma").Value);
 
 				Click((Button)Field(form, "FontLink_SetAllFont"));
-				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(SystemLink, "Courier New"));
+				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Value);
 			}
 		}
 
@@ -109,10 +78,10 @@ namespace PocketHand2.Tests
 				Click((CheckBox)Field(form, "SysFont_Italic"));
 				((NumericUpDown)Field(form, "SysFont_Button_Width")).Value = 600;
 
-				Assert.Equal("IPAGothic", Text(@"System\GWE\Menu\PopFnt", "Nm"));
-				Assert.Equal(12, Dword(@"System\GWE\Menu\PopFnt", "Ht"));
-				Assert.Equal(1, Dword(@"System\GWE\Menu\PopFnt", "It"));
-				Assert.Equal(600, Dword(@"System\GWE\Button", "FontWeight"));
+				Assert.Equal("IPAGothic", Text(RegBaseKey.LocalMachine, @"System\GWE\Menu\PopFnt", "Nm").Value);
+				Assert.Equal(12, Dword(RegBaseKey.LocalMachine, @"System\GWE\Menu\PopFnt", "Ht").Value);
+				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, @"System\GWE\Menu\PopFnt", "It").Value);
+				Assert.Equal(600, Dword(RegBaseKey.LocalMachine, @"System\GWE\Button", "FontWeight").Value);
 			}
 		}
 
@@ -124,9 +93,9 @@ namespace PocketHand2.Tests
 			Assert.Contains("[HKEY_LOCAL_MACHINE\\" + SystemLink + "]", File.ReadAllText(file));
 
 			// A link missing from the registry comes back from the file.
-			Assert.True(Live(SystemLink, "Courier New", SybeVo.Win32.EasyReg.StringConverter.GetInstance()).Delete());
+			Assert.True(Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Delete());
 			new PocketHand2_Font(new[] { "-load", file });
-			Assert.Equal(@"\Windows\ipag.ttf,IPAGothic", Text(SystemLink, "Courier New"));
+			Assert.Equal(@"\Windows\ipag.ttf,IPAGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Value);
 		}
 
 		[Fact]
@@ -141,7 +110,7 @@ namespace PocketHand2.Tests
 				Call(form, "RegReLoad");
 				Call(form, "FormBind");
 
-				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(SystemLink, "Arial"));
+				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Arial").Value);
 				Assert.True(((ComboBox)Field(form, "FontLink_Selector")).Items.Contains("Arial"));
 			}
 		}

@@ -13,8 +13,7 @@ namespace PocketHand2.Tests
 			Type program = Type.GetType("CTLset.Program, CTLSet", true);
 			program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new string[0] });
 
-			RegBranch gdi = new RegBranch(RegBaseKey.LocalMachine, @"System\GDI\ClearTypeSettings", RegTreeAccessor.GetInstance());
-			RegistryValue value = new RegistryValue(gdi, "OffOnRotation", DwordConverter.GetInstance());
+			RegistryValue value = Dword(RegBaseKey.LocalMachine, @"System\GDI\ClearTypeSettings", "OffOnRotation");
 			Assert.True(value.Enable);
 			Assert.Equal(0, value.Value);
 		}

@@ -13,31 +13,6 @@ namespace PocketHand2.Tests
 		const string ShellFolders = @"Software\Microsoft\Windows\CurrentVersion\Explorer\Shell Folders";
 		const string PostPlatform = "[HKEY_LOCAL_MACHINE\\Software\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\5.0\\User Agent\\Post Platform]\n";
 
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
-		static void Click(Control control)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		static RegistryValue Live(RegBaseKey root, string key, string name, IValueConvertable converter)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, converter);
-		}
-
-		static RegistryValue Dword(RegBaseKey root, string key, string name)
-		{
-			return Live(root, key, name, DwordConverter.GetInstance());
-		}
-
-		static RegistryValue Text(RegBaseKey root, string key, string name)
-		{
-			return Live(root, key, name, SybeVo.Win32.EasyReg.StringConverter.GetInstance());
-		}
-
 		// The 14 tree options in node order: hive, key, value, stored when checked, stored when unchecked (null: deleted).
 		static readonly object[][] Options = {
 			new object[] { RegBaseKey.CurrentUser, InternetSettings, "EnableHttp1_1", 1, 0 },

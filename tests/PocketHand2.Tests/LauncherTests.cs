@@ -20,16 +20,6 @@ namespace PocketHand2.Tests
 			Environment.SetEnvironmentVariable("COREDLL_OEMINFO", "SHARP S01SH");
 		}
 
-		static object Field(object form, string name)
-		{
-			return typeof(Launcher).GetField(name, Private).GetValue(form);
-		}
-
-		static void Call(object form, string handler)
-		{
-			typeof(Launcher).GetMethod(handler, Private).Invoke(form, new object[] { null, EventArgs.Empty });
-		}
-
 		static Launcher WithBackupDir(Launcher form, string dir)
 		{
 			typeof(Launcher).GetField("ThisBackupDir", Private).SetValue(form, dir);
@@ -44,11 +34,6 @@ namespace PocketHand2.Tests
 		static TreeNodeCollection Nodes(Launcher form)
 		{
 			return ((TreeView)Field(form, "ModuleCheck_View")).Nodes;
-		}
-
-		static RegistryValue Live(RegBaseKey root, string key, string name)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, DwordConverter.GetInstance());
 		}
 
 		[Fact]
@@ -71,8 +56,8 @@ namespace PocketHand2.Tests
 		public void ViewIsKeptAcrossStarts()
 		{
 			using (Launcher form = new Launcher())
-				Call(form, "MenuView_Details_Click");
-			Assert.Equal(1, Live(RegBaseKey.CurrentUser, @"Software\SybeVo.net\PocketHand2", "ViewDetails").Value);
+				Call(form, "MenuView_Details_Click", null, EventArgs.Empty);
+			Assert.Equal(1, Dword(RegBaseKey.CurrentUser, @"Software\SybeVo.net\PocketHand2", "ViewDetails").Value);
 			using (Launcher form = new Launcher())
 				Assert.Equal(View.Details, ((ListView)Field(form, "ModuleListView")).View);
 		}
@@ -95,7 +80,7 @@ namespace PocketHand2.Tests
 				Assert.Equal(new[] { Message(form, "Message_FirstBootBackup") }, Answering(DialogResult.OK, form.Show));
 				Assert.Equal(form.Controls[0], Field(form, "Panel_ModuleCheck"));
 			}
-			Assert.Equal(0, Live(RegBaseKey.CurrentUser, @"Software\SybeVo.net\PocketHand2", "FirstBoot").Value);
+			Assert.Equal(0, Dword(RegBaseKey.CurrentUser, @"Software\SybeVo.net\PocketHand2", "FirstBoot").Value);
 		}
 
 		[Fact]
@@ -103,13 +88,13 @@ namespace PocketHand2.Tests
 		{
 			string backup = Path.Combine(Dir, "Backup");
 			using (Launcher form = WithBackupDir(new Launcher(), backup)) {
-				Call(form, "MenuRegWrite_Click");
+				Call(form, "MenuRegWrite_Click", null, EventArgs.Empty);
 				foreach (TreeNode node in Nodes(form)) node.Checked = false;
-				Assert.Equal(new[] { Message(form, "Message_SelectBackupModules") }, Answering(DialogResult.Yes, () => Call(form, "Panel_RegWrite_Menu_Next_Click")));
+				Assert.Equal(new[] { Message(form, "Message_SelectBackupModules") }, Answering(DialogResult.Yes, () => Call(form, "Panel_RegWrite_Menu_Next_Click", null, EventArgs.Empty)));
 				Assert.False(Directory.Exists(backup));
 
 				foreach (TreeNode node in Nodes(form)) node.Checked = true;
-				Assert.Contains(Message(form, "Message_BackupEnd"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegWrite_Menu_Next_Click")));
+				Assert.Contains(Message(form, "Message_BackupEnd"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegWrite_Menu_Next_Click", null, EventArgs.Empty)));
 				string folder = Assert.Single(Directory.GetDirectories(backup));
 				Assert.Equal(Nodes(form).Count, Directory.GetFiles(folder, "*.reg").Length);
 				Assert.StartsWith("REGEDIT4", File.ReadAllText(Path.Combine(folder, "EM・ONE.reg")));
@@ -126,16 +111,16 @@ namespace PocketHand2.Tests
 					+ stamp[7] + "\n");
 			}
 			using (Launcher form = WithBackupDir(new Launcher(), backup)) {
-				Call(form, "MenuRegRead_Click");
+				Call(form, "MenuRegRead_Click", null, EventArgs.Empty);
 				Assert.Equal(new[] { "20240104-000000", "20240103-000000", "20240102-000000", "20240101-000000" }, Nodes(form).Cast<TreeNode>().Select(node => node.Text));
-				Assert.Equal(new[] { Message(form, "Message_SelectReadModules") }, Answering(DialogResult.Yes, () => Call(form, "Panel_RegRead_Menu_Next_Click")));
-				Assert.False(Live(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Enable);
+				Assert.Equal(new[] { Message(form, "Message_SelectReadModules") }, Answering(DialogResult.Yes, () => Call(form, "Panel_RegRead_Menu_Next_Click", null, EventArgs.Empty)));
+				Assert.False(Dword(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Enable);
 
 				Nodes(form)[1].Checked = true;
 				Nodes(form)[0].Checked = true;
 				Assert.Equal(new[] { true, false, false, false }, Nodes(form).Cast<TreeNode>().Select(node => node.Checked));
-				Assert.Equal(Message(form, "Message_ConfirmReset"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegRead_Menu_Next_Click")).Last());
-				Assert.Equal(4, Live(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Value);
+				Assert.Equal(Message(form, "Message_ConfirmReset"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegRead_Menu_Next_Click", null, EventArgs.Empty)).Last());
+				Assert.Equal(4, Dword(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Value);
 			}
 		}
 
@@ -143,17 +128,17 @@ namespace PocketHand2.Tests
 		public void MiscWritesTheClearTypeShortcutAndDeletesTheHistory()
 		{
 			string shortcut = "/Windows/StartUp/CTLSet.lnk";
-			RegBranch taskSwitch = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\TaskSwitch", RegTreeAccessor.GetInstance());
-			RegistryValue history = new RegistryValue(taskSwitch, "0", SybeVo.Win32.EasyReg.StringConverter.GetInstance());
+			const string TaskSwitch = @"Software\Microsoft\Shell\TaskSwitch";
+			RegistryValue history = Text(RegBaseKey.CurrentUser, TaskSwitch, "0");
 			history.Value = @"\Windows\calc.exe";
 			history.Write();
 			using (Launcher form = new Launcher()) {
-				Assert.Contains(Message(form, "Message_SuccessShortCutToCTLSet"), Answering(DialogResult.Yes, () => Call(form, "MenuCTLSet_Click")));
+				Assert.Contains(Message(form, "Message_SuccessShortCutToCTLSet"), Answering(DialogResult.Yes, () => Call(form, "MenuCTLSet_Click", null, EventArgs.Empty)));
 				Assert.Equal("39#\"" + Path.Combine(Path.GetDirectoryName(typeof(Launcher).Assembly.Location), "CTLSet.exe") + "\"", File.ReadAllText(shortcut));
 				File.Delete(shortcut);
 
-				Assert.Contains(Message(form, "Message_SuccessDeleteProgramHistory"), Answering(DialogResult.Yes, () => Call(form, "MenuDeleteHistory_Click")));
-				Assert.False(new RegistryValue(taskSwitch, "0", SybeVo.Win32.EasyReg.StringConverter.GetInstance()).Enable);
+				Assert.Contains(Message(form, "Message_SuccessDeleteProgramHistory"), Answering(DialogResult.Yes, () => Call(form, "MenuDeleteHistory_Click", null, EventArgs.Empty)));
+				Assert.False(Text(RegBaseKey.CurrentUser, TaskSwitch, "0").Enable);
 			}
 		}
 	}

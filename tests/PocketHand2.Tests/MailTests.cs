@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -11,16 +10,6 @@ namespace PocketHand2.Tests
 	{
 		const string StyleSheet = "/Windows/read_style.css";
 
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
-		static void Click(object form, string handler)
-		{
-			form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-		}
-
 		[Fact]
 		public void ApplyRewritesTheFontLinesFromTheBackupAndRestoreDeletesBoth()
 		{
@@ -30,13 +19,13 @@ namespace PocketHand2.Tests
 					form.Show();
 					((TextBox)Field(form, "OutlookMailFont_FontStyle")).Text = "IPAGothic";
 					((TextBox)Field(form, "OutlookMailFont_FontSize")).Text = "12";
-					Answering(DialogResult.OK, () => Click(form, "OutlookMailFont_ApplyButton_Click"));
+					Answering(DialogResult.OK, () => Call(form, "OutlookMailFont_ApplyButton_Click", null, EventArgs.Empty));
 					string backup = (string)Field(form, "Outlook_ReadStyleBackupFilePath");
 					Assert.Equal(original, File.ReadAllText(backup));
 					string changed = File.ReadAllText(StyleSheet);
 					Assert.Contains("    font: 12pt 'IPAGothic';\n    font-family:  'IPAGothic';\n    font-size: 12pt;\n", changed);
 
-					Answering(DialogResult.OK, () => Click(form, "OutlookMailFont_RestoreButton_Click"));
+					Answering(DialogResult.OK, () => Call(form, "OutlookMailFont_RestoreButton_Click", null, EventArgs.Empty));
 					Assert.False(File.Exists(backup));
 					Assert.False(File.Exists(StyleSheet));
 				}
@@ -49,10 +38,8 @@ namespace PocketHand2.Tests
 		public void CommandLineSavesAndLoadsTheRichEditFont()
 		{
 			string file = Path.Combine(Dir, "mail.reg");
-			RegBranch inbox = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", RegTreeAccessor.GetInstance());
-			RegistryValue face = new RegistryValue(inbox, "RichEditHostFontFace", SybeVo.Win32.EasyReg.StringConverter.GetInstance());
-			face.Value = "IPAGothic";
-			Assert.True(face.Write());
+			RegistryValue face = Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontFace");
+			Seed(face, "IPAGothic");
 
 			new PocketHand2_Mail(new[] { "-save", file });
 			Assert.Contains("\"RichEditHostFontFace\"=\"IPAGothic\"", File.ReadAllText(file));
@@ -60,7 +47,7 @@ namespace PocketHand2.Tests
 			face.Value = "Other";
 			face.Write();
 			new PocketHand2_Mail(new[] { "-load", file });
-			Assert.Equal("IPAGothic", new RegistryValue(inbox, "RichEditHostFontFace", SybeVo.Win32.EasyReg.StringConverter.GetInstance()).Value);
+			Assert.Equal("IPAGothic", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontFace").Value);
 		}
 	}
 }

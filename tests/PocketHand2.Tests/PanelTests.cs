@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -12,11 +11,6 @@ namespace PocketHand2.Tests
 		const string Keyboard = "{42429667-ae04-11d0-a4f8-00aa00a749b9}";
 		const string Letter = "{42429690-ae04-11d0-a4f8-00aa00a749b9}";
 
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
 		static ListViewItem Row(object form, string list, int index)
 		{
 			return ((ListView)Field(form, list)).Items[index];
@@ -24,7 +18,7 @@ namespace PocketHand2.Tests
 
 		static RegistryValue Item(string item, string name, IValueConvertable converter)
 		{
-			return new RegistryValue(new RegBranch(RegBaseKey.LocalMachine, @"ControlPanel\" + item, RegTreeAccessor.GetInstance()), name, converter);
+			return Live(RegBaseKey.LocalMachine, @"ControlPanel\" + item, name, converter);
 		}
 
 		static RegistryValue Hide(string item)
@@ -34,7 +28,7 @@ namespace PocketHand2.Tests
 
 		static RegistryValue SIPEnable(string clsid)
 		{
-			return new RegistryValue(new RegBranch(RegBaseKey.ClassesRoot, @"CLSID\" + clsid + @"\IsSIPInputMethod", RegTreeAccessor.GetInstance()), "", SybeVo.Win32.EasyReg.StringConverter.GetInstance());
+			return Text(RegBaseKey.ClassesRoot, @"CLSID\" + clsid + @"\IsSIPInputMethod", "");
 		}
 
 		[Fact]
@@ -58,7 +52,7 @@ namespace PocketHand2.Tests
 				Assert.Equal(0, Hide("Beam").Value);
 
 				File.Delete("/Windows/.cpl");
-				typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field(form, "ControlPanel_Update_Button"), new object[] { EventArgs.Empty });
+				Click((Button)Field(form, "ControlPanel_Update_Button"));
 				Assert.True(File.Exists("/Windows/.cpl"));
 			}
 		}

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -18,48 +17,6 @@ namespace PocketHand2.Tests
 		{
 			Environment.SetEnvironmentVariable("COREDLL_OEMINFO", "SHARP " + model);
 			File.WriteAllText(RegistryFile, "REGEDIT4\n\n" + registry);
-		}
-
-		static object Field(object form, string name)
-		{
-			return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-		}
-
-		static void Click(object control)
-		{
-			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
-		}
-
-		/// <summary>Runs step, answering each message box it shows from the box's own modal loop; returns how many it showed.</summary>
-		static int Answer(Form form, DialogResult answer, Action step)
-		{
-			int shown = 0;
-			using (Timer timer = new Timer()) {
-				timer.Interval = 200;
-				timer.Tick += delegate {
-					foreach (Form open in Application.OpenForms) {
-						if (open != form && open.DialogResult == DialogResult.None) { shown++; open.DialogResult = answer; return; }
-					}
-				};
-				timer.Start();
-				step();
-			}
-			return shown;
-		}
-
-		static RegistryValue Live(RegBaseKey root, string key, string name, IValueConvertable converter)
-		{
-			return new RegistryValue(new RegBranch(root, key, RegTreeAccessor.GetInstance()), name, converter);
-		}
-
-		static RegistryValue Dword(RegBaseKey root, string key, string name)
-		{
-			return Live(root, key, name, DwordConverter.GetInstance());
-		}
-
-		static RegistryValue Text(RegBaseKey root, string key, string name)
-		{
-			return Live(root, key, name, SybeVo.Win32.EasyReg.StringConverter.GetInstance());
 		}
 
 		static bool Exists(string soft)
@@ -88,7 +45,7 @@ namespace PocketHand2.Tests
 			Device("WS011SH", "[HKEY_CURRENT_USER\\" + LowBatt + "]\n\n[HKEY_CURRENT_USER\\" + MailReceive + "]\n\n"
 				+ "[HKEY_CURRENT_USER\\Software\\Sharp\\PhoneStatus]\n\"DispLockIcon\"=dword:00000003\n");
 			using (PocketHand2_WZERO3 form = new PocketHand2_WZERO3(new string[0])) {
-				Assert.Equal(0, Answer(form, DialogResult.OK, form.Show));
+				Assert.Empty(Answering(DialogResult.OK, form.Show));
 				ComboBox lockIcon = (ComboBox)Field(form, "DispLockIcon");
 				Assert.Equal(2, lockIcon.SelectedIndex);
 				Assert.Equal(2, Dword(RegBaseKey.CurrentUser, @"Software\Sharp\PhoneStatus", "DispLockIcon").Value);
@@ -129,9 +86,9 @@ namespace PocketHand2.Tests
 			Device("WS011SH", "");
 			using (PocketHand2_WZERO3 form = new PocketHand2_WZERO3(new string[0])) {
 				form.Show();
-				Click(Field(form, "Use44kHz"));
+				Click((Control)Field(form, "Use44kHz"));
 				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, ShConfig, "Use44kHz").Value);
-				Click(Field(form, "Use44kHz"));
+				Click((Control)Field(form, "Use44kHz"));
 				Assert.False(Dword(RegBaseKey.LocalMachine, ShConfig, "Use44kHz").Enable);
 			}
 		}
@@ -150,25 +107,25 @@ namespace PocketHand2.Tests
 
 				className.Text = "FooNew";
 				((TextBox)Field(form, "PowerKey_DialogClassName")).Text = "FooDialog";
-				Click(Field(form, "PowerKey_Close"));
+				Click((Control)Field(form, "PowerKey_Close"));
 				Assert.Equal("FooNew", Text(RegBaseKey.LocalMachine, Task + "Foo", "ClassName").Value);
 				Assert.Equal("FooDialog", Text(RegBaseKey.LocalMachine, Task + "Foo", "DialogClassName").Value);
 				Assert.Equal(0, Dword(RegBaseKey.LocalMachine, Task + "Foo", "Close").Value);
 
-				Assert.Equal(1, Answer(form, DialogResult.Yes, delegate { Click(Field(form, "PowerKey_Delete")); }));
+				Assert.Single(Answering(DialogResult.Yes, delegate { Click((Control)Field(form, "PowerKey_Delete")); }));
 				Assert.False(Exists("Foo"));
 				Assert.Empty(entries.Items);
 
-				Assert.Equal(1, Answer(form, DialogResult.OK, delegate { Click(Field(form, "PowerKey_Add")); }));
+				Assert.Single(Answering(DialogResult.OK, delegate { Click((Control)Field(form, "PowerKey_Add")); }));
 				soft.Text = "My-App";
-				Assert.Equal(1, Answer(form, DialogResult.OK, delegate { Click(Field(form, "PowerKey_Add")); }));
+				Assert.Single(Answering(DialogResult.OK, delegate { Click((Control)Field(form, "PowerKey_Add")); }));
 				Assert.False(Exists("\"My-App\""));
 				className.Text = "MyClass";
-				Assert.Equal(0, Answer(form, DialogResult.OK, delegate { Click(Field(form, "PowerKey_Add")); }));
+				Assert.Empty(Answering(DialogResult.OK, delegate { Click((Control)Field(form, "PowerKey_Add")); }));
 				Assert.Equal("MyClass", Text(RegBaseKey.LocalMachine, Task + "\"My-App\"", "ClassName").Value);
 				Assert.Equal("\"My-App\"", entries.SelectedItem);
 
-				Assert.Equal(1, Answer(form, DialogResult.Yes, delegate { ((MenuItem)Field(form, "MenuLoadDefault")).PerformClick(); }));
+				Assert.Single(Answering(DialogResult.Yes, delegate { ((MenuItem)Field(form, "MenuLoadDefault")).PerformClick(); }));
 				Assert.False(Exists("\"My-App\""));
 				Assert.Equal("FooClass", Text(RegBaseKey.LocalMachine, Task + "Foo", "ClassName").Value);
 				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, Task + "Foo", "Close").Value);
@@ -182,7 +139,7 @@ namespace PocketHand2.Tests
 			using (PocketHand2_WZERO3 form = new PocketHand2_WZERO3(new string[0])) {
 				form.Show();
 				Application.DoEvents();
-				Click(Field(form, "PowerKey_GetProcessName"));
+				Click((Control)Field(form, "PowerKey_GetProcessName"));
 				ListView windows = (ListView)Field(form, "ProcessList");
 				ListViewItem own = null;
 				foreach (ListViewItem row in windows.Items) {
@@ -192,16 +149,16 @@ namespace PocketHand2.Tests
 
 				windows.FocusedItem = own;
 				MenuItem copy = (MenuItem)Field(form, "contextMenu_ProcessList_ClassName");
-				Assert.Equal(1, Answer(form, DialogResult.OK, delegate { copy.PerformClick(); }));
+				Assert.Single(Answering(DialogResult.OK, delegate { copy.PerformClick(); }));
 				Assert.Equal(form.Text, ((TextBox)Field(form, "PowerKey_SoftName")).Text);
 				Assert.Equal(own.SubItems[1].Text, ((TextBox)Field(form, "PowerKey_ClassName")).Text);
 				Assert.True(((CheckBox)Field(form, "PowerKey_Close")).Checked);
 
 				((TextBox)Field(form, "PowerKey_ClassName")).Text = "Own";
-				Assert.Equal(0, Answer(form, DialogResult.OK, delegate { Click(Field(form, "PowerKey_Add")); }));
+				Assert.Empty(Answering(DialogResult.OK, delegate { Click((Control)Field(form, "PowerKey_Add")); }));
 				Assert.Equal("Own", Text(RegBaseKey.LocalMachine, Task + "\"" + form.Text + "\"", "ClassName").Value);
 
-				Assert.Equal(2, Answer(form, DialogResult.OK, delegate { copy.PerformClick(); Click(Field(form, "PowerKey_Add")); }));
+				Assert.Equal(2, Answering(DialogResult.OK, delegate { copy.PerformClick(); Click((Control)Field(form, "PowerKey_Add")); }).Count);
 				Assert.Single(((ComboBox)Field(form, "PowerKey")).Items);
 			}
 		}
