@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -49,6 +51,21 @@ namespace PocketHand2.Tests
 			slide.Write();
 			new PocketHand2_EMONE(new[] { "-load", file });
 			Assert.Equal(1, Dword(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Value);
+		}
+
+		[Fact]
+		public void HelpIconStartsTheViewerAtItsAnchor()
+		{
+			string viewer = Path.Combine(Dir, "viewer"), shown = Path.Combine(Dir, "shown");
+			File.WriteAllText(viewer, "#!/bin/sh\necho \"$1\" > \"" + shown + "\"\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + viewer + "\"").WaitForExit();
+			using (PocketHand2_EMONE form = new PocketHand2_EMONE(new string[0])) {
+				form.Show();
+				typeof(PocketHand2_EMONE).BaseType.GetField("ThisHelpViewerPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, viewer);
+				Click((PictureBox)Field(form, "BFlagSlide_Help"));
+			}
+			for (int i = 0; i < 50 && !File.Exists(shown); i++) Thread.Sleep(100);
+			Assert.Equal("/Windows/PocketHand2-ce.html#050011020100\n", File.ReadAllText(shown));
 		}
 	}
 }
