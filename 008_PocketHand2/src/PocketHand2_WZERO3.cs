@@ -1059,6 +1059,7 @@ namespace PocketHand2
 			}
 
             //Notifications
+            Notifications_List.ItemCheck -= new ItemCheckEventHandler(Notifications_List_ItemCheck);
             Notifications_List.Items.Clear();
 			
             string tmpKey;
@@ -1076,6 +1077,7 @@ namespace PocketHand2
                     lvi.Checked = true;
                 }
             }
+            Notifications_List.ItemCheck += new ItemCheckEventHandler(Notifications_List_ItemCheck);
 
             if (Notifications_List.Items.Count > 0)
             {

@@ -440,7 +440,11 @@ namespace PocketHand2
             SoftKeyLeft_FormStateChange(true);
         } else {
             regSoftKey["112"].Command = RegCommandOperation.None;
+            this.SoftKeyLeftDefault.EnabledChanged -= new System.EventHandler(SoftKeyLeftDefault_EnabledChanged);
+            this.SoftKeyLeftOpen.EnabledChanged -= new System.EventHandler(SoftKeyLeftOpen_EnabledChanged);
             SoftKeyLeft_FormStateChange(false);
+            this.SoftKeyLeftDefault.EnabledChanged += new System.EventHandler(SoftKeyLeftDefault_EnabledChanged);
+            this.SoftKeyLeftOpen.EnabledChanged += new System.EventHandler(SoftKeyLeftOpen_EnabledChanged);
         }
         if ((rvc["SoftKeyRightDefault"].Exists() && rvc["SoftKeyRightOpen"].Exists()) == true) {
             regSoftKey["113"].Command = RegCommandOperation.Add;
@@ -453,13 +457,25 @@ namespace PocketHand2
             SoftKeyRight_FormStateChange(true);
         } else {
             regSoftKey["113"].Command = RegCommandOperation.None;
+            this.SoftKeyRightDefault.EnabledChanged -= new System.EventHandler(SoftKeyRightDefault_EnabledChanged);
+            this.SoftKeyRightOpen.EnabledChanged -= new System.EventHandler(SoftKeyRightOpen_EnabledChanged);
             SoftKeyRight_FormStateChange(false);
+            this.SoftKeyRightDefault.EnabledChanged += new System.EventHandler(SoftKeyRightDefault_EnabledChanged);
+            this.SoftKeyRightOpen.EnabledChanged += new System.EventHandler(SoftKeyRightOpen_EnabledChanged);
         }
         //--- PIM 
+        this.PIM_Outlook.TextChanged -= new System.EventHandler(PIM_Outlook_TextChanged);
+        this.PIM_Calendar.TextChanged -= new System.EventHandler(PIM_Calendar_TextChanged);
+        this.PIM_Contacts.TextChanged -= new System.EventHandler(PIM_Contacts_TextChanged);
+        this.PIM_Task.TextChanged -= new System.EventHandler(PIM_Task_TextChanged);
         this.PIM_Outlook.Text = (string)rvc["MSPOUTLOOK"].Value;
         this.PIM_Calendar.Text = (string)rvc["MSCALENDAR"].Value;
         this.PIM_Contacts.Text = (string)rvc["MSCONTACTS"].Value;
         this.PIM_Task.Text = (string)rvc["MSTASKS"].Value;
+        this.PIM_Outlook.TextChanged += new System.EventHandler(PIM_Outlook_TextChanged);
+        this.PIM_Calendar.TextChanged += new System.EventHandler(PIM_Calendar_TextChanged);
+        this.PIM_Contacts.TextChanged += new System.EventHandler(PIM_Contacts_TextChanged);
+        this.PIM_Task.TextChanged += new System.EventHandler(PIM_Task_TextChanged);
         //--- Calendar Location 
         this.ShowLunarCalendar.Checked = (bool)rvc["ShowLunarCalendar"].Value;
         LocationSelector.Items.Clear();

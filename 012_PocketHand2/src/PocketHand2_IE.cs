@@ -1317,7 +1317,10 @@ namespace PocketHand2
 			Compatible.Text = (string)rvc["Compatible"].Value;
 			Version.Text = (string)rvc["Version"].Value;
 			Platform.Text = (string)rvc["Platform"].Value;
+			PostPlatform.TextChanged -= new EventHandler(PostPlatform_TextChanged);
 			PostPlatform.Text = reg_50_UserAgent_PostPlatform.Name;
+			UserAgent_Preview.Text = MakeIEUA();
+			PostPlatform.TextChanged += new EventHandler(PostPlatform_TextChanged);
 
 			// --------------------------------------------------
 

@@ -1646,6 +1646,7 @@ namespace PocketHand2{
 			TBOpt_OnlyDate.Click += new EventHandler(TBOpt_OnlyDate_Click);
 			TBOpt_OnlyTime.Click += new EventHandler(TBOpt_OnlyTime_Click);
 
+			Notifications_List.ItemCheck -= new ItemCheckEventHandler(Notifications_List_ItemCheck);
 			Notifications_List.Items.Clear();
 			string _key;
 			for(int i = 0; i < Notifications_KeyList.Count; i++){
@@ -1658,6 +1659,7 @@ namespace PocketHand2{
 					item.Checked = true;
 				}
 			}
+			Notifications_List.ItemCheck += new ItemCheckEventHandler(Notifications_List_ItemCheck);
 			if(Notifications_List.Items.Count > 0){
 				Notifications_List.Enabled = true;
 			}else{
@@ -1998,8 +2000,8 @@ namespace PocketHand2{
 			RegBranch curTask = new RegBranch(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\TaskSwitch", RegTreeBuildAccessor.GetInstance());
 			if(!curTask.DeleteValues()){
 				MessageBox.Show(resMan.GetString("Message_RegDeleteError", culture));
+				return;
 			}
-			// ResetNoticeFlag is set even when deleting the values failed.
 			ResetNoticeFlag = true;
             MessageBox.Show(resMan.GetString("Message_SuccessDeleteProgramHistory", culture));
         }

@@ -13,6 +13,20 @@ namespace PocketHand2.Tests
 		const string Locations = @"Software\Microsoft\Calendar\LOCMRU";
 
 		[Fact]
+		public void OpeningKeepsAHalfSetSoftKeyAndTheStartUpStateLeavesPimLinesAbsent()
+		{
+			Seed(Text(RegBaseKey.LocalMachine, @"Software\Microsoft\Today\Keys\113", "Default"), "Half");
+			OpeningChangesNothing(() => new PocketHand2_Apps(new string[0]));
+
+			using (PocketHand2_Apps form = new PocketHand2_Apps(new string[0])) {
+				form.Show();
+				((TextBox)Field(form, "PIM_Calendar")).Text = @"\Windows\calendar.exe";
+				Assert.Single(Answering(DialogResult.Yes, delegate { ((MenuItem)Field(form, "MenuLoadDefault")).PerformClick(); }));
+				Assert.False(Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\Rai\:MSCALENDAR", "1").Enable);
+			}
+		}
+
+		[Fact]
 		public void PimEntryFromTheDataFileWritesTheFourCommandLines()
 		{
 			using (PocketHand2_Apps form = new PocketHand2_Apps(new string[0])) {

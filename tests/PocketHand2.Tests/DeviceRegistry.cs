@@ -85,6 +85,20 @@ namespace PocketHand2.Tests
 			return shown;
 		}
 
+		/// <summary>
+		/// Opens the form and closes it again: the registry file must be as it was, and no reset
+		/// asked for.
+		/// </summary>
+		protected void OpeningChangesNothing(Func<Form> open)
+		{
+			string before = File.ReadAllText(RegistryFile);
+			using (Form form = open()) {
+				form.Show();
+				Assert.False((bool)Field(form, "ResetNoticeFlag"));
+			}
+			Assert.Equal(before, File.ReadAllText(RegistryFile));
+		}
+
 		public void Dispose()
 		{
 			try { Directory.Delete(Dir, true); } catch { }

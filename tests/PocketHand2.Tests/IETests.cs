@@ -37,6 +37,13 @@ namespace PocketHand2.Tests
 		}
 
 		[Fact]
+		public void OpeningKeepsEveryPostPlatformValue()
+		{
+			Seed(Text(RegBaseKey.LocalMachine, InternetSettings + @"\5.0\User Agent\Post Platform", "240x320"), "");
+			OpeningChangesNothing(() => new PocketHand2_IE(new string[0]));
+		}
+
+		[Fact]
 		public void IEMobilePanelKeepsTheStoredOptionsAndWritesEachAsMapped()
 		{
 			for (int i = 0; i < Options.Length; i++) {

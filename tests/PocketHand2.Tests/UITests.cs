@@ -48,10 +48,18 @@ namespace PocketHand2.Tests
 			}
 		}
 
+		const string Alarm = @"ControlPanel\Notifications\{15F11F90-8A5F-454c-89FC-BA9B7AAB0CAD}";
+
+		[Fact]
+		public void OpeningKeepsAStoredNotificationName()
+		{
+			Seed(Text(RegBaseKey.CurrentUser, Alarm, ""), "Alarm-old");
+			OpeningChangesNothing(() => new PocketHand2_UI(new string[0]));
+		}
+
 		[Fact]
 		public void NotificationRowsWriteTheEventNameOrDeleteIt()
 		{
-			const string Alarm = @"ControlPanel\Notifications\{15F11F90-8A5F-454c-89FC-BA9B7AAB0CAD}";
 			const string Beam = @"ControlPanel\Notifications\{F55615D6-D29E-4db8-8C75-98125D1A7253}";
 			using (PocketHand2_UI form = new PocketHand2_UI(new string[0])) {
 				form.Show();
@@ -104,11 +112,15 @@ namespace PocketHand2.Tests
 		[Fact]
 		public void DeletingTheHistoryClearsTaskSwitchAfterTheConfirm()
 		{
-			RegistryValue recent = Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\TaskSwitch", "0");
-			recent.Value = @"\Windows\calc.exe";
-			Assert.True(recent.Write());
+			File.WriteAllText(RegistryFile, "REGEDIT4\n\n");
 			using (PocketHand2_UI form = new PocketHand2_UI(new string[0])) {
 				form.Show();
+				// Without a TaskSwitch key the delete fails: only its error is shown.
+				Assert.Equal(new[] { "スタートメニューの起動履歴を削除しますか？", "レジストリの削除に失敗しました: " },
+					Answering(DialogResult.Yes, () => Click((Control)Field(form, "DeleteProgramHistory_Button"))));
+				Assert.False((bool)Field(form, "ResetNoticeFlag"));
+
+				Seed(Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\TaskSwitch", "0"), @"\Windows\calc.exe");
 				List<string> shown = Answering(DialogResult.Yes, () => Click((Control)Field(form, "DeleteProgramHistory_Button")));
 				Assert.Equal(new[] { "スタートメニューの起動履歴を削除しますか？", "起動履歴を削除しました。" }, shown);
 				Assert.False(Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Shell\TaskSwitch", "0").Enable);

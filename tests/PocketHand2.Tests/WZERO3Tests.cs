@@ -40,6 +40,14 @@ namespace PocketHand2.Tests
 		}
 
 		[Fact]
+		public void OpeningKeepsAStoredNotificationName()
+		{
+			Device("WS011SH", "");
+			Seed(Text(RegBaseKey.CurrentUser, MailReceive, ""), "custom mail");
+			OpeningChangesNothing(() => new PocketHand2_WZERO3(new string[0]));
+		}
+
+		[Fact]
 		public void NotificationsWriteTheirNameAndTheKeyLockComboItsIndexClampedToItsItems()
 		{
 			Device("WS011SH", "[HKEY_CURRENT_USER\\" + LowBatt + "]\n\n[HKEY_CURRENT_USER\\" + MailReceive + "]\n\n"
