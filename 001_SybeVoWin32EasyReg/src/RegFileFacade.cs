@@ -486,9 +486,18 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
         }
 
 
+        /// <summary>
+        /// A quoted name ends at its closing quote, so it may hold "="; the value follows the first
+        /// "=" after the name and may hold more.
+        /// </summary>
+        private string[] SplitNameValue(string value) {
+            int nameEnd = value.TrimStart().StartsWith("\"") ? value.IndexOf('"', value.IndexOf('"') + 1) : 0;
+            int equals = value.IndexOf('=', nameEnd);
+            return new string[] { value.Substring(0, equals), value.Substring(equals + 1) };
+        }
+
         private string GetValueName(ref string value) {
-            // Splits at the first "=": the name ends there, the value may hold more.
-            string[] temp = value.Split(new char[] { '=' }, 2);
+            string[] temp = SplitNameValue(value);
             temp[0] = temp[0].Trim();
             if (System.Text.RegularExpressions.Regex.IsMatch(temp[0], @"^@")) {
                 return "@";
@@ -497,9 +506,9 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             }
         }
         private object GetValueValue(ref string value) {
-            // A value line without "=" would fail at tmp[1]. IsValueString only passes lines that
+            // A value line without "=" would fail here. IsValueString only passes lines that
             // contain one.
-            string[] tmp = value.Split(new char[] { '=' }, 2);
+            string[] tmp = SplitNameValue(value);
             tmp[0] = tmp[0].Trim();
             tmp[1] = tmp[1].Trim();
 

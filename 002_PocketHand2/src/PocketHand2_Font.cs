@@ -931,8 +931,8 @@ namespace PocketHand2
 			regPopFnt.Read(regPopFnt);
 			regBarFnt.Read(regBarFnt);
 			regButton.Read(regButton);
-			// A link that appeared since RegGet (loaded from a file) joins rvc as RegGet adds
-			// links, since FontLink_Selector looks each one up there.
+			// A link that appeared since RegGet joins rvc as RegGet adds links, since
+			// FontLink_Selector looks each one up there.
 			foreach (string name in this.regFontLink.Keys)
 			{
 				if(!this.rvc.ContainsKey(name))
@@ -1031,40 +1031,39 @@ namespace PocketHand2
 
 
 			// The height and width spin boxes stop at 32767, so any stored value above that is put
-			// back to the default and written out before it reaches a control. A value of exactly
-			// 32768 still passes this check.
-			if((int)rvc["SysFont-Ht"].Value > 32768)
+			// back to the default and written out before it reaches a control.
+			if((int)rvc["SysFont-Ht"].Value > 32767)
 			{
 				rvc["SysFont-Ht"].Value = 900;
 				this.RegistryValue_Write("SysFont-Ht");
 			}
-			if((int)rvc["SysFont-Wt"].Value > 32768)
+			if((int)rvc["SysFont-Wt"].Value > 32767)
 			{
 				rvc["SysFont-Wt"].Value = 400;
 				this.RegistryValue_Write("SysFont-Wt");
 			}
 
-			if((int)rvc["BarFont-Ht"].Value > 32768)
+			if((int)rvc["BarFont-Ht"].Value > 32767)
 			{
 				rvc["BarFont-Ht"].Value = 900;
 				this.RegistryValue_Write("BarFont-Ht");
 			}
-			if((int)rvc["BarFont-Wt"].Value > 32768)
+			if((int)rvc["BarFont-Wt"].Value > 32767)
 			{
 				rvc["BarFont-Wt"].Value = 400;
 				this.RegistryValue_Write("BarFont-Wt");
 			}
-			if((int)rvc["PopFont-Ht"].Value > 32768)
+			if((int)rvc["PopFont-Ht"].Value > 32767)
 			{
 				rvc["PopFont-Ht"].Value = 900;
 				this.RegistryValue_Write("PopFont-Ht");
 			}
-			if((int)rvc["PopFont-Wt"].Value > 32768)
+			if((int)rvc["PopFont-Wt"].Value > 32767)
 			{
 				rvc["PopFont-Wt"].Value = 400;
 				this.RegistryValue_Write("PopFont-Wt");
 			}
-			if((int)rvc["FontWeight"].Value > 32768)
+			if((int)rvc["FontWeight"].Value > 32767)
 			{
 				rvc["FontWeight"].Value = 400;
 				this.RegistryValue_Write("FontWeight");
@@ -1218,6 +1217,14 @@ namespace PocketHand2
 				regBarFnt.TreeAccessor		   = RegTreeAccessor.GetInstance();
 				regButton.TreeAccessor	   	   = RegTreeAccessor.GetInstance();
 				this.fa.Facade = RegTreeFacade.GetInstance();
+			}
+
+			// A link that only the file has joins rvc while the registry still lacks it, so that
+			// 起動時の状態に戻す deletes it again.
+			foreach (string name in this.regFontLink.Keys)
+			{
+				if(!this.rvc.ContainsKey(name))
+					this.rvc.Add(name, (RegistryValue)this.regFontLink[name], "");
 			}
 
 			// WriteRegistry from file

@@ -962,9 +962,7 @@ namespace PocketHand2
 
 			// HKEY_LOCAL_MACHINE
             rvc.Add("TodayMode",new RegistryValue(regTodayMode,"Type",
-                new DefinedBoolConverter()),4);
-            ((DefinedBoolConverter)rvc["TodayMode"].ValueConverter).TrueValue = 4;
-            ((DefinedBoolConverter)rvc["TodayMode"].ValueConverter).FalseValue = 6;
+                new DefinedBoolConverter(4, 6)),4);
 			
             Notifications_KeyList.Clear();
             string tmpClsKey = null;
@@ -1162,9 +1160,13 @@ namespace PocketHand2
             PowerKey.Items.Clear();
             foreach (string softKey in regPowerKey.Keys)
             {
+                // Only the entries in the registry now take part in saves: one deleted in this run
+                // and written back since takes part again, one added and deleted since does not.
+                regPowerKey[softKey].Command = RegCommandOperation.None;
                 if (regPowerKey[softKey].Exists())
                 {
                     PowerKey.Items.Add(regPowerKey[softKey].Name);
+                    regPowerKey[softKey].Command = RegCommandOperation.Add;
                 }
             }
             PowerKey.SelectedIndexChanged += new EventHandler(PowerKey_SelectedIndexChanged);

@@ -1188,6 +1188,13 @@ namespace PocketHand2
 
 			rvc.Add("UserAgentIEM6_Custom",
 				new RegistryValue(regUserAgentIEM6, "Custom", StringConverter.GetInstance(),true), "");
+
+			// A cache subkey takes part in saves and loads only where its limit exists, in the
+			// window as on the command line.
+			foreach (string cache in new string[] { "Content", "Cookies", "History" })
+			{
+				reg_50_Cache[cache].Command = rvc[cache + "_CacheLimit"].Exists() ? RegCommandOperation.Add : RegCommandOperation.None;
+			}
 		}
 
 		protected override void FormBind()

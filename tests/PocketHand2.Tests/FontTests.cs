@@ -86,20 +86,33 @@ namespace PocketHand2.Tests
 		}
 
 		[Fact]
-		public void CommandLineSavesAndLoadsTheFontLinks()
+		public void AStoredHeightOf32768IsPutBackOnOpening()
 		{
-			string file = Path.Combine(Dir, "font links.reg");
-			new PocketHand2_Font(new[] { "-save", "\"" + file + "\"" });
-			Assert.Contains("[HKEY_LOCAL_MACHINE\\" + SystemLink + "]", File.ReadAllText(file));
-
-			// A link missing from the registry comes back from the file.
-			Assert.True(Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Delete());
-			new PocketHand2_Font(new[] { "-load", file });
-			Assert.Equal(@"\Windows\ipag.ttf,IPAGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Value);
+			Seed(Dword(RegBaseKey.LocalMachine, @"System\GDI\SYSFNT", "Ht"), 32768);
+			using (PocketHand2_Font form = new PocketHand2_Font(new string[0])) {
+				Assert.Empty(Answering(DialogResult.OK, form.Show));
+				Assert.Equal(900, Dword(RegBaseKey.LocalMachine, @"System\GDI\SYSFNT", "Ht").Value);
+			}
 		}
 
 		[Fact]
-		public void LoadingAFileWithANewLinkShowsItInTheOpenWindow()
+		public void CommandLineSavesAndLoadsTheFontLinks()
+		{
+			string file = Path.Combine(Dir, "font links.reg");
+			Seed(Text(RegBaseKey.LocalMachine, SystemLink, "Name=Eq"), "v");
+			new PocketHand2_Font(new[] { "-save", "\"" + file + "\"" });
+			Assert.Contains("[HKEY_LOCAL_MACHINE\\" + SystemLink + "]", File.ReadAllText(file));
+
+			// Links missing from the registry come back from the file, a name holding "=" whole.
+			Assert.True(Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Delete());
+			Assert.True(Text(RegBaseKey.LocalMachine, SystemLink, "Name=Eq").Delete());
+			new PocketHand2_Font(new[] { "-load", file });
+			Assert.Equal(@"\Windows\ipag.ttf,IPAGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Courier New").Value);
+			Assert.Equal("v", Text(RegBaseKey.LocalMachine, SystemLink, "Name=Eq").Value);
+		}
+
+		[Fact]
+		public void LoadingAFileWithANewLinkShowsItInTheOpenWindowAndTheStartUpStateDeletesIt()
 		{
 			string file = Path.Combine(Dir, "new link.reg");
 			File.WriteAllText(file, "REGEDIT4\n\n[HKEY_LOCAL_MACHINE\\" + SystemLink + "]\n\"Arial\"=\"/Windows/ipagp.ttf,IPAPGothic\"\n");
@@ -112,6 +125,9 @@ namespace PocketHand2.Tests
 
 				Assert.Equal("/Windows/ipagp.ttf,IPAPGothic", Text(RegBaseKey.LocalMachine, SystemLink, "Arial").Value);
 				Assert.True(((ComboBox)Field(form, "FontLink_Selector")).Items.Contains("Arial"));
+
+				Assert.Single(Answering(DialogResult.Yes, delegate { ((MenuItem)Field(form, "MenuLoadDefault")).PerformClick(); }));
+				Assert.False(Text(RegBaseKey.LocalMachine, SystemLink, "Arial").Enable);
 			}
 		}
 	}

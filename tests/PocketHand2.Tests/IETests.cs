@@ -137,12 +137,14 @@ namespace PocketHand2.Tests
 			string saved = File.ReadAllText(file);
 			Assert.Contains("\"MaxConnectionsPerServer\"=dword:00000004", saved);
 			Assert.Contains(PostPlatform + "\"PPC; 240x320\"=\"\"", saved);
+			Assert.DoesNotContain("CacheLimit", saved);
 
 			RegistryValue connections = Dword(RegBaseKey.CurrentUser, InternetSettings, "MaxConnectionsPerServer");
 			connections.Value = 9;
 			connections.Write();
 			new PocketHand2_IE(new[] { "-load", file });
 			Assert.Equal(4, Dword(RegBaseKey.CurrentUser, InternetSettings, "MaxConnectionsPerServer").Value);
+			Assert.False(Dword(RegBaseKey.CurrentUser, InternetSettings + @"\5.0\Cache\History", "CacheLimit").Enable);
 		}
 	}
 }

@@ -27,15 +27,20 @@ namespace PocketHand2.Tests
 		[Fact]
 		public void TodayModeWritesType4WhenCheckedAnd6WhenNot()
 		{
-			Device("WS003SH", "");
+			const string Today = @"Software\Microsoft\Today\Items\""モード設定""";
+			Device("WS003SH", "[HKEY_LOCAL_MACHINE\\" + Today + "]\n\"Type\"=dword:00000004\n");
 			using (PocketHand2_WZERO3 form = new PocketHand2_WZERO3(new string[0])) {
 				form.Show();
 				CheckBox today = (CheckBox)Field(form, "TodayMode");
 				Assert.True(today.Enabled);
+				Assert.True(today.Checked);
 				Click(today);
-				Assert.Equal(4, Dword(RegBaseKey.LocalMachine, @"Software\Microsoft\Today\Items\""モード設定""", "Type").Value);
+				Assert.Equal(6, Dword(RegBaseKey.LocalMachine, Today, "Type").Value);
 				Click(today);
-				Assert.Equal(6, Dword(RegBaseKey.LocalMachine, @"Software\Microsoft\Today\Items\""モード設定""", "Type").Value);
+				Assert.Equal(4, Dword(RegBaseKey.LocalMachine, Today, "Type").Value);
+				Click(today);
+				Assert.Single(Answering(DialogResult.Yes, delegate { ((MenuItem)Field(form, "MenuLoadDefault")).PerformClick(); }));
+				Assert.Equal(4, Dword(RegBaseKey.LocalMachine, Today, "Type").Value);
 			}
 		}
 
@@ -137,6 +142,12 @@ namespace PocketHand2.Tests
 				Assert.False(Exists("\"My-App\""));
 				Assert.Equal("FooClass", Text(RegBaseKey.LocalMachine, Task + "Foo", "ClassName").Value);
 				Assert.Equal(1, Dword(RegBaseKey.LocalMachine, Task + "Foo", "Close").Value);
+
+				// The entry deleted and written back is saved again, the one added and deleted is not.
+				string file = Path.Combine(Dir, "after.reg");
+				Assert.True((bool)Call(form, "RegFileWrite", file));
+				Assert.Contains("[HKEY_LOCAL_MACHINE\\SOFTWARE\\Sharp\\Task\\Foo]\n", File.ReadAllText(file));
+				Assert.DoesNotContain("My-App", File.ReadAllText(file));
 			}
 		}
 
