@@ -641,6 +641,7 @@ namespace PocketHand2
             // 
             // PowerKey
             // 
+            this.PowerKey.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.PowerKey.Location = new System.Drawing.Point(22, 43);
             this.PowerKey.Name = "PowerKey";
             this.PowerKey.Size = new System.Drawing.Size(202, 22);

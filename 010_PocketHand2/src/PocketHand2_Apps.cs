@@ -1340,7 +1340,7 @@ namespace PocketHand2
         // 
         this.RDP_PortSetting.Location = new System.Drawing.Point(121, 141);
         this.RDP_PortSetting.Maximum = new decimal(new int[] {
-            32768,
+            65535,
             0,
             0,
             0});

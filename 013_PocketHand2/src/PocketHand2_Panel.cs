@@ -982,10 +982,16 @@ namespace PocketHand2 {
                 rv.Value = "1";
             } else {
                 // Refusing an uncheck reverts the new state to Checked and shows a message instead
-                // of writing.
+                // of writing. Where the list does not honour NewValue, the row is ticked again
+                // once the uncheck is done.
                 if (SIPPanel_ListView_CheckedItems() <= 1) {
                     e.NewValue = CheckState.Checked;
                     MessageBox.Show(resMan.GetString("Message_SIPPanelCheckOffAll", culture));
+                    SIPPanel_ListView.BeginInvoke(new MethodInvoker(delegate {
+                        SIPPanel_ListView.ItemCheck -= new ItemCheckEventHandler(SIPPanel_ListView_ItemCheck);
+                        SIPPanel_ListView.Items[e.Index].Checked = true;
+                        SIPPanel_ListView.ItemCheck += new ItemCheckEventHandler(SIPPanel_ListView_ItemCheck);
+                    }));
                     return;
                 }
                 rv.Value = "0";

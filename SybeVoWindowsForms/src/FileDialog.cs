@@ -21,10 +21,11 @@ namespace SybeVo.Windows.Forms
 		}
 
 		/// <summary>
-		/// The file's full path once the dialog closed with OK; before, the name it starts with.
+		/// The file's full path once the dialog closed with OK, in the device's form (\Windows\x.exe);
+		/// before, the name it starts with.
 		/// </summary>
 		public string FileName {
-			get { return dialog.FileName; }
+			get { return dialog.FileName.Replace('/', '\\'); }
 			set { dialog.FileName = value; }
 		}
 

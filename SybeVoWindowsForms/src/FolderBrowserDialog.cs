@@ -15,11 +15,11 @@ namespace SybeVo.Windows.Forms
 		}
 
 		/// <summary>
-		/// The folder the dialog starts at and, after OK, the one chosen. It can still be read
-		/// after Dispose.
+		/// The folder the dialog starts at and, after OK, the one chosen, in the device's form
+		/// (\Windows). It can still be read after Dispose.
 		/// </summary>
 		public string SelectedPath {
-			get { return dialog.SelectedPath; }
+			get { return dialog.SelectedPath.Replace('/', '\\'); }
 			set { dialog.SelectedPath = value; }
 		}
 

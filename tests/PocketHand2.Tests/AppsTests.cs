@@ -76,6 +76,51 @@ namespace PocketHand2.Tests
 			}
 		}
 
+		/// <summary>
+		/// Once the file dialog is up, types path as the file name and presses its OK.
+		/// </summary>
+		static void ChooseFile(string path)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate {
+				foreach (Form dialog in Application.OpenForms) {
+					if (!dialog.Modal)
+						continue;
+					timer.Stop();
+					foreach (Control c in dialog.Controls)
+						if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
+							c.Text = path;
+					dialog.AcceptButton.PerformClick();
+					return;
+				}
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void BrowsedProgramIsStoredInTheDeviceForm()
+		{
+			using (PocketHand2_Apps form = new PocketHand2_Apps(new string[0])) {
+				form.Show();
+				Click((CheckBox)Field(form, "SoftKeyLeft"));
+				ChooseFile("/Windows/peghelp.exe");
+				Click((PictureBox)Field(form, "SoftKeyLeftOpen_BrowseButton"));
+				Assert.Equal(@"\Windows\peghelp.exe", Text(RegBaseKey.LocalMachine, LeftKey, "Open").Value);
+				Assert.Equal("peghelp", Text(RegBaseKey.LocalMachine, LeftKey, "Default").Value);
+			}
+		}
+
+		[Fact]
+		public void AStoredPortAbove32768IsShown()
+		{
+			Seed(Dword(RegBaseKey.LocalMachine, TerminalServer + @"\Default", "Server Port"), 50000);
+			using (PocketHand2_Apps form = new PocketHand2_Apps(new string[0])) {
+				Assert.Empty(Answering(DialogResult.OK, form.Show));
+				Assert.Equal(50000m, ((NumericUpDown)Field(form, "RDP_PortSetting")).Value);
+			}
+		}
+
 		[Fact]
 		public void RemoteDesktopWritesCacheSizeAndThePortOnlyWhileEnabled()
 		{

@@ -86,9 +86,13 @@ namespace PocketHand2.Tests
 				close.Dispose();
 				Assert.True(refused);
 				Assert.Equal("1", SIPEnable("{42429691-ae04-11d0-a4f8-00aa00a749b9}").Value);
+				Application.DoEvents();
+				Assert.True(list.Items[2].Checked);
 
 				list.Items[0].Checked = true;
 				Assert.Equal("1", SIPEnable(Keyboard).Value);
+				list.Items[2].Checked = false;
+				Assert.Equal("0", SIPEnable("{42429691-ae04-11d0-a4f8-00aa00a749b9}").Value);
 			}
 		}
 

@@ -116,6 +116,8 @@ namespace PocketHand2.Tests
 				TextBox soft = (TextBox)Field(form, "PowerKey_SoftName");
 				TextBox className = (TextBox)Field(form, "PowerKey_ClassName");
 				Assert.Equal(new object[] { "Foo" }, new System.Collections.ArrayList(entries.Items).ToArray());
+				// A plain list, as on the device: no text can be typed in that selects nothing.
+				Assert.Equal(ComboBoxStyle.DropDownList, entries.DropDownStyle);
 				Assert.Equal("FooClass", className.Text);
 
 				className.Text = "FooNew";
