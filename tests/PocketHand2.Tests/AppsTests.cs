@@ -81,21 +81,7 @@ namespace PocketHand2.Tests
 		/// </summary>
 		static void ChooseFile(string path)
 		{
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate {
-				foreach (Form dialog in Application.OpenForms) {
-					if (!dialog.Modal)
-						continue;
-					timer.Stop();
-					foreach (Control c in dialog.Controls)
-						if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-							c.Text = path;
-					dialog.AcceptButton.PerformClick();
-					return;
-				}
-			};
-			timer.Start();
+			Accepting(c => { if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path; });
 		}
 
 		[Fact]

@@ -86,6 +86,27 @@ namespace PocketHand2.Tests
 		}
 
 		/// <summary>
+		/// Once a dialog is up, sets each of its controls with set and presses its OK.
+		/// </summary>
+		protected static void Accepting(Action<Control> set)
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate {
+				foreach (Form dialog in Application.OpenForms) {
+					if (!dialog.Modal)
+						continue;
+					timer.Stop();
+					foreach (Control c in dialog.Controls)
+						set(c);
+					dialog.AcceptButton.PerformClick();
+					return;
+				}
+			};
+			timer.Start();
+		}
+
+		/// <summary>
 		/// Opens the form and closes it again: the registry file must be as it was, and no reset
 		/// asked for.
 		/// </summary>

@@ -15,21 +15,7 @@ namespace PocketHand2.Tests
 		/// </summary>
 		static void PickFont(string face)
 		{
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 100;
-			timer.Tick += delegate {
-				foreach (Form dialog in Application.OpenForms) {
-					if (!dialog.Modal)
-						continue;
-					timer.Stop();
-					foreach (Control c in dialog.Controls)
-						if (c is ListBox)
-							((ListBox)c).SelectedIndex = ((ListBox)c).FindStringExact(face);
-					dialog.AcceptButton.PerformClick();
-					return;
-				}
-			};
-			timer.Start();
+			Accepting(c => { if (c is ListBox) ((ListBox)c).SelectedIndex = ((ListBox)c).FindStringExact(face); });
 		}
 
 		[Fact]
