@@ -931,8 +931,13 @@ namespace PocketHand2
 			regPopFnt.Read(regPopFnt);
 			regBarFnt.Read(regBarFnt);
 			regButton.Read(regButton);
-			// A link that appeared since RegGet joins rvc as RegGet adds links, since
-			// FontLink_Selector looks each one up there.
+			FontLinks_AddNew();
+		}
+
+		// A link that appeared since RegGet joins rvc as RegGet adds links, since
+		// FontLink_Selector looks each one up there.
+		private void FontLinks_AddNew()
+		{
 			foreach (string name in this.regFontLink.Keys)
 			{
 				if(!this.rvc.ContainsKey(name))
@@ -1221,11 +1226,7 @@ namespace PocketHand2
 
 			// A link that only the file has joins rvc while the registry still lacks it, so that
 			// 起動時の状態に戻す deletes it again.
-			foreach (string name in this.regFontLink.Keys)
-			{
-				if(!this.rvc.ContainsKey(name))
-					this.rvc.Add(name, (RegistryValue)this.regFontLink[name], "");
-			}
+			FontLinks_AddNew();
 
 			// WriteRegistry from file
 			try
