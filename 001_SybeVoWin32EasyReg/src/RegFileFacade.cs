@@ -76,8 +76,11 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
         /// Reading closes the stream once it is done, so the caller must not use it afterwards.
         /// </summary>
         public void Open(System.IO.StreamReader stream) {
-            Read(stream);
-            stream.Close();
+            try {
+                Read(stream);
+            } finally {
+                stream.Close();
+            }
         }
 
         /// <summary>
@@ -247,10 +250,11 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             System.Collections.ArrayList list = new System.Collections.ArrayList();
             string key_tmp = key.Substring(0, key.Length - 1);
 
+            // Every key below this one, at any depth, and the values of each of them.
             foreach (string test in this.Keys) {
                 System.Text.RegularExpressions.Match m = System.Text.RegularExpressions.Regex.Match(
                     test,
-                    System.Text.RegularExpressions.Regex.Escape(key_tmp) + @"\\([^\\]+)]$"
+                    System.Text.RegularExpressions.Regex.Escape(key_tmp) + @"\\.+$"
                 );
                 if (m.Success) {
                     list.Add(m.Groups[0].ToString());
@@ -302,10 +306,11 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             foreach (string key in this.Keys) {
                 try {
                     // Header entries are written as the key line alone, with a blank line before
-                    // it. All other entries are written as name=value lines.
+                    // it, and a key deletion keeps its "-". All other entries are written as
+                    // name=value lines.
                     if (IsKeyString(key) != RegCommandOperation.None) {
                         sb.Append("\n");
-                        sb.Append(key + "\n");
+                        sb.Append((((InternalValue)this[key]).Command == RegCommandOperation.Delete ? key.Insert(1, "-") : key) + "\n");
                     } else {
                         sb.Append(ToString((InternalValue)this[key]));
                     }
@@ -326,6 +331,7 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             // Values of unsupported types, and empty multi-string or binary values, format to an
             // empty string. Those lines are omitted from the output.
             if (value.Value == null) return string.Empty;
+            if (value.Command == RegCommandOperation.Delete) return name + "=-\n";
             if (value.Value.GetType().Equals(typeof(string))) {
                 val = ValueToString((string)value.Value);
             } else if (value.Value.GetType().Equals(typeof(string[]))) {
@@ -344,7 +350,7 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
                 return "\"\"";
             }
 
-            value = value.Replace("\"", "\\\"");
+            value = value.Replace("\\", "\\\\").Replace("\"", "\\\"");
             return "\"" + value + "\"";
         }
         private string ValueToString(string[] value) {
@@ -513,8 +519,8 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             tmp[1] = tmp[1].Trim();
 
             if (WhichValueType(value).Equals(RegValueType.String)) {
-                // Removes the enclosing quotes and unescapes the \" that ValueToString wrote.
-                return tmp[1].Substring(1, tmp[1].Length - 2).Replace("\\\"", "\"");
+                // Removes the enclosing quotes and unescapes the \\ and \" that ValueToString wrote.
+                return System.Text.RegularExpressions.Regex.Replace(tmp[1].Substring(1, tmp[1].Length - 2), @"\\([\\""])", "$1");
             } else if (WhichValueType(value).Equals(RegValueType.Multi_SZ)) {
                 tmp[1] = System.Text.RegularExpressions.Regex.Replace(tmp[1], @"\s*hex\(7\)\s*:\s*", "");
                 return BytesToStrings(tmp[1]);

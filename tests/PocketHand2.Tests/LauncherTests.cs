@@ -98,7 +98,7 @@ namespace PocketHand2.Tests
 				string folder = Assert.Single(Directory.GetDirectories(backup));
 				Assert.Equal(Nodes(form).Count, Directory.GetFiles(folder, "*.reg").Length);
 				Assert.StartsWith("REGEDIT4", File.ReadAllText(Path.Combine(folder, "EM・ONE.reg")));
-				Assert.Contains(@"""AppData""=""\Windows\Profiles\Guest\Application Data""", File.ReadAllText(Path.Combine(folder, "IE Mobile.reg")));
+				Assert.Contains(@"""AppData""=""\\Windows\\Profiles\\Guest\\Application Data""", File.ReadAllText(Path.Combine(folder, "IE Mobile.reg")));
 			}
 		}
 

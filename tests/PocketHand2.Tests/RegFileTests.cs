@@ -6,7 +6,8 @@ namespace PocketHand2.Tests
 {
 	/// <summary>
 	/// The .reg round trip that every module's save and load rests on: a tree written through
-	/// the file accessor and read back into a fresh tree, as RegFileWrite and RegFileRead do.
+	/// the file accessor and read back into a fresh tree, as RegFileWrite and RegFileRead do,
+	/// and the file facade's own rules.
 	/// </summary>
 	public class RegFileTests : DeviceRegistry
 	{
@@ -24,6 +25,27 @@ namespace PocketHand2.Tests
 		public void StringsComeBackWhole(string text)
 		{
 			Assert.Equal(text, RoundTrip(SybeVo.Win32.EasyReg.StringConverter.GetInstance(), text));
+		}
+
+		[Fact]
+		public void PathsAreWrittenWithEscapedBackslashesAndReadBackWhole()
+		{
+			Assert.Equal(@"\Windows\peghelp.exe", RoundTrip(SybeVo.Win32.EasyReg.StringConverter.GetInstance(), @"\Windows\peghelp.exe"));
+			Assert.Contains(@"""V""=""\\Windows\\peghelp.exe""", File.ReadAllText(Path.Combine(Dir, "x.reg")));
+		}
+
+		[Fact]
+		public void DeletionMarkersAreWrittenBackAndDeletedBranchesTakeTheirDescendants()
+		{
+			string file = Path.Combine(Dir, "y.reg");
+			File.WriteAllText(file, "REGEDIT4\n\n[-HKEY_CURRENT_USER\\Software\\Gone]\n\n[HKEY_CURRENT_USER\\Software\\Test]\n\"Old\"=-\n\"V\"=\"v\"\n\n"
+				+ "[HKEY_CURRENT_USER\\Software\\Test\\A]\n\"W\"=\"w\"\n\n[HKEY_CURRENT_USER\\Software\\Test\\A\\B]\n");
+			RegFileFacade facade = new RegFileFacade(new StreamReader(file));
+			Assert.Contains("[-HKEY_CURRENT_USER\\Software\\Gone]\n", facade.ToString());
+			Assert.Contains("\"Old\"=-\n", facade.ToString());
+
+			Assert.True(facade.DeleteBranches(new RegBranch(RegBaseKey.CurrentUser, @"Software\Test", RegTreeAccessor.GetInstance())));
+			Assert.Equal("REGEDIT4\n\n[-HKEY_CURRENT_USER\\Software\\Gone]\n\n[HKEY_CURRENT_USER\\Software\\Test]\n\"Old\"=-\n\"V\"=\"v\"\n", facade.ToString());
 		}
 
 		object RoundTrip(IValueConvertable converter, object value)
