@@ -10,6 +10,8 @@ namespace SybeVo.Win32.EasyReg {
 
 		private static ObjectConverter instance;
 
+		private static readonly object empty = new object();
+
 		/// <summary>
 		/// Constructeur privé
 		/// </summary>
@@ -70,8 +72,8 @@ namespace SybeVo.Win32.EasyReg {
 		/// </summary>
 		/// <returns>Valeur vide de la classe</returns>
 		public object GetEmpty() {
-			// Each call builds a new instance, so no two empty values are the same reference.
-			return new object();
+			// Always the same instance, so EmptyEquals recognises it.
+			return empty;
 		}
 
 		/// <summary>

@@ -166,6 +166,7 @@ namespace SybeVo.Win32.EasyReg
             }
             else
             {
+                this._enable = true;
                 return true;
             }
         }
@@ -422,9 +423,9 @@ namespace SybeVo.Win32.EasyReg
             {
                 Remove(entry.Name);
             }
-            // An orphan is linked through its Parent setter, which calls Add again; that second
-            // call reaches the branch below and stores it.
-            if (entry.Parent == null)
+            // An entry of another branch, or an orphan, is linked through its Parent setter, which
+            // leaves the old branch and calls Add again; that second call stores it below.
+            if (entry.Parent != this)
             {
                 entry.Parent = this;
             }

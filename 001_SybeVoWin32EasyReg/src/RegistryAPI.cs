@@ -172,15 +172,15 @@ public class RegistryAPI {
             case RegistryValueKind.String     :
             case RegistryValueKind.ExpandString    :
                 string str1 = System.Text.Encoding.Unicode.GetString(value, 0, value.Length);
-                // The text is cut at the first null, so the data must contain a terminator or
-                // Substring gets a length of -1.
-                return str1.Substring(0, str1.IndexOf('\0'));
+                // The text is cut at the first null; data without one is the text itself.
+                return str1.IndexOf('\0') < 0 ? str1 : str1.Substring(0, str1.IndexOf('\0'));
             case RegistryValueKind.MultiString:
                 string str3 = System.Text.Encoding.Unicode.GetString(value, 0, value.Length);
-                // Requires the double-null terminator. An empty multi-string that has only one
-                // null makes IndexOf return -1 and throws.
+                // The list ends at the first double null. Data that lacks it, such as an empty list
+                // written as a single null, gets it here.
+                str3 += "\0\0";
                 str3 = str3.Substring(0, str3.IndexOf("\0\0"));
-                return str3.Split(new char[] { '\0' });
+                return str3.Length == 0 ? new string[0] : str3.Split(new char[] { '\0' });
             default: break;
             }
             return null;

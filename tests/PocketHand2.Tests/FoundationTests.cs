@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using SybeVo.Win32.EasyReg;
 using Xunit;
@@ -42,6 +43,33 @@ namespace PocketHand2.Tests
 			Assert.True(again.Delete());
 			Assert.False(again.Exists());
 			Assert.False(new RegBranch(RegBaseKey.CurrentUser, @"Software\SybeVo.net\Test\Sub", RegTreeAccessor.GetInstance()).Exists());
+		}
+
+		[Fact]
+		public void StringsAndListsStoredWithoutTheirNullsAreRead()
+		{
+			const string Test = @"Software\SybeVo.net\Test";
+			File.WriteAllText(RegistryFile, "REGEDIT4\n\n[HKEY_CURRENT_USER\\Software\\SybeVo.net\\Test]\n\"Bare\"=hex(1):41,00\n\"Empty\"=hex(1):\n");
+			Assert.Equal("A", Text(RegBaseKey.CurrentUser, Test, "Bare").Value);
+			Assert.Equal("", Text(RegBaseKey.CurrentUser, Test, "Empty").Value);
+			Seed(Live(RegBaseKey.CurrentUser, Test, "List", MultiStringConverter.GetInstance()), new string[0]);
+			Assert.Empty((string[])Live(RegBaseKey.CurrentUser, Test, "List", MultiStringConverter.GetInstance()).Value);
+		}
+
+		[Fact]
+		public void AnEmptyObjectValueIsDeletedAndAValueAddedElsewhereMoves()
+		{
+			RegBranch root = new RegBranch(RegBaseKey.CurrentUser, @"Software\SybeVo.net\Test", RegTreeAccessor.GetInstance());
+			Seed(Dword(RegBaseKey.CurrentUser, @"Software\SybeVo.net\Test", "Gone"), 1);
+			RegistryValue gone = new RegistryValue(root, "Gone", ObjectConverter.GetInstance(), true);
+			gone.Value = new RegistryValue(root, "Missing", ObjectConverter.GetInstance()).Value;
+			Assert.True(gone.Write());
+			Assert.False(Dword(RegBaseKey.CurrentUser, @"Software\SybeVo.net\Test", "Gone").Enable);
+
+			RegBranch other = new RegBranch(RegBaseKey.CurrentUser, @"Software\SybeVo.net\Other", RegTreeAccessor.GetInstance());
+			other.Add(gone);
+			Assert.Same(other, gone.Parent);
+			Assert.False(root.ContainsKey("Gone"));
 		}
 	}
 }
