@@ -30,10 +30,9 @@ namespace PocketHand2 {
 		/// <param name="entry"></param>
 		/// <returns></returns>
 		public override IRegEntry[] Read(IRegBranch entry) {
-			// Names ending in .tsk are theme keys whose values are read; any other branch is the
-			// parent whose theme subkeys are listed. This match is case sensitive, unlike the
-			// filter below.
-			if (Regex.IsMatch(entry.Name, @".+\.tsk$")) {
+			// Names ending in .tsk, in any case as in the filter below, are theme keys whose values
+			// are read; any other branch is the parent whose theme subkeys are listed.
+			if (Regex.IsMatch(entry.Name, @".+\.tsk$", RegexOptions.IgnoreCase)) {
 				return ReadThemaValue(entry);
 			}
 			else {

@@ -46,7 +46,7 @@ namespace PocketHand2 {
 							((IRegValue)subKey["Folder"]).Read();
 						}
 						else {
-							value.Parent = (IRegBranch)subKeys[i];
+							value.Parent = subKey;
 							value.Read();
 						}
 						folder = true;

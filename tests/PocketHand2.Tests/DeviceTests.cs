@@ -196,6 +196,13 @@ namespace PocketHand2.Tests
 				Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\USBHDProfile", "Folder"), "Hard Disk");
 				Call(form, "MenuReload_Click", form, EventArgs.Empty);
 				Assert.Contains("USBHDProfile", Control<ComboBox>(form, "StorageName_Selector").Items.Cast<object>());
+
+				// A profile the tree already holds gains the Folder that appears on the device.
+				new RegBranch(Control<RegBranch>(form, "regDeviceProfile"), "CF");
+				Seed(Text(RegBaseKey.LocalMachine, Profiles + @"\CF", "Folder"), "CF Card");
+				Call(form, "MenuReload_Click", form, EventArgs.Empty);
+				Control<ComboBox>(form, "StorageName_Selector").SelectedItem = "CF";
+				Assert.Equal("CF Card", Control<TextBox>(form, "StorageName").Text);
 			}
 		}
 
