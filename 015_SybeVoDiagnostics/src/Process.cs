@@ -45,6 +45,9 @@ namespace SybeVo.Diagnostics
 		[DllImport("CoreDll.dll", EntryPoint = "WaitForSingleObject")]
 		private static extern int WaitForSingleObject(IntPtr Handle, int Wait);
 
+		[DllImport("CoreDll.dll", EntryPoint = "CloseHandle")]
+		private static extern bool CloseHandle(IntPtr Handle);
+
 		// DLLIMPORTS
 		// Memory		
 		[DllImport("Coredll.dll")]
@@ -128,6 +131,12 @@ namespace SybeVo.Diagnostics
 				// process ends.
 				WaitForSingleObject(pi.hProcess, infinite);
 			}
+			// Nothing here uses the handles after the wait, so they are closed; pi keeps the ids.
+			if (ret)
+			{
+				CloseHandle(pi.hThread);
+				CloseHandle(pi.hProcess);
+			}
 			return ret;
         }
 
@@ -155,7 +164,7 @@ namespace SybeVo.Diagnostics
 			shInfo.lpIDList = System.IntPtr.Zero; 
 			shInfo.lpParameters = System.IntPtr.Zero; 
 			shInfo.lpVerb = System.IntPtr.Zero; 
-			shInfo.nShow = 0; 
+			shInfo.nShow = SW_SHOW; 
 			shInfo.lpFile=ptrbuff;
 
 			// The path buffer must stay allocated until this call returns, so it is freed only

@@ -688,6 +688,8 @@ DWORD WaitForSingleObject(void *h, DWORD ms) {   /* h: a pid from CreateProcess 
     }
 }
 
+int CloseHandle(void *h) { return h ? 1 : set_err(6); }   /* a pid: nothing to release */
+
 static char *wide(const unsigned char *w) {   /* NUL-terminated UTF-16LE -> UTF-8 */
     size_t n = 0;
     if (!w) return NULL;
