@@ -164,8 +164,9 @@ namespace PocketHand
 			catch
 			{
 				MessageBox.Show(this.resMan.GetString("Message_RegDefineError",this.culture));
-				// Close is called from inside the constructor, before Application.Run;
-				// regPocketHand2 may then be unset when PocketHand2_Load reads it.
+				// As after the other start-up errors, Main then does not run the form, whose Load
+				// would read the unset regPocketHand2.
+				CommandLineMode = true;
 				this.Close();
 			}
 		}
@@ -1226,6 +1227,8 @@ namespace PocketHand
 							this.resMan.GetString("Message_ResetError",this.culture));
 					}
 				}
+				// Asked once per restore: a later restore that fails does not ask again.
+				this.ResetNoticeFlag = false;
 			}
 		}
 
@@ -1339,6 +1342,8 @@ namespace PocketHand
 			}
 			
 			this.Progress_Maximum = modules.Length;
+			// A module that cannot be started does not stop the others, but fails the backup.
+			bool ret = true;
 
 			for(int i=0;i<modules.Length;i++)
 			{
@@ -1346,12 +1351,12 @@ namespace PocketHand
 				this.Progress_Name = modules[i].Name;
 				// The third argument true is passed on every save and load, while the launcher
 				// passes false; the progress counter is advanced only after each call returns.
-				Process.Start(modules[i].Path,"-save \""
-					+ filePath + ".reg\"",true);
+				if(!Process.Start(modules[i].Path,"-save \""
+					+ filePath + ".reg\"",true)) ret = false;
 				this.Progress_Counter = i+1;
 			}
 			
-			return true;
+			return ret;
 		}
 
 		private bool RegFileRead(ModuleInfo[] modules,string folderPath)
@@ -1370,33 +1375,35 @@ namespace PocketHand
 			}
 
 			this.Progress_Maximum = execModules.Count;
+			// As in RegFileWrite, a module that cannot be started fails the restore.
+			bool ret = true;
 
 			for(int i=0;i<execModules.Count;i++)
 			{
 				this.Progress_Name = ((ModuleInfo)execModules[i]).Name;
 				// Each module is given "-load" and the quoted path "<folder>\<Name>.reg", the same
 				// name that RegFileWrite used with "-save".
-				Process.Start(((ModuleInfo)execModules[i]).Path,"-load \""
+				if(!Process.Start(((ModuleInfo)execModules[i]).Path,"-load \""
 					+ Path.Combine(folderPath , ((ModuleInfo)execModules[i]).Name)
-					+ ".reg\"",true);
+					+ ".reg\"",true)) ret = false;
 				this.Progress_Counter = i+1;
 			}
 
-			return true;
+			return ret;
 		}
 
 		private string MakeFolderName()
 		{
 			// Example: 3 March 2024 at 09:05:07 gives "20240303-090507". DateTime.Now is read
-			// separately for each part, so a change of second or day between reads can mix two
-			// moments.
-			return	DateTime.Now.Year.ToString("d4") +
-				DateTime.Now.Month.ToString("d2")	+
-				DateTime.Now.Day.ToString("d2")		+
+			// once, so every part comes from the same moment.
+			DateTime now = DateTime.Now;
+			return	now.Year.ToString("d4") +
+				now.Month.ToString("d2")	+
+				now.Day.ToString("d2")		+
 				"-"										+ 
-				DateTime.Now.Hour.ToString("d2")	+
-				DateTime.Now.Minute.ToString("d2")	+
-				DateTime.Now.Second.ToString("d2");
+				now.Hour.ToString("d2")	+
+				now.Minute.ToString("d2")	+
+				now.Second.ToString("d2");
 		}
 
 		private void MenuCTLSet_Click(object sender, System.EventArgs e)
@@ -1417,10 +1424,11 @@ namespace PocketHand
 						File.CreateText(Path.Combine(startupFolderPath,"CTLSet.lnk"));
 		
 					// The shortcut file is written as plain text in the form
-					// "<length>#\"<path>\"".
-					string shortcutLine = "39#\""
+					// "<length>#\"<path>\"", the length counting the quoted path.
+					string shortcutLine = "\""
 						+ Path.Combine(Path.GetDirectoryName(this.ThisFullPath),"CTLSet.exe")
 						+ "\"";
+					shortcutLine = shortcutLine.Length + "#" + shortcutLine;
 		
 					shortcutWriter.Write(shortcutLine);
 

@@ -31,6 +31,13 @@ namespace PocketHand2.Tests
 			return ((ResourceManager)Field(form, "resMan")).GetString(key);
 		}
 
+		static void MissingProgram(Launcher form, string module)
+		{
+			foreach (object info in (ArrayList)Field(form, "ModuleInfoList"))
+				if ((string)info.GetType().GetField("Name").GetValue(info) == module)
+					info.GetType().GetField("Path").SetValue(info, "/nonexistent/" + module + ".exe");
+		}
+
 		static TreeNodeCollection Nodes(Launcher form)
 		{
 			return ((TreeView)Field(form, "ModuleCheck_View")).Nodes;
@@ -99,6 +106,10 @@ namespace PocketHand2.Tests
 				Assert.Equal(Nodes(form).Count, Directory.GetFiles(folder, "*.reg").Length);
 				Assert.StartsWith("REGEDIT4", File.ReadAllText(Path.Combine(folder, "EM・ONE.reg")));
 				Assert.Contains(@"""AppData""=""\\Windows\\Profiles\\Guest\\Application Data""", File.ReadAllText(Path.Combine(folder, "IE Mobile.reg")));
+
+				MissingProgram(form, "EM・ONE");
+				Call(form, "MenuRegWrite_Click", null, EventArgs.Empty);
+				Assert.Contains(Message(form, "Message_BackupFail"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegWrite_Menu_Next_Click", null, EventArgs.Empty)));
 			}
 		}
 
@@ -122,6 +133,12 @@ namespace PocketHand2.Tests
 				Assert.Equal(new[] { true, false, false, false }, Nodes(form).Cast<TreeNode>().Select(node => node.Checked));
 				Assert.Equal(Message(form, "Message_ConfirmReset"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegRead_Menu_Next_Click", null, EventArgs.Empty)).Last());
 				Assert.Equal(4, Dword(RegBaseKey.LocalMachine, @"HARDWARE\DEVICEMAP\KEYBD", "DisableSetLSbySlide").Value);
+
+				// A module that does not start fails the restore, and no reset is offered.
+				MissingProgram(form, "EM・ONE");
+				Call(form, "MenuRegRead_Click", null, EventArgs.Empty);
+				Nodes(form)[0].Checked = true;
+				Assert.Equal(Message(form, "Message_RestoreFail"), Answering(DialogResult.Yes, () => Call(form, "Panel_RegRead_Menu_Next_Click", null, EventArgs.Empty)).Last());
 			}
 		}
 
@@ -135,7 +152,8 @@ namespace PocketHand2.Tests
 			history.Write();
 			using (Launcher form = new Launcher()) {
 				Assert.Contains(Message(form, "Message_SuccessShortCutToCTLSet"), Answering(DialogResult.Yes, () => Call(form, "MenuCTLSet_Click", null, EventArgs.Empty)));
-				Assert.Equal("39#\"" + Path.Combine(Path.GetDirectoryName(typeof(Launcher).Assembly.Location), "CTLSet.exe") + "\"", File.ReadAllText(shortcut));
+				string target = "\"" + Path.Combine(Path.GetDirectoryName(typeof(Launcher).Assembly.Location), "CTLSet.exe") + "\"";
+				Assert.Equal(target.Length + "#" + target, File.ReadAllText(shortcut));
 				File.Delete(shortcut);
 
 				Assert.Contains(Message(form, "Message_SuccessDeleteProgramHistory"), Answering(DialogResult.Yes, () => Call(form, "MenuDeleteHistory_Click", null, EventArgs.Empty)));
