@@ -11,12 +11,12 @@ namespace SybeVo.WMDevice
 	public class PlatformInfo
 	{
 		/// <summary>
-		/// The language edition of the OS. Only the German edition is told apart.
+		/// The language edition of the OS. Only the Japanese edition is told apart.
 		/// </summary>
 		public enum OSEdition
 		{
 			Other,
-			German
+			Japanese
 		}
 
 		private const uint SPI_GETPLATFORMTYPE = 257;
@@ -48,8 +48,8 @@ namespace SybeVo.WMDevice
 		/// </summary>
 		public static OSEdition GetPlatformEdition(string platform)
 		{
-			if( CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "de" ){
-				return OSEdition.German;
+			if( CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "ja" ){
+				return OSEdition.Japanese;
 			}
 			return OSEdition.Other;
 		}

@@ -35,6 +35,28 @@ namespace PocketHand2.Tests
 		}
 
 		[Fact]
+		public void ApplyOnTheJapaneseEditionWritesTheRichEditFont()
+		{
+			string original = File.ReadAllText(StyleSheet);
+			System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+			System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
+			try {
+				using (PocketHand2_Mail form = new PocketHand2_Mail(new string[0])) {
+					form.Show();
+					((TextBox)Field(form, "OutlookMailFont_FontStyle")).Text = "IPAGothic";
+					((TextBox)Field(form, "OutlookMailFont_FontSize")).Text = "12";
+					Answering(DialogResult.OK, () => Call(form, "OutlookMailFont_ApplyButton_Click", null, EventArgs.Empty));
+					File.Delete((string)Field(form, "Outlook_ReadStyleBackupFilePath"));
+				}
+				Assert.Equal("IPAGothic", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontFace").Value);
+				Assert.Equal("12", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontSize").Value);
+			} finally {
+				System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
+				File.WriteAllText(StyleSheet, original);
+			}
+		}
+
+		[Fact]
 		public void CommandLineSavesAndLoadsTheRichEditFont()
 		{
 			string file = Path.Combine(Dir, "mail.reg");

@@ -423,7 +423,7 @@ namespace PocketHand2
 
 			// The registry font is written only on this edition. It runs even when the stylesheet
 			// rewrite failed.
-			if( OSInfo.Equals( PlatformInfo.OSEdition.German ) )
+			if( OSInfo.Equals( PlatformInfo.OSEdition.Japanese ) )
 			{
 				if( ! Set_RichEditFont( OutlookMailFont_FontStyle.Text , OutlookMailFont_FontSize.Text ) )
 				{
