@@ -411,6 +411,7 @@ namespace PocketHand2
 			// バックアップファイルが存在しなければバックアップを作成する
 			if( ! File.Exists( Outlook_ReadStyleBackupFilePath ) && ! ReadStyleFile_Backup() )
 			{
+				Cursor.Current = Cursors.Default;
 				MessageBox.Show( resMan.GetString( "Message_MailStyleFileBackupError" , culture ) + Outlook_ReadStyleFilePath );
 				return;
 			}
