@@ -1118,7 +1118,8 @@ namespace PocketHand2
 		protected override bool RegFileWrite(string path)
 		{
 			// Create Registry File **
-			RegFileFacade fac = new RegFileFacade(new StreamWriter(path));
+			StreamWriter writer = new StreamWriter(path);
+			RegFileFacade fac = new RegFileFacade(writer);
 			// The same branches are pointed at the file accessor to write a registry file. The
 			// finally block always puts them back on the live registry, so later edits never go to
 			// the file.
@@ -1143,12 +1144,13 @@ namespace PocketHand2
 				regPopFnt.Exec(regPopFnt);
 				regBarFnt.Exec(regBarFnt);
 				regButton.Exec(regButton);
-				// The file is closed only on success. On an exception the accessors are still
-				// restored, and false is returned.
+				// The facade writes and closes the file only on success. On an exception the file is
+				// closed unwritten, the accessors are still restored, and false is returned.
 				fac.Close();
 			}
 			catch(Exception ex)
 			{
+				writer.Close();
 				MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) + ex.Message + " " + path);
 				return false;
 			}

@@ -2476,7 +2476,8 @@ namespace PocketHand2
 			// Every branch is temporarily pointed at the file accessor, so Exec writes to the file
 			// instead of the registry; the finally block restores the registry accessor even if
 			// writing throws.
-			RegFileFacade	rff = new RegFileFacade(new System.IO.StreamWriter(path));
+			System.IO.StreamWriter	writer = new System.IO.StreamWriter(path);
+			RegFileFacade	rff = new RegFileFacade(writer);
 			RegFileTreeAccessor rfta = new RegFileTreeAccessor(rff);
             reg_LM_Camera.TreeAccessor = rfta;
 			reg_CU_Camera2.TreeAccessor = rfta;
@@ -2508,12 +2509,13 @@ namespace PocketHand2
                 regBluetoothActiveSync.Exec(regBluetoothActiveSync);
                 regCPUPriority.Exec(regCPUPriority);
                 regNetworkDisk.Exec(regNetworkDisk);
-				// Close is only reached on success; if an Exec throws, the writer is not closed in
-				// this method.
+				// Close is only reached on success; if an Exec throws, the catch closes the writer
+				// without writing the file.
 				rff.Close();
 			}
 			catch (Exception e)
 			{
+				writer.Close();
 				MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) +e.Message+" "+path);
                 return (false);
 			}

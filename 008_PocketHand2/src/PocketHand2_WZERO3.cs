@@ -1182,7 +1182,8 @@ namespace PocketHand2
 		
 		protected override bool RegFileWrite(string path)
 		{
-			RegFileFacade facade = new RegFileFacade(new System.IO.StreamWriter(path));
+			System.IO.StreamWriter writer = new System.IO.StreamWriter(path);
+			RegFileFacade facade = new RegFileFacade(writer);
 			RegFileTreeAccessor accessor = new RegFileTreeAccessor(facade);
 			// Every branch is pointed at the file accessor before Exec, so it writes .reg text
 			// instead of the registry. pk is a facade accessor, so its facade is swapped instead
@@ -1201,11 +1202,13 @@ namespace PocketHand2
 				regShConfig.Exec(regShConfig);
                 regPowerKey.Exec(regPowerKey);
                 regSharpSoftware.Exec(regSharpSoftware);
-                // Closing the facade flushes the file. On an exception it is not closed here.
+                // Closing the facade flushes the file. On an exception the writer is closed
+                // without it.
                 facade.Close();
 			}
 			catch(System.Exception ex)
 			{
+				writer.Close();
 				MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture)
 					+ ex.Message
 					+ " "

@@ -481,7 +481,8 @@ namespace PocketHand2
 		protected override bool RegFileWrite(string path)
 		{
 			// ファイルストリームを作成し、RegTreeAccessorを作る//
-			RegFileFacade ffr = new RegFileFacade( new System.IO.StreamWriter(path) );
+			System.IO.StreamWriter writer = new System.IO.StreamWriter(path);
+			RegFileFacade ffr = new RegFileFacade( writer );
 			RegFileTreeAccessor fr = new RegFileTreeAccessor(ffr);
 
 			// ブランチのアクセッサをファイルアクセッサに切り替えておく //
@@ -495,12 +496,13 @@ namespace PocketHand2
 				regDriversBattery.Exec(regDriversBattery);
 				regKEYBD.Exec(regKEYBD);
 				regPhoneStatus.Exec(regPhoneStatus);
-				// The writer is closed only on success; on an exception false is returned and the
-				// accessors are still restored by finally.
+				// The facade writes the file only on success; on an exception the writer is closed
+				// unwritten, false is returned and the accessors are still restored by finally.
 				ffr.Close();
 			}
 			catch(Exception ex)
 			{
+				writer.Close();
 				MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) + ex.Message +" "+ path);
 				return false;
 			}

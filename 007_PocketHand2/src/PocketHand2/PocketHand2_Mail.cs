@@ -603,7 +603,8 @@ namespace PocketHand2
 		/// </summary>
 		protected override bool RegFileWrite( string path )
 		{
-			RegFileFacade rff = new RegFileFacade( new StreamWriter( path ) );
+			StreamWriter writer = new StreamWriter( path );
+			RegFileFacade rff = new RegFileFacade( writer );
 			RegFileTreeAccessor rfta = new RegFileTreeAccessor( rff );
 
 			regInbox.TreeAccessor = rfta;
@@ -614,6 +615,7 @@ namespace PocketHand2
 			}
 			catch( System.Exception e )
 			{
+				writer.Close();
 				MessageBox.Show( resMan.GetString( "Message_RegFileWriteError" , culture ) + e.Message + " " + path );
 				return false;
 			}
