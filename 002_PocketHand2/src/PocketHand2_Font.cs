@@ -1425,12 +1425,17 @@ namespace PocketHand2
 
 			RegistryValue rv = rvc[regValueFontLink];
 			// A font link value is stored as "path,style". Anything that does not split into
-			// exactly two parts leaves the text boxes as they were.
+			// exactly two parts empties the text boxes, so no other link's text stays there.
 			string[] opt = ((string)rv.Value).Split(new char[] {','});
 			if(opt.Length == 2)
 			{
 				this.FontLink_LinkTo_Path.Text  = opt[0];
 				this.FontLink_LinkTo_Style.Text = opt[1];
+			}
+			else
+			{
+				this.FontLink_LinkTo_Path.Text  = "";
+				this.FontLink_LinkTo_Style.Text = "";
 			}
 			FontLink_LinkTo_Style.TextChanged += new EventHandler(this.FontLink_LinkTo_Style_TextChanged);
 			FontLink_LinkTo_Path.TextChanged += new EventHandler(this.FontLink_LinkTo_Path_TextChanged);
