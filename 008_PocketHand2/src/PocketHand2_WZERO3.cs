@@ -1324,9 +1324,9 @@ namespace PocketHand2
 
         private void Notifications_WZERO3LowBatt(ItemCheckEventArgs e)
         {
-            // Index 0 is treated as the low-battery entry, which relies on its key name sorting
-            // first. If that CLSID key is absent, index 0 is a different notification.
-            if(e.Index != 0)
+            // Only the low-battery entry's row sets its options; which row that is depends on
+            // which CLSID keys exist.
+            if(!"Notifications_WZERO3LowBatt".Equals(Notifications_KeyList[e.Index]))
             {
                 return;
             }
