@@ -1043,7 +1043,7 @@ namespace PocketHand2 {
             Cursor.Current = Cursors.WaitCursor;
             try {
                 // 指定したパスに空ファイルを作成することでコントロールパネルを再読み込みさせる
-                File.Create(@"\Windows\" + @".cpl");
+                File.Create(@"\Windows\" + @".cpl").Close();
             } catch {
             } finally {
                 Cursor.Current = Cursors.Default;

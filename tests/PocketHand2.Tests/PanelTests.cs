@@ -54,6 +54,8 @@ namespace PocketHand2.Tests
 				File.Delete("/Windows/.cpl");
 				Click((Button)Field(form, "ControlPanel_Update_Button"));
 				Assert.True(File.Exists("/Windows/.cpl"));
+				// Closed again, so that the next update can create it anew.
+				File.Open("/Windows/.cpl", FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 			}
 		}
 
