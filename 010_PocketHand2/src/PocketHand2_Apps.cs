@@ -194,6 +194,7 @@ namespace PocketHand2
           return;
       }
 
+      using (xreader)
       while(xreader.Read())
       {
           switch(xreader.NodeType)
@@ -221,7 +222,6 @@ namespace PocketHand2
                   break;
           }
       }
-      xreader.Close();
     }
 
     //
@@ -519,7 +519,8 @@ namespace PocketHand2
     //
     protected override bool RegFileWrite(string path)
     {
-        SybeVo.Win32.EasyReg.RegFileFacade  rff = new SybeVo.Win32.EasyReg.RegFileFacade(new StreamWriter(path));
+        StreamWriter sw = new StreamWriter(path);
+        SybeVo.Win32.EasyReg.RegFileFacade  rff = new SybeVo.Win32.EasyReg.RegFileFacade(sw);
         SybeVo.Win32.EasyReg.RegFileTreeAccessor inst = new SybeVo.Win32.EasyReg.RegFileTreeAccessor(rff);
         regRAI.TreeAccessor = inst;
         regSoftKey.TreeAccessor = inst;
@@ -534,6 +535,7 @@ namespace PocketHand2
             regConsole.Exec(regConsole);
             rff.Close();
         } catch(Exception e) {
+            sw.Close();
             MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) + e.Message + " " + path );
             return false;
         } finally {

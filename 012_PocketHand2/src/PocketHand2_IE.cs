@@ -1428,6 +1428,7 @@ namespace PocketHand2
 			}
 			catch (Exception ex)
 			{
+				sw.Close();
 				MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) + ex.Message + " " + path);
 				return false;
 			}

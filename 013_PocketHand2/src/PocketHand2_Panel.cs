@@ -1066,7 +1066,8 @@ namespace PocketHand2 {
         /// always puts back the live registry accessors, including on error.
         /// </summary>
         protected override bool RegFileWrite(string path) {
-            RegFileFacade rff = new RegFileFacade(new StreamWriter(path));
+            StreamWriter sw = new StreamWriter(path);
+            RegFileFacade rff = new RegFileFacade(sw);
             RegFileTreeAccessor rfta = new RegFileTreeAccessor(rff);
             regControlPanel.TreeAccessor = rfta;
             regDefaultIME.TreeAccessor = rfta;
@@ -1080,6 +1081,7 @@ namespace PocketHand2 {
                 // write error.
                 rff.Close();
             } catch (Exception e) {
+                sw.Close();
                 MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) + e.Message + " " + path);
                 return (false);
             } finally {

@@ -2051,7 +2051,8 @@ namespace PocketHand2{
 		/// accessor, running Exec, and then switching back.
 		/// </summary>
 		protected override bool RegFileWrite(String path){
-			RegFileFacade regRFF = new RegFileFacade(new StreamWriter(path));
+			StreamWriter sw = new StreamWriter(path);
+			RegFileFacade regRFF = new RegFileFacade(sw);
 			RegFileTreeAccessor regRFTA = new RegFileTreeAccessor(regRFF);
 			regDisplayRoot.TreeAccessor = regRFTA;
 			regTitleBar.TreeAccessor = regRFTA;
@@ -2069,10 +2070,11 @@ namespace PocketHand2{
 
 				regCalendar.Exec(regCalendar);
 				regNlsOverrides.Exec(regNlsOverrides);
-				// Closing the facade comes last inside try, so the file is closed only after all
-				// six branches have written without an exception.
+				// Closing the facade comes last inside try, so the file is written only after all
+				// six branches have run without an exception.
 				regRFF.Close();
 			}catch(Exception e){
+				sw.Close();
 				MessageBox.Show(resMan.GetString("Message_RegFileWriteError", culture) + e.Message + " " + path);
 				return false;
 			}finally{
