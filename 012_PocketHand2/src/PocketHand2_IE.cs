@@ -1177,7 +1177,7 @@ namespace PocketHand2
 				break;
 			}
 			// A name of "Value" is shown and stored as an empty name. If the key holds no values,
-			// reg_50_UserAgent_PostPlatform stays null or keeps the entry from the last call.
+			// the accessor gives one such entry, so reg_50_UserAgent_PostPlatform is always set.
 			if(reg_50_UserAgent_PostPlatform.Name.Equals("Value")) reg_50_UserAgent_PostPlatform.Name = String.Empty;
 			
 			// Remembers the starting name so that restoring the start-up state can rename the
@@ -1331,7 +1331,7 @@ namespace PocketHand2
 
 			// --------------------------------------------------
 
-			if(Environment.OSVersion.Version.Major < 6 && Environment.OSVersion.Version.Minor < 2)
+			if(Environment.OSVersion.Version < new System.Version(5, 2))
 			{
 				UserAgentIEM6_Enable.Enabled = false;
 				UserAgentIEM6_Enable_Label.Enabled = false;

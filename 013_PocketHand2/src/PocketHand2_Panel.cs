@@ -1016,7 +1016,7 @@ namespace PocketHand2 {
             RegistryValue rv = (RegistryValue)rvc["DefaultIm"];
             string regPath = (string)SIPKeyList[cb.SelectedIndex];
             rv.Value = regPath;
-            if (!RegistryValue_Write(regPath)) {
+            if (!RegistryValue_Write("DefaultIm")) {
                 return;
             }
             ResetNoticeFlag = true;
