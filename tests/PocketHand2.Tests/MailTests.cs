@@ -14,6 +14,9 @@ namespace PocketHand2.Tests
 		public void ApplyRewritesTheFontLinesFromTheBackupAndRestoreDeletesBoth()
 		{
 			string original = File.ReadAllText(StyleSheet);
+			System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
+			// The Japanese edition, on which Apply also writes the registry font.
+			System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
 			try {
 				using (PocketHand2_Mail form = new PocketHand2_Mail(new string[0])) {
 					form.Show();
@@ -24,32 +27,13 @@ namespace PocketHand2.Tests
 					Assert.Equal(original, File.ReadAllText(backup));
 					string changed = File.ReadAllText(StyleSheet);
 					Assert.Contains("    font: 12pt 'IPAGothic';\n    font-family:  'IPAGothic';\n    font-size: 12pt;\n", changed);
+					Assert.Equal("IPAGothic", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontFace").Value);
+					Assert.Equal("12", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontSize").Value);
 
 					Answering(DialogResult.OK, () => Call(form, "OutlookMailFont_RestoreButton_Click", null, EventArgs.Empty));
 					Assert.False(File.Exists(backup));
 					Assert.False(File.Exists(StyleSheet));
 				}
-			} finally {
-				File.WriteAllText(StyleSheet, original);
-			}
-		}
-
-		[Fact]
-		public void ApplyOnTheJapaneseEditionWritesTheRichEditFont()
-		{
-			string original = File.ReadAllText(StyleSheet);
-			System.Globalization.CultureInfo ui = System.Threading.Thread.CurrentThread.CurrentUICulture;
-			System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("ja-JP");
-			try {
-				using (PocketHand2_Mail form = new PocketHand2_Mail(new string[0])) {
-					form.Show();
-					((TextBox)Field(form, "OutlookMailFont_FontStyle")).Text = "IPAGothic";
-					((TextBox)Field(form, "OutlookMailFont_FontSize")).Text = "12";
-					Answering(DialogResult.OK, () => Call(form, "OutlookMailFont_ApplyButton_Click", null, EventArgs.Empty));
-					File.Delete((string)Field(form, "Outlook_ReadStyleBackupFilePath"));
-				}
-				Assert.Equal("IPAGothic", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontFace").Value);
-				Assert.Equal("12", Text(RegBaseKey.CurrentUser, @"Software\Microsoft\Inbox", "RichEditHostFontSize").Value);
 			} finally {
 				System.Threading.Thread.CurrentThread.CurrentUICulture = ui;
 				File.WriteAllText(StyleSheet, original);
