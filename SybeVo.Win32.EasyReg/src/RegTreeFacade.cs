@@ -85,7 +85,7 @@ namespace SybeVo.Win32.EasyReg
 				
 				// RegSetValueEx returns 0 on success. The reserved argument is zero, and the size
 				// is the converted buffer's full length.
-				return 0 == RegistryAPI.RegSetValueEx( baseKeyHandle, entry.Name, UIntPtr.Zero, valueKind, bytes, (uint)bytes.Length );
+				return RegistryAPI.ERROR_SUCCESS == RegistryAPI.RegSetValueEx( baseKeyHandle, entry.Name, UIntPtr.Zero, valueKind, bytes, (uint)bytes.Length );
 			}
 			catch( Exception e )
 			{
@@ -134,7 +134,7 @@ namespace SybeVo.Win32.EasyReg
 			{
 				// The loop ends at the first nonzero result, normally when index passes the last
 				// subkey. Any other error also ends it, keeping what was collected.
-				while( 0.Equals( RegistryAPI.RegEnumKeyEx( baseKeyHandle, index, sb, ref length
+				while( RegistryAPI.ERROR_SUCCESS.Equals( RegistryAPI.RegEnumKeyEx( baseKeyHandle, index, sb, ref length
 				                                          ,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero ) ) )
 				{
 					if( ! "".Equals( sb.ToString() ) )
@@ -186,7 +186,7 @@ namespace SybeVo.Win32.EasyReg
 			int length = sb.Capacity;
 			try
 			{
-				while( 0.Equals( RegistryAPI.RegEnumValue( baseKeyHandle, index, sb, ref length
+				while( RegistryAPI.ERROR_SUCCESS.Equals( RegistryAPI.RegEnumValue( baseKeyHandle, index, sb, ref length
 				                                         ,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero ) ) )
 				{
 					// Only each value's kind is queried here, to pick a converter. The data is not
@@ -314,7 +314,7 @@ namespace SybeVo.Win32.EasyReg
 			{
 				// The key is removed by its Path relative to its base key's handle, not through a
 				// handle to the key itself.
-				return 0 == RegistryAPI.RegDeleteKey( RegistryAPI.GetRegHandle( entry.BaseKey ), entry.Path );
+				return RegistryAPI.ERROR_SUCCESS == RegistryAPI.RegDeleteKey( RegistryAPI.GetRegHandle( entry.BaseKey ), entry.Path );
 			}
 			catch
 			{
@@ -336,7 +336,7 @@ namespace SybeVo.Win32.EasyReg
 			}
 			try
 			{
-				return 0 == RegistryAPI.RegDeleteValue( registryHandle, entry.Name );
+				return RegistryAPI.ERROR_SUCCESS == RegistryAPI.RegDeleteValue( registryHandle, entry.Name );
 			}
 			catch
 			{
@@ -368,7 +368,7 @@ namespace SybeVo.Win32.EasyReg
 			{
 				// Names are gathered first and deleted only after the enumeration handle is
 				// closed, so deletions cannot shift the indices being enumerated.
-				while( 0.Equals( RegistryAPI.RegEnumKeyEx( registryHandle, index, sb, ref length
+				while( RegistryAPI.ERROR_SUCCESS.Equals( RegistryAPI.RegEnumKeyEx( registryHandle, index, sb, ref length
 				                                          ,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero ) ) )
 				{
 					if( ! "".Equals( sb.ToString() ) )
@@ -418,7 +418,7 @@ namespace SybeVo.Win32.EasyReg
 			ArrayList names = new ArrayList();
 			try
 			{
-				while( 0.Equals( RegistryAPI.RegEnumValue( registryHandle, index, sb, ref length
+				while( RegistryAPI.ERROR_SUCCESS.Equals( RegistryAPI.RegEnumValue( registryHandle, index, sb, ref length
 				                                         ,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero,UIntPtr.Zero ) ) )
 				{
 					names.Add( sb.ToString() );

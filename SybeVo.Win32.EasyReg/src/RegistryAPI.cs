@@ -112,7 +112,7 @@ public class RegistryAPI {
             try {
                 // Null data with a zero size asks only for the type and size, without copying the
                 // data.
-                return (RegistryAPI.RegQueryValueEx(hkey, valueName, UIntPtr.Zero, ref regType, null, ref dataSize) == 0)
+                return (RegistryAPI.RegQueryValueEx(hkey, valueName, UIntPtr.Zero, ref regType, null, ref dataSize) == RegistryAPI.ERROR_SUCCESS)
                        ? regType
                        : RegistryValueKind.Unknown;
             } catch {
