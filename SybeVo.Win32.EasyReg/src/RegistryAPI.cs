@@ -171,16 +171,16 @@ public class RegistryAPI {
             case RegistryValueKind.DWord      : return System.BitConverter.ToInt32(value, 0);
             case RegistryValueKind.String     :
             case RegistryValueKind.ExpandString    :
-                string str1 = System.Text.Encoding.Unicode.GetString(value, 0, value.Length);
+                string text = System.Text.Encoding.Unicode.GetString(value, 0, value.Length);
                 // The text is cut at the first null; data without one is the text itself.
-                return str1.IndexOf('\0') < 0 ? str1 : str1.Substring(0, str1.IndexOf('\0'));
+                return text.IndexOf('\0') < 0 ? text : text.Substring(0, text.IndexOf('\0'));
             case RegistryValueKind.MultiString:
-                string str3 = System.Text.Encoding.Unicode.GetString(value, 0, value.Length);
+                string list = System.Text.Encoding.Unicode.GetString(value, 0, value.Length);
                 // The list ends at the first double null. Data that lacks it, such as an empty list
                 // written as a single null, gets it here.
-                str3 += "\0\0";
-                str3 = str3.Substring(0, str3.IndexOf("\0\0"));
-                return str3.Length == 0 ? new string[0] : str3.Split(new char[] { '\0' });
+                list += "\0\0";
+                list = list.Substring(0, list.IndexOf("\0\0"));
+                return list.Length == 0 ? new string[0] : list.Split(new char[] { '\0' });
             default: break;
             }
             return null;
