@@ -661,9 +661,9 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
                     } else if (IsValueString(currentLine) != RegCommandOperation.None) {
                         string  name  = GetValueName(ref currentLine);
                         object  value = GetValueValue(ref currentLine);
-                        string  command = MakeArrayKey(currentClass, currentLine);
+                        string  key = MakeArrayKey(currentClass, currentLine);
                         iv = new InternalValue(name, value, IsValueString(currentLine));
-                        Add(command, iv);
+                        Add(key, iv);
                     }
                 }
             } while (true);
