@@ -111,7 +111,7 @@ namespace SybeVo.Win32.EasyReg
                 // the root serves the whole tree.
                 if (_treeAccessor == null && Parent != null)
                 {
-                    return ((IRegEntry)Parent).TreeAccessor;
+                    return Parent.TreeAccessor;
                 }
                 else
                 {
@@ -137,12 +137,12 @@ namespace SybeVo.Win32.EasyReg
                     // under two branches.
                     if (Parent != null)
                     {
-                        Parent.Remove((IRegEntry)this);
+                        Parent.Remove(this);
                     }
                     _parent = value;
                     // Registering with the new parent happens only after the field is set, because
                     // Add checks Parent to avoid calling back into this setter.
-                    Parent.Add((IRegEntry)this);
+                    Parent.Add(this);
                 }
             }
         }
@@ -454,7 +454,7 @@ namespace SybeVo.Win32.EasyReg
             {
                 return;
             }
-            foreach (string key in (System.Collections.ICollection)Keys)
+            foreach (string key in Keys)
             {
                 if (entry.Equals(this[key]))
                 {

@@ -39,11 +39,11 @@ namespace SybeVo.Win32.EasyReg
             IRegEntry[] result = new IRegEntry[subKeys.Length + values.Length];
             for (int i = 0; i < subKeys.Length; i++)
             {
-                result[i] = (IRegEntry)subKeys[i];
+                result[i] = subKeys[i];
             }
             for (int i = 0; i < values.Length; i++)
             {
-                result[i + subKeys.Length] = (IRegEntry)values[i];
+                result[i + subKeys.Length] = values[i];
             }
 
             // Entries the caller already holds in the branch pass their settings onto the freshly
@@ -51,9 +51,9 @@ namespace SybeVo.Win32.EasyReg
             for (int i = 0; i < result.Length; i++)
             {
                 IRegEntry EntryInResult = result[i];
-                if (entry.Contains((IRegEntry)result[i]))
+                if (entry.Contains(result[i]))
                 {
-                    EntryInResult.Copy((IRegEntry)entry[((IRegEntry)result[i]).Name]);
+                    EntryInResult.Copy((IRegEntry)entry[result[i].Name]);
                 }
             }
             return result;
