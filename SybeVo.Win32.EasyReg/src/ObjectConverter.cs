@@ -46,7 +46,7 @@ namespace SybeVo.Win32.EasyReg {
 		public object ConvertToValue(object source) {
 			// Si la valeur est null, on retourne la valeur vide associée à la classe
 			if (source == null) {
-				// A missing value reads as a fresh object, not as null.
+				// A missing value reads as the shared empty object, not as null.
 				return GetEmpty();
 			}
 

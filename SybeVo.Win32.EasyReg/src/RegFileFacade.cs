@@ -382,8 +382,8 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
             if (value == null || value.Length < 1) {
                 return string.Empty;
             }
-            // A break follows byte index 0 and every 24th index after that. The first line holds 1
-            // byte and later lines hold 24; for 30 bytes, breaks come after indices 0 and 24.
+            // A break follows every 24th byte index from 24 on, but never the last byte. The first
+            // line holds 25 bytes and later lines hold 24; for 30 bytes, one break comes after 24.
             const int bytePerLine = 25;
 
             string retString = "";
