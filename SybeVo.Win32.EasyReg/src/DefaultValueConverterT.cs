@@ -110,14 +110,12 @@ namespace SybeVo.Win32.EasyReg
 
 		public DefinedMultiStringConverter()
 		{
-			string[] def = new string[0];
-			DefaultValue = def;
+			DefaultValue = new string[0];
 		}
 
 		public DefinedMultiStringConverter( string[] defaultValue )
 		{
-			string[] def = new string[0];
-			DefaultValue = def;
+			DefaultValue = new string[0];
 			// The empty array assigned just before is replaced, so a null argument leaves
 			// DefaultValue null.
 			DefaultValue = defaultValue;
@@ -316,14 +314,12 @@ namespace SybeVo.Win32.EasyReg
 
 		public DefinedBytesConverter()
 		{
-			byte[] def	= new byte[0];
-			DefaultValue	= def;
+			DefaultValue	= new byte[0];
 		}
 
 		public DefinedBytesConverter( byte[] defaultValue )
 		{
-			byte[] def	= new byte[0];
-			DefaultValue	= def;
+			DefaultValue	= new byte[0];
 			// The empty array assigned just before is replaced, so a null argument leaves
 			// DefaultValue null.
 			DefaultValue	= defaultValue;

@@ -526,8 +526,7 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
                 return BytesToStrings(tmp[1]);
 			} else if (WhichValueType(value).Equals(RegValueType.Multi_SZ_Old)) {
 				tmp[1] = System.Text.RegularExpressions.Regex.Replace(tmp[1], @"\s*multi_sz\s*:\s*", "");
-				string[] list = CSVtoStrings(tmp[1]);
-				return list;
+				return CSVtoStrings(tmp[1]);
 			} else if (WhichValueType(value).Equals(RegValueType.DWord)) {
                 string s="";
                 s = System.Text.RegularExpressions.Regex.Replace(tmp[1], @"""", "");
