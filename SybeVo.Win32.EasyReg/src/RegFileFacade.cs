@@ -643,7 +643,7 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
         public bool Read(System.IO.StreamReader sr) {
             string currentLine  = "";
             InternalValue      iv;
-            string             currentClass="";
+            string             currentKey="";
 
             ReadHeader(sr);
             do {
@@ -653,14 +653,14 @@ public class RegFileFacade : System.Collections.Hashtable, IRegFacade {
                     if (IsKeyString(currentLine) != RegCommandOperation.None) {
                         // Every following value line is keyed under this header until the next
                         // one. Values that appear before any header are keyed under an empty
-                        // class.
-                        currentClass = DeleteOperationString(currentLine);
+                        // key.
+                        currentKey = DeleteOperationString(currentLine);
                         iv = new InternalValue("", "", IsKeyString(currentLine));
-                        Add(currentClass, iv);
+                        Add(currentKey, iv);
                     } else if (IsValueString(currentLine) != RegCommandOperation.None) {
                         string  name  = GetValueName(ref currentLine);
                         object  value = GetValueValue(ref currentLine);
-                        string  key = MakeArrayKey(currentClass, currentLine);
+                        string  key = MakeArrayKey(currentKey, currentLine);
                         iv = new InternalValue(name, value, IsValueString(currentLine));
                         Add(key, iv);
                     }
