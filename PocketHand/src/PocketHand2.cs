@@ -1234,14 +1234,13 @@ namespace PocketHand
 
 		private void Panel_RegRead_Menu_Next_Click(object sender, System.EventArgs e)
 		{
-			bool noneChecked = false;
+			bool anyChecked = false;
 			int i;
-			// The flag is true once any node is checked; the name reads the other way round.
 			for(i=0; i<ModuleCheck_View.Nodes.Count;i++)
 			{
-				if(ModuleCheck_View.Nodes[i].Checked) noneChecked = true;
+				if(ModuleCheck_View.Nodes[i].Checked) anyChecked = true;
 			}
-			if(noneChecked == false)
+			if(anyChecked == false)
 			{
 				MessageBox.Show(
 					this.resMan.GetString("Message_SelectReadModules",this.culture));
