@@ -36,52 +36,52 @@ namespace PocketHand2 {
 				IRegBranch key = (IRegBranch)keys[i];
 				// Existing subkeys copy cached state and continue on the cached node; new ones are
 				// attached to entry first.
-				if (((IRegBranch)entry).Contains(key)) {
-					key.Copy((IRegBranch)((IRegBranch)entry)[key.Name]);
-					key = (IRegBranch)((IRegBranch)entry)[key.Name];
+				if (entry.Contains(key)) {
+					key.Copy((IRegBranch)entry[key.Name]);
+					key = (IRegBranch)entry[key.Name];
 				}
 				else {
 					key.Parent = entry;
 					key.Exists();
 				}
 				// 値リスト取得
-				IRegEntry[] values = Facade.ReadValue((IRegBranch)key);
+				IRegEntry[] values = Facade.ReadValue(key);
 				// Every value is read here with no filter; converters are set afterwards and each
 				// value is read again so it converts with them.
 				foreach (IRegValue value in values) {
-					if (((IRegBranch)key).Contains(value)) {
-						value.Copy((IRegValue)((IRegBranch)key)[value.Name]);
-						((IRegEntry)((IRegBranch)key)[value.Name]).Read();
+					if (key.Contains(value)) {
+						value.Copy((IRegValue)key[value.Name]);
+						((IRegEntry)key[value.Name]).Read();
 					}
 					else {
-						value.Parent = (IRegBranch)key;
+						value.Parent = key;
 						value.Read();
 					}
 				}
 
 				// 後始末
-				if (!((IRegBranch)key).Contains("Close")) {
+				if (!key.Contains("Close")) {
 					// Close decides whether the key is a shortcut at all.
 					entry.Remove(keys[i]); // (Close)が無いキーは削除
 				}
 				else {
 					// Blank values are created so the converter lines below can always cast and
 					// index them without a null.
-					if (!((IRegBranch)key).Contains("ClassName")) {
+					if (!key.Contains("ClassName")) {
 						new RegistryValue(key,"ClassName");
 					}
-					if (!((IRegBranch)key).Contains("DialogClassName")) {
+					if (!key.Contains("DialogClassName")) {
 						new RegistryValue(key,"DialogClassName");
 					}
 
-					((RegistryValue)((IRegBranch)key)["Close"]).ValueConverter = BoolConverter.GetInstance();
-					((RegistryValue)((IRegBranch)key)["Close"]).Read();
+					((RegistryValue)key["Close"]).ValueConverter = BoolConverter.GetInstance();
+					((RegistryValue)key["Close"]).Read();
 
-					((RegistryValue)((IRegBranch)key)["ClassName"]).ValueConverter = StringConverter.GetInstance();
-					((RegistryValue)((IRegBranch)key)["ClassName"]).Read();
+					((RegistryValue)key["ClassName"]).ValueConverter = StringConverter.GetInstance();
+					((RegistryValue)key["ClassName"]).Read();
 
-					((RegistryValue)((IRegBranch)key)["DialogClassName"]).ValueConverter = StringConverter.GetInstance();
-					((RegistryValue)((IRegBranch)key)["DialogClassName"]).Read();
+					((RegistryValue)key["DialogClassName"]).ValueConverter = StringConverter.GetInstance();
+					((RegistryValue)key["DialogClassName"]).Read();
 				}
 			}
 
