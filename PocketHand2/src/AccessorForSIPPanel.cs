@@ -86,9 +86,9 @@ namespace PocketHand2 {
 				SIPBranch sip = new SIPBranch();
 				key.Copy(sip);
 				// 在るか
-				if (((IRegBranch)entry).Contains(sip)) {
-					sip.Copy((IRegBranch)((IRegBranch)entry)[sip.Name]);
-					sip = (SIPBranch)((IRegBranch)entry)[sip.Name];
+				if (entry.Contains(sip)) {
+					sip.Copy((IRegBranch)entry[sip.Name]);
+					sip = (SIPBranch)entry[sip.Name];
 				}
 				else {
 					// Parent and child accessor are set before the unnamed value is added and Read
@@ -99,7 +99,7 @@ namespace PocketHand2 {
 					sip.Read();
 				}
 				// チェック
-				if (((RegBranch)sip).Count < 2) {
+				if (sip.Count < 2) {
 					entry.Remove(sip);
 				}
 			}
@@ -151,9 +151,9 @@ namespace PocketHand2 {
 				// entry.
 				IRegBranch key = (IRegBranch)keys[i];
 				if (key.Name.Equals("IsSIPInputMethod")) {
-					if (((IRegBranch)entry).Contains(key)) {
-						key.Copy((IRegBranch)((IRegBranch)entry)[key.Name]);
-						key = (IRegBranch)((IRegBranch)entry)[key.Name];
+					if (entry.Contains(key)) {
+						key.Copy((IRegBranch)entry[key.Name]);
+						key = (IRegBranch)entry[key.Name];
 					}
 					else {
 						key.Parent = entry;

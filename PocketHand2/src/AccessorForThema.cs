@@ -169,7 +169,7 @@ namespace PocketHand2 {
 			IRegFacade facade = RegTreeFacade.GetInstance();
 			IRegEntry[] values = facade.ReadValue(entry);
 			for (int i=0;i<values.Length;i++) {
-				IRegEntry value = (IRegEntry)values[i];
+				IRegEntry value = values[i];
 				// Only all-digit names such as 0 or 12 are kept; others are removed from entry.
 				// IgnoreCase has no effect on digits.
 				if (!Regex.IsMatch(value.Name,@"^\d+$",RegexOptions.IgnoreCase)) {

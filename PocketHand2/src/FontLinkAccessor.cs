@@ -28,7 +28,7 @@ namespace PocketHand2 {
 			// are attached to entry and read.
 			IRegEntry[] values = facade.ReadValue(entry);
 			for (int i=0;i<values.Length;i++) {
-				IRegEntry value = (IRegEntry)values[i];
+				IRegEntry value = values[i];
 				if (entry.Contains(values[i])) {
 					value.Copy((IRegEntry)entry[values[i].Name]);
 				}

@@ -27,7 +27,7 @@ namespace PocketHand2 {
 			IRegEntry[] values = Facade.ReadValue(entry);
 			// Only the first value is used, so a branch with several values shows just one.
 			if (values.Length > 0) {
-				IRegEntry value = (IRegEntry)values[0];
+				IRegEntry value = values[0];
 				string valueName = string.Empty;
 				// The first key of entry names the cached value, if any; an empty tree leaves
 				// valueName empty and takes the new-value path.
