@@ -1131,7 +1131,7 @@ namespace PocketHand
 					// Nodes were added in ModuleInfoSaveRestoreList order, so node index i maps to
 					// list index i; this holds only while the tree is filled by
 					// Panel_RegWrite_Initialize and not reordered.
-					modulesInfo.Add((ModuleInfo)ModuleInfoSaveRestoreList[i]);
+					modulesInfo.Add(ModuleInfoSaveRestoreList[i]);
 				}
 			}
 
