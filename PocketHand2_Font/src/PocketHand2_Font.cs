@@ -1453,11 +1453,11 @@ namespace PocketHand2
 
 		private void FontLink_SetAllFont_Click(object sender, System.EventArgs e)
 		{
-			string fontname = FontLink_LinkTo_Path.Text;
+			string fontpath = FontLink_LinkTo_Path.Text;
 			string fontstyle = FontLink_LinkTo_Style.Text;
 			// The same "path,style" string is written to every listed link. The loop stops at the
 			// first failed write, so the keys before it keep the new value.
-			string value = fontname + "," + fontstyle;
+			string value = fontpath + "," + fontstyle;
 			for (int i = 0 ; i < FontLink_Selector.Items.Count ; i++)
 			{
 				string keyName = FontLink_Selector.Items[i].ToString();
