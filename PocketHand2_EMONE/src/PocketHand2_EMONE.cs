@@ -461,9 +461,9 @@ namespace PocketHand2
 		{	// Hash テーブルの初期化
 			rvc.Clear();
 			//　別名,							レジストリ名,										ブランチ,	 初期値, コンバータ
-			rvc.Add("BFlagSlide",				new RegistryValue(regDriversBattery, "BFlagSlide", BoolConverter.GetInstance() ), (Boolean)false );
-			rvc.Add("DisableSetLSbySlide",		new RegistryValue(regKEYBD, "DisableSetLSbySlide", BoolConverter.GetInstance() ), (Boolean)false );
-			rvc.Add("DisableSHReceive",			new RegistryValue(regPhoneStatus, "DisableSHReceive", BoolConverter.GetInstance() ), (Boolean)false );
+			rvc.Add("BFlagSlide",				new RegistryValue(regDriversBattery, "BFlagSlide", BoolConverter.GetInstance() ), false );
+			rvc.Add("DisableSetLSbySlide",		new RegistryValue(regKEYBD, "DisableSetLSbySlide", BoolConverter.GetInstance() ), false );
+			rvc.Add("DisableSHReceive",			new RegistryValue(regPhoneStatus, "DisableSHReceive", BoolConverter.GetInstance() ), false );
 		}
 
 		protected override void FormBind()
