@@ -1565,10 +1565,10 @@ namespace PocketHand2
 		void GetInfo()
 		{
 			System.Reflection.Assembly	thisAssembly = System.Reflection.Assembly.GetExecutingAssembly();
-			string						aefn;
-			aefn = thisAssembly.FullName;
+			string						assemblyFullName;
+			assemblyFullName = thisAssembly.FullName;
 			string[] strs;
-			strs = aefn.Split(',');
+			strs = assemblyFullName.Split(',');
 			ThisName = strs[0];
 
 			string[] strs1;
