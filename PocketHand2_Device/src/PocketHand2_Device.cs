@@ -1757,7 +1757,7 @@ namespace PocketHand2
 			}
 		    rvc.Add("SingleBlockWrites",new RegistryValue(regDriverSDCARD, "SingleBlockWrites", BoolConverter.GetInstance(), true), 0);
 		    rvc.Add("BlockTransferSize",new RegistryValue(regDriverSDCARD, "BlockTransferSize", DwordConverter.GetInstance()), 0x40);
-		    rvc.Add("IdleTimeout",new RegistryValue(regDriverSDCARD, "IdleTimeout", new DefinedDwordConverter((int)2000), true), 2000);
+		    rvc.Add("IdleTimeout",new RegistryValue(regDriverSDCARD, "IdleTimeout", new DefinedDwordConverter(2000), true), 2000);
 			regBuiltInDevice.Read();
 			foreach(string s in regBuiltInDevice.Keys)
 			{
@@ -1800,14 +1800,14 @@ namespace PocketHand2
             }
             // Trims spare capacity after the list is rebuilt; the contents are unchanged.
             BuiltInDeviceArray.Capacity = BuiltInDeviceArray.Count;
-            rvc.Add("CPUPriority", new RegistryValue(regCPUPriority, "CPUPriority", new DefinedDwordConverter((int)3),true), 3);
+            rvc.Add("CPUPriority", new RegistryValue(regCPUPriority, "CPUPriority", new DefinedDwordConverter(3),true), 3);
             rvc.Add("Bluetooth_ActiveSyncEnable", new RegistryValue(regBluetoothActiveSync, "Default", StringConverter.GetInstance()), string.Empty);
             rvc.Add("Bluetooth_LocalName", new RegistryValue(regBluetoothSettings, "Local Name", StringConverter.GetInstance(), true), string.Empty);
-            rvc.Add("Bluetooth_BitPool", new RegistryValue(regBluetoothA2DP, "BitPool", new DefinedDwordConverter((int)30), true), 30);
-            rvc.Add("Bluetooth_MaxSupportedBitPool", new RegistryValue(regBluetoothA2DP, "MaxSupportedBitPool", new DefinedDwordConverter((int)30), true), 30);
-            rvc.Add("Bluetooth_SampleRate", new RegistryValue(regBluetoothA2DP, "SampleRate", new DefinedDwordConverter((int)48), true), 48);
+            rvc.Add("Bluetooth_BitPool", new RegistryValue(regBluetoothA2DP, "BitPool", new DefinedDwordConverter(30), true), 30);
+            rvc.Add("Bluetooth_MaxSupportedBitPool", new RegistryValue(regBluetoothA2DP, "MaxSupportedBitPool", new DefinedDwordConverter(30), true), 30);
+            rvc.Add("Bluetooth_SampleRate", new RegistryValue(regBluetoothA2DP, "SampleRate", new DefinedDwordConverter(48), true), 48);
             rvc.Add("Bluetooth_UseJointStereo", new RegistryValue(regBluetoothA2DP, "UseJointStereo", NegativeBoolConverter.GetInstance(), true), false);
-            rvc.Add("Bluetooth_Capability", new RegistryValue(regBluetoothAudioGateway, "Capability", new DefinedDwordConverter((int)0x25), true), 0x25);
+            rvc.Add("Bluetooth_Capability", new RegistryValue(regBluetoothAudioGateway, "Capability", new DefinedDwordConverter(0x25), true), 0x25);
             rvc.Add("Bluetooth_SupportCLI", new RegistryValue(regBluetoothAudioGateway, "SupportCLI", BoolConverter.GetInstance()), false);
             rvc.Add("RegisterFSRoot", new RegistryValue(regNetworkDisk, "RegisterFSRoot", BoolConverter.GetInstance(), false), 0);
 		}
@@ -2103,7 +2103,7 @@ namespace PocketHand2
 		{
 			ComboBox cb = (ComboBox)sender;
 			RegistryValue rv = rvc["DefaultClientDriver"];
-			rv.Value = this.GetUSBMode((int)cb.SelectedIndex);
+			rv.Value = this.GetUSBMode(cb.SelectedIndex);
 			if(!RegistryValue_Write("DefaultClientDriver"))
 			{
 				return;
