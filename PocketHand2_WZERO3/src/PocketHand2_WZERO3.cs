@@ -1192,7 +1192,7 @@ namespace PocketHand2
             regNotifications.TreeAccessor = accessor;
 			regShConfig.TreeAccessor = accessor;
 
-            ((RegTreeInFacadeAccessor)pk).Facade = facade;
+            pk.Facade = facade;
 
             regSharpSoftware.TreeAccessor = accessor;
 			try
@@ -1222,7 +1222,7 @@ namespace PocketHand2
 				regTodayMode.TreeAccessor = RegTreeAccessor.GetInstance();
                 regNotifications.TreeAccessor = RegTreeAccessor.GetInstance();
 				regShConfig.TreeAccessor = RegTreeAccessor.GetInstance();
-                ((RegTreeInFacadeAccessor)pk).Facade = RegTreeFacade.GetInstance();
+                pk.Facade = RegTreeFacade.GetInstance();
                 regSharpSoftware.TreeAccessor = RegTreeAccessor.GetInstance();
 			}
 			
@@ -1251,7 +1251,7 @@ namespace PocketHand2
 			regTodayMode.TreeAccessor = accessor;
             regNotifications.TreeAccessor = accessor;
 			regShConfig.TreeAccessor = accessor;
-            ((RegTreeInFacadeAccessor)pk).Facade = facade;
+            pk.Facade = facade;
             regSharpSoftware.TreeAccessor = accessor;
 			try
 			{	
@@ -1274,7 +1274,7 @@ namespace PocketHand2
 				regTodayMode.TreeAccessor = RegTreeAccessor.GetInstance();
                 regNotifications.TreeAccessor = RegTreeAccessor.GetInstance();
 				regShConfig.TreeAccessor = RegTreeAccessor.GetInstance();
-                ((RegTreeInFacadeAccessor)pk).Facade = RegTreeFacade.GetInstance();
+                pk.Facade = RegTreeFacade.GetInstance();
                 regSharpSoftware.TreeAccessor = RegTreeAccessor.GetInstance();
 			}
             // This runs after the accessors are restored, so the values just read from the file
