@@ -817,16 +817,15 @@ namespace PocketHand2
 		{
 			System.Reflection.Assembly asm =
 				System.Reflection.Assembly.GetExecutingAssembly();
-			string strEntryAssembly = asm.FullName;
 			
-			string[] disstr;
+			string[] nameParts;
 			// FullName has the form "Name, Version=x, Culture=y, PublicKeyToken=z". The split on
 			// ',' and then '=' relies on that order.
-			disstr = strEntryAssembly.Split(new char[]{','});
-			ThisName = disstr[0];
-			ThisVersion = new Version(disstr[1].Split(new char[]{'='})[1]);
-			ThisCulture = disstr[2].Split(new char[]{'='})[1];
-			ThisPublicKeyToken = disstr[3].Split(new char[]{'='})[1];
+			nameParts = asm.FullName.Split(new char[]{','});
+			ThisName = nameParts[0];
+			ThisVersion = new Version(nameParts[1].Split(new char[]{'='})[1]);
+			ThisCulture = nameParts[2].Split(new char[]{'='})[1];
+			ThisPublicKeyToken = nameParts[3].Split(new char[]{'='})[1];
 			
 			ThisDate = System.IO.File.GetLastWriteTime(ThisFullPath);
 		}
