@@ -1333,7 +1333,7 @@ namespace PocketHand2
             RegistryValue rv = rvc["AvailableOptions"];
             if(e.NewValue == CheckState.Checked)
             {
-                // AvailableOptions is set to 0 when the first entry is checked and 3 when it is
+                // AvailableOptions is set to 0 when the low-battery entry is checked and 3 when it is
                 // unchecked. RegGet also uses 3 as its default.
                 rv.Value = 0;
                 RegistryValue_Write("AvailableOptions");
@@ -1553,7 +1553,7 @@ namespace PocketHand2
             RegistryValue dialogClassNameReg;
             RegistryValue closeReg;
             // A branch can still exist in regPowerKey after being deleted from the registry, since
-            // Delete only sets its command to Nothing. In that case the existing value objects are
+            // Delete only sets its command to None. In that case the existing value objects are
             // reused so no duplicate child is created.
             if (regPowerKey.ContainsKey(regKeyString))
             {
