@@ -616,19 +616,19 @@ namespace PocketHand2
     }
     private void PIM_Outlook_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.PIM_Outlook, "MSPOUTLOOK", false);
+        RegistryValue_TextBox_TextChanged(this.PIM_Outlook, "MSPOUTLOOK", false);
     }
     private void PIM_Calendar_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.PIM_Calendar, "MSCALENDAR", false);
+        RegistryValue_TextBox_TextChanged(this.PIM_Calendar, "MSCALENDAR", false);
     }
     private void PIM_Contacts_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.PIM_Contacts, "MSCONTACTS", false);
+        RegistryValue_TextBox_TextChanged(this.PIM_Contacts, "MSCONTACTS", false);
     }
     private void PIM_Task_TextChanged(object sender, System.EventArgs e)
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.PIM_Task, "MSTASKS", false);
+        RegistryValue_TextBox_TextChanged(this.PIM_Task, "MSTASKS", false);
     }
     /// <summary>
     /// An empty path means the user made no choice, so the text is left unchanged.
@@ -690,11 +690,11 @@ namespace PocketHand2
     }
     private void SoftKeyLeftDefault_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyLeftDefault, "SoftKeyLeftDefault", true);
+        RegistryValue_TextBox_TextChanged(this.SoftKeyLeftDefault, "SoftKeyLeftDefault", true);
     }
     private void SoftKeyLeftOpen_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyLeftOpen, "SoftKeyLeftOpen", true);
+        RegistryValue_TextBox_TextChanged(this.SoftKeyLeftOpen, "SoftKeyLeftOpen", true);
     }
     /// <summary>
     /// Disabling the box removes its registry value. Enabling it again writes the text back only
@@ -705,7 +705,7 @@ namespace PocketHand2
         TextBox txt = (TextBox)sender;
         if (txt.Enabled == true) {
             if (!this.SoftKeyLeftDefault.Text.Equals("")) {
-                RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyLeftDefault, "SoftKeyLeftDefault", true);
+                RegistryValue_TextBox_TextChanged(this.SoftKeyLeftDefault, "SoftKeyLeftDefault", true);
             }    
         } else {
             RegistryValue_Delete("SoftKeyLeftDefault");
@@ -716,7 +716,7 @@ namespace PocketHand2
         TextBox txt = (TextBox)sender;
         if (txt.Enabled == true) {
             if (!this.SoftKeyLeftOpen.Text.Equals("")) {
-                RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyLeftOpen, "SoftKeyLeftOpen", true);
+                RegistryValue_TextBox_TextChanged(this.SoftKeyLeftOpen, "SoftKeyLeftOpen", true);
             }    
         } else {
             RegistryValue_Delete("SoftKeyLeftOpen");
@@ -755,11 +755,11 @@ namespace PocketHand2
     }
     private void SoftKeyRightDefault_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyRightDefault, "SoftKeyRightDefault", true);
+        RegistryValue_TextBox_TextChanged(this.SoftKeyRightDefault, "SoftKeyRightDefault", true);
     }
     private void SoftKeyRightOpen_TextChanged(object sender, System.EventArgs e) 
     {
-        RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyRightOpen, "SoftKeyRightOpen", true);
+        RegistryValue_TextBox_TextChanged(this.SoftKeyRightOpen, "SoftKeyRightOpen", true);
     }
     private void SoftKeyRightOpen_BrowseButton_Click(object sender, System.EventArgs e)
     {
@@ -774,7 +774,7 @@ namespace PocketHand2
         TextBox txt = (TextBox)sender;
         if (txt.Enabled == true) {
             if (!this.SoftKeyRightDefault.Text.Equals("")) {
-                RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyRightDefault, "SoftKeyRightDefault", true);
+                RegistryValue_TextBox_TextChanged(this.SoftKeyRightDefault, "SoftKeyRightDefault", true);
             }    
         } else {
             RegistryValue_Delete("SoftKeyRightDefault");
@@ -785,7 +785,7 @@ namespace PocketHand2
         TextBox txt = (TextBox)sender;
         if (txt.Enabled == true) {
             if (!this.SoftKeyRightOpen.Text.Equals("")) {
-                RegistryValue_TextBox_TextChanged((TextBox)this.SoftKeyRightOpen, "SoftKeyRightOpen", true);
+                RegistryValue_TextBox_TextChanged(this.SoftKeyRightOpen, "SoftKeyRightOpen", true);
             }    
         } else {
             RegistryValue_Delete("SoftKeyRightOpen");
