@@ -404,19 +404,19 @@ namespace PocketHand2
         //--- Remote Desktop Connection Cache Size
         rvc.Add("BitmapCacheSize",        
             new RegistryValue(regTerminalServer, "BitmapCacheSize", 
-            DwordConverter.GetInstance(), false), (int)1500);
+            DwordConverter.GetInstance(), false), 1500);
         rvc.Add("BitmapPersistCacheSize", 
             new RegistryValue(regTerminalServer, "BitmapPersistCacheSize", 
-            DwordConverter.GetInstance(), false), (int)10);
+            DwordConverter.GetInstance(), false), 10);
         // The port value carries its own defined converter with 3389, the default remote desktop
         // port, and the initial value is also 3389.
         rvc.Add("Server Port", 
             new RegistryValue((IRegBranch)regTerminalServer["Default"], "Server Port", 
-            new DefinedDwordConverter(3389), true), (int)3389);
+            new DefinedDwordConverter(3389), true), 3389);
         //--- Console Output Setting
         rvc.Add("OutputTo", 
             new RegistryValue(regConsole, "OutputTo", 
-            new DefinedBoolConverter((object)0, (object)-1)), (int)-1);
+            new DefinedBoolConverter(0, -1)), -1);
         
     }
 
