@@ -995,13 +995,12 @@ namespace PocketHand2
 			Assembly currentAssembly = System.Reflection.Assembly.GetExecutingAssembly();
 			// FullName is split as "name, Version=..., Culture=..., PublicKeyToken=...", and each
 			// field is taken after its '='.
-			String aes = currentAssembly.FullName;
-			String[] aesArray = aes.Split(',');
+			String[] fullNameParts = currentAssembly.FullName.Split(',');
 
-			ThisName = aesArray[0];
-			ThisVersion = new Version(aesArray[1].Split('=')[1]);
-			ThisCulture = aesArray[2].Split('=')[1];
-			ThisPublicKeyToken = aesArray[3].Split('=')[1];
+			ThisName = fullNameParts[0];
+			ThisVersion = new Version(fullNameParts[1].Split('=')[1]);
+			ThisCulture = fullNameParts[2].Split('=')[1];
+			ThisPublicKeyToken = fullNameParts[3].Split('=')[1];
 
 			ThisDate = File.GetLastWriteTime(ThisFullPath);
 		}
