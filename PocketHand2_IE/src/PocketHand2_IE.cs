@@ -1234,8 +1234,8 @@ namespace PocketHand2
 			// Example: "\Storage Card\Profiles\..." gives IndexOf("\\",1)=13, length 12, so
 			// "Storage Card". A path with no second backslash makes the length negative and
 			// Substring throws.
-			int firstSlashPoint = ((string)rvc["Cache"].Value).IndexOf("\\", 1) - 1;
-			String storageName = ((string)rvc["Cache"].Value).Substring(1,firstSlashPoint);
+			int storageNameLength = ((string)rvc["Cache"].Value).IndexOf("\\", 1) - 1;
+			String storageName = ((string)rvc["Cache"].Value).Substring(1,storageNameLength);
 
 			// Starts on the last item ("...") so a cache path on no listed root still shows a
 			// selection. The handler is detached here, so this does not open the folder dialog.
