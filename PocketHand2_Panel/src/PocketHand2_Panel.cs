@@ -977,7 +977,7 @@ namespace PocketHand2 {
         /// </summary>
         private void SIPPanel_ListView_ItemCheck(object sender, ItemCheckEventArgs e) {
             string regPath = (string)SIPKeyList[e.Index] + @"-SIPEnable";
-            RegistryValue rv = (RegistryValue)rvc[regPath];
+            RegistryValue rv = rvc[regPath];
             if (e.NewValue == CheckState.Checked) {
                 rv.Value = "1";
             } else {
@@ -1013,7 +1013,7 @@ namespace PocketHand2 {
         }
         private void DefaultIME_SelectedIndexChanged(object sender, EventArgs e) {
             ComboBox cb = (ComboBox)sender;
-            RegistryValue rv = (RegistryValue)rvc["DefaultIm"];
+            RegistryValue rv = rvc["DefaultIm"];
             string regPath = (string)SIPKeyList[cb.SelectedIndex];
             rv.Value = regPath;
             if (!RegistryValue_Write("DefaultIm")) {
@@ -1025,7 +1025,7 @@ namespace PocketHand2 {
         private void ControlPanel_ListView_ItemCheck(object sender, ItemCheckEventArgs e) {
             string regPath = (string)ControlPanelKeyList[e.Index];
             ListView lv = (ListView)sender;
-            RegistryValue rv = (RegistryValue)rvc[regPath];
+            RegistryValue rv = rvc[regPath];
             // The row's Checked property still holds the state before the change while this event
             // runs.
             rv.Value = (lv.Items[e.Index].Checked);
