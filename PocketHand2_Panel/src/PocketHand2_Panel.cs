@@ -552,7 +552,7 @@ namespace PocketHand2 {
         }
         /// <summary>
         /// Builds the registry trees once: control panel items under LocalMachine, the default
-        /// input panel under CurrentUser, and input panel classes under ClassRoot CLSID.
+        /// input panel under CurrentUser, and input panel classes under ClassesRoot CLSID.
         /// </summary>
         protected override void RegDefine() {
             ResetNoticeFlag = false;
