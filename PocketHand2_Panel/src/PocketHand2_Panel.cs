@@ -675,12 +675,12 @@ namespace PocketHand2 {
         /// </summary>
         protected override void FormBind() {
             ControlPanel_ListView.Items.Clear();
-            ListViewItem category;
+            ListViewItem item;
             for (int i = 0; i < ControlPanelKeyList.Count; i++) {
                 string key = (string)ControlPanelKeyList[i];
-                category = new ListViewItem(resMan.GetString(key, culture));
-                category.Checked = !((Boolean)rvc[key].Value);
-                ControlPanel_ListView.Items.Add(category);
+                item = new ListViewItem(resMan.GetString(key, culture));
+                item.Checked = !((Boolean)rvc[key].Value);
+                ControlPanel_ListView.Items.Add(item);
             }
             if (ControlPanel_ListView.Items.Count > 0) {
                 ControlPanel_ListView.Enabled = true;
@@ -699,9 +699,9 @@ namespace PocketHand2 {
             foreach (string entry in regSIPPanel.Keys) {
                 string driverName = (string)((SIPBranch)regSIPPanel[entry]).SIPName.Value;
                 bool driverIsEnable = (((string)((SIPBranch)regSIPPanel[entry]).SIPEnable.Value).Equals("1"));
-                category = new ListViewItem(driverName);
-                category.Checked = driverIsEnable;
-                SIPPanel_ListView.Items.Add(category);
+                item = new ListViewItem(driverName);
+                item.Checked = driverIsEnable;
+                SIPPanel_ListView.Items.Add(item);
                 // SIPKeyList, the list view and the combo box are filled in the same order, so one
                 // index refers to the same panel in all three.
                 SIPKeyList.Add(entry);
