@@ -1344,7 +1344,7 @@ namespace PocketHand2{
 			regTitleBar.Read(regTitleBar);
 			regRotation.Read(regRotation);
 			//CLSID Notifications
-			regNotifications.Read((IRegEntry)regNotifications);
+			regNotifications.Read(regNotifications);
 			regCalendar.Read(regCalendar);
 			regNlsOverrides.Read(regNlsOverrides);
 		}
@@ -1414,7 +1414,7 @@ namespace PocketHand2{
 			// After this, the table holds only CLSIDs that exist on the device. RegGet relies on
 			// this, and only those entries appear in the list.
 			for(int i=0; i < list.Count; i++){
-				Notifications_KeyCLSID_Table.Remove((string)list[i]);
+				Notifications_KeyCLSID_Table.Remove(list[i]);
 			}
 
 			// registry Value 用連想ハッシュ型の初期化
@@ -2066,7 +2066,7 @@ namespace PocketHand2{
 				regRotation.Exec(regRotation);
 
 				//CLSID Notifications
-				regNotifications.Exec((IRegEntry)regNotifications);
+				regNotifications.Exec(regNotifications);
 
 				regCalendar.Exec(regCalendar);
 				regNlsOverrides.Exec(regNlsOverrides);
@@ -2119,7 +2119,7 @@ namespace PocketHand2{
 				regRotation.Read(regRotation);
 
 				//CLSID Notifications
-				regNotifications.Read((IRegEntry)regNotifications);
+				regNotifications.Read(regNotifications);
 
 				regCalendar.Read(regCalendar);
 				regNlsOverrides.Read(regNlsOverrides);
@@ -2142,7 +2142,7 @@ namespace PocketHand2{
 				regRotation.Exec(regRotation);
 
 				//CLSID Notifications
-				regNotifications.Exec((IRegEntry)regNotifications);
+				regNotifications.Exec(regNotifications);
 
 				regCalendar.Exec(regCalendar);
 				regNlsOverrides.Exec(regNlsOverrides);
