@@ -1396,15 +1396,15 @@ namespace PocketHand2{
 			//　本体には反映されないので、項目リストから除く
 			string RegKey;
 
-			RegBranch p2;
+			RegBranch clsidBranch;
 
 			// Notification entries whose CLSID subkey is missing on this device are collected
 			// here. They are removed only after the loop because a Hashtable cannot be changed
 			// while its Keys are being enumerated.
 			foreach(string s in Notifications_KeyCLSID_Table.Keys){
 				RegKey = (string)Notifications_KeyCLSID_Table[s];
-				p2 = new RegBranch(regNotifications, RegKey);
-				if(!p2.Exists()){
+				clsidBranch = new RegBranch(regNotifications, RegKey);
+				if(!clsidBranch.Exists()){
 					list.Add(s);
 					regNotifications.Remove(RegKey);
 				}
